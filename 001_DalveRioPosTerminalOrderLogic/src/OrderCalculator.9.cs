@@ -1,0 +1,6 @@
+namespace DalveRio.Pos.Terminal.OrderLogic
+{
+  public partial class OrderCalculator
+  {
+  }
+}

@@ -1,0 +1,16 @@
+using DalveRio.Pos.Terminal.Configuration;
+using DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections;
+using log4net;
+
+namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections.Decorators
+{
+    /// <summary>
+    /// Appends nothing.
+    /// </summary>
+    public class FiscalPostTenderSectionAppender : ISectionAppender
+    {
+        public void Fill(IOrderReceiptSection receiptSection)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace SetupManager.Views
+{
+    public partial class ChangeProfileView : UserControl
+    {
+        /// <summary>
+        /// Layout only; this view has no code-behind logic.
+        /// </summary>
+        public ChangeProfileView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace DalveRio.DomainObjects
+{
+	/// <summary>
+	/// Summary description for IndexedDataNode.
+	/// </summary>
+	[Serializable]
+	public class IndexedDataNode
+	{
+		public int ID;
+		public Object Data;
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace DalveRio.DomainObjects.SMU
+{
+  /// <summary>
+  /// This enumeration defines type of uploads
+  /// </summary>
+  [Serializable]
+  public enum SoftwareManagementUploadType : byte
+  {
+    /// <summary>
+    /// To upload IG Client Diagnostics 
+    /// </summary>
+    ClientDiagnostics = 0x00,
+    /// <summary>
+    ///  To upload IG Client DB backups
+    /// </summary>
+    IgClientDbBackup = 0x01
+  }
+}

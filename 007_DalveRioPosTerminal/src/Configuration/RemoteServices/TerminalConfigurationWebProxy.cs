@@ -1,0 +1,37 @@
+using DalveRio.Pos.Terminal.WebReference.TerminalConfiguration;
+
+
+namespace DalveRio.Pos.Terminal.Configuration.RemoteServices
+{
+    /// <summary>
+    /// This class is used to wrap the web services and allow for easier testing.
+    /// </summary>
+    public class TerminalConfigurationWebProxy : ITerminalConfigurationWebProxy
+    {
+        /// <summary>
+        /// The {0} placeholder takes the API server base address.
+        /// </summary>
+        private const string WebServiceUrl = @"{0}/DalveRio/WebServices/eRevelationTerminalWebServices/TerminalConfiguration.asmx";
+
+        private readonly TerminalInstanceAttributes _terminalAttributes;
+
+        private TerminalConfiguration _terminalConfiguration;
+
+        public TerminalConfigurationWebProxy(TerminalInstanceAttributes terminalAttributes)
+        {
+            _terminalConfiguration = new TerminalConfiguration();
+            _terminalAttributes = terminalAttributes;
+        }
+
+        public ImageLibraryItem DownloadImageFile(int imageId, string username, string password)
+        {
+            // The URL is set on each call, so a changed ApiServer applies to the next download.
+            _terminalConfiguration.Url = string.Format(WebServiceUrl, _terminalAttributes.ApiServer);
+            return _terminalConfiguration.DownloadImageFile(imageId, username, password);
+
+        }
+
+
+
+    }
+}

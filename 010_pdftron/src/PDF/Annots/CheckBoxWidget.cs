@@ -1,0 +1,51 @@
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using pdftron.SDF;
+
+namespace pdftron.PDF.Annots
+{
+    /// <summary>
+    /// A class representing a check box widget annotation.
+    /// </summary>
+	public partial class CheckBoxWidget : Widget
+	{		      
+        #region Destructor
+        /// <summary>
+        /// Native release only, without the Widget Dispose step.
+        /// </summary>
+        private void Destruct()
+        {
+            Destroy();
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Destroy runs first on both paths, and finally still reaches the Widget base if
+            // Destroy throws.
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    Destroy();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+        #endregion // Destructor
+	}
+}

@@ -1,0 +1,51 @@
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using pdftron.SDF;
+
+namespace pdftron.PDF.Annots
+{
+    /// <summary>
+    /// A class representing a radio button widget annotation.
+    /// </summary>
+	public partial class RadioButtonWidget : Widget	
+	{		      
+        #region Destructor
+        /// <summary>
+        /// Frees this class's native part; the Widget base step is left to Dispose.
+        /// </summary>
+        private void Destruct()
+        {
+            Destroy();
+        }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Both branches call Destroy, then Widget's Dispose in finally with the incoming flag,
+            // so a throw does not skip it.
+            if (disposing)
+            {
+                try
+                {
+                    Destroy();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    Destroy();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+        #endregion // Destructor
+	}
+}

@@ -1,0 +1,18 @@
+namespace msclr
+{
+	internal struct _detail_class
+	{
+		/// <summary>
+		/// A non-null string stands for true and null for false, so tests go by reference, not by
+		/// content.
+		/// </summary>
+		public static string _safe_true = dummy_struct.dummy_string;
+
+		public static string _safe_false = null;
+
+		public struct dummy_struct
+		{
+			public static readonly string dummy_string = "";
+		}
+	}
+}

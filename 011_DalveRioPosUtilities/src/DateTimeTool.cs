@@ -1,0 +1,73 @@
+using System;
+
+namespace DalveRio.Pos.Utilities
+{
+    public static class DateTimeTool
+    {
+        /// <summary>
+        /// Unix epoch in UTC, used by both conversions.
+        /// </summary>
+        private static readonly DateTime UnixBase = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        public static DateTime UnixTimeToDateTime(long unixTime)
+        {
+            return UnixBase.AddSeconds(unixTime);
+        }
+
+        public static long DateTimeToUnixTime(DateTime date)
+        {
+            // Ticks are read without regard to Kind, so a local time converts as if it were UTC.
+            // Integer division drops the fraction, e.g. 1.9 s after the epoch gives 1.
+            return (date.Ticks - UnixBase.Ticks) / TimeSpan.TicksPerSecond;
+        }
+
+        /// <summary>
+        /// Expects "MMYY": "0725" gives 1 July 2025. Bad input, or a year outside 21 to 99, gives
+        /// DateTime.MinValue instead of throwing.
+        /// </summary>
+        public static DateTime CreditCardExpirationFromMonthYear(this string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length != 4 || !int.TryParse(value, out _))
+            {
+                return DateTime.MinValue;
+            }
+
+            var year = int.Parse(value.Substring(2, 2));
+            var month = int.Parse(value.Substring(0, 2));
+
+            if (year < 21 || month > 12 ||  year > 99 || month < 1)
+            {
+                return DateTime.MinValue;
+            }
+
+            return new DateTime(year + 2000, month, 1);
+        }
+
+        /// <summary>
+        /// Same rules in "YYMM" order: "2507" gives 1 July 2025. The day is always the first of the
+        /// month.
+        /// </summary>
+        public static DateTime CreditCardExpirationFromYearMonth(this string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.Length != 4 || !int.TryParse(value, out _))
+            {
+                return DateTime.MinValue;
+            }
+
+            var year = int.Parse(value.Substring(0, 2));
+            var month = int.Parse(value.Substring(2, 2));
+
+            if (year < 21 || month > 12 || year > 99 || month < 1)
+            {
+                return DateTime.MinValue;
+            }
+
+            return new DateTime(year + 2000, month, 1);
+        }
+
+        public static object GetValue(this object param, string propertyName)
+        {
+            return param.GetType().GetProperty(propertyName).GetValue(param).ToString();
+        }
+    }
+}

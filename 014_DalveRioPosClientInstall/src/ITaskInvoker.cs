@@ -1,0 +1,11 @@
+namespace DalveRio.Pos.ClientInstall
+{
+    /// <summary>
+    /// Receives notice when a task begins running.
+    /// </summary>
+    public interface ITaskInvoker
+    {
+        void TaskStarted(TaskItem task);
+    }
+
+}
