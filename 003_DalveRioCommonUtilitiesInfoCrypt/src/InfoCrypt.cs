@@ -23,10 +23,10 @@ namespace DalveRio.Common.Utilities.InfoCryptUtility
         private static byte[] SeedTheKey(uint Seed)
         {
             byte[] SeededKey = new byte[16/*4 * 4*/];
-            Marshal.WriteInt32(SeededKey, 0 * 4, unchecked((int)Seed + 23));
-            Marshal.WriteInt32(SeededKey, 1 * 4, unchecked((int)Seed - 17));
-            Marshal.WriteInt32(SeededKey, 2 * 4, unchecked((int)Seed + 42));
-            Marshal.WriteInt32(SeededKey, 3 * 4, unchecked((int)Seed - 60));
+            BitConverter.GetBytes(unchecked((int)Seed + 23)).CopyTo(SeededKey, 0 * 4);
+            BitConverter.GetBytes(unchecked((int)Seed - 17)).CopyTo(SeededKey, 1 * 4);
+            BitConverter.GetBytes(unchecked((int)Seed + 42)).CopyTo(SeededKey, 2 * 4);
+            BitConverter.GetBytes(unchecked((int)Seed - 60)).CopyTo(SeededKey, 3 * 4);
             return SeededKey;
         }
 
