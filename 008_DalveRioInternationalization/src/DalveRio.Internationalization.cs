@@ -325,7 +325,7 @@ namespace DalveRio.Internationalization
             {
                 if (!LanguageProvider.Initialized)
                 {
-                    LanguageProvider.Init("DalveRio.Internationalization.GenericInternationalText.dll", "DalveRio.Internationalization.IntlText", false);
+                    LanguageProvider.Init(false);
                 }
             }
             catch { }
@@ -473,7 +473,7 @@ namespace DalveRio.Internationalization
             UriBuilder uri = new UriBuilder(Assembly.GetExecutingAssembly().CodeBase);
             string currentPath = Uri.UnescapeDataString(uri.Path);
 
-            Init(string.Format("{0}\\{1}", Path.GetDirectoryName(currentPath), InternationalTextResourceDllName), LanguageAssemblyBaseName, false);
+            Init(Path.Combine(Path.GetDirectoryName(currentPath), InternationalTextResourceDllName), LanguageAssemblyBaseName, false);
 
             if (isDebug)
             {
