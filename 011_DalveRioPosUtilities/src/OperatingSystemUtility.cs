@@ -10,7 +10,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using DalveRio.Common.Utilities.RegistryAccess;
 using log4net;
 
 namespace DalveRio.Pos.Utilities

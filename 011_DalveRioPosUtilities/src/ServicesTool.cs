@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using DalveRio.Pos.Utilities.Configuration;
 using DalveRio.Pos.Utilities.Logging;
+using TransportType = DalveRio.Pos.Utilities.Configuration.TransportType;
 using Microsoft.Win32;
 
 namespace DalveRio.Pos.Utilities

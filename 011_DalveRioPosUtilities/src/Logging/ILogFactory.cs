@@ -1,6 +1,7 @@
 namespace DalveRio.Pos.Utilities.Logging
 {
     using System;
+    using log4net;
 
     /// <summary>
     /// Makes loggers and can set the level they use; disposing the factory ends its logging.
