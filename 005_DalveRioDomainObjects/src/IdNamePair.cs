@@ -14,6 +14,11 @@ namespace DalveRio.DomainObjects
 	    {
 	    }
 
+	    public IdNamePair(int id)
+	    {
+	        Id = id;
+	    }
+
 	    public IdNamePair(int id, string name)
 		{
 			Id = id;

@@ -80,7 +80,7 @@ namespace DalveRio.DomainObjects
 				StringQueryCriteria criteria = new StringQueryCriteria();
 				// Contains when searchObject.Contains is set, otherwise StartsWith; applies to
 				// every string criterion.
-				criteria.CriteriaMatchType = searchObject.Contains ? (int)StringQueryCriteria.MatchType.Contains : (int)StringQueryCriteria.MatchType.StartsWith;
+				criteria.CriteriaMatchType = searchObject.Contains ? (int)StringQueryCriteria.MatchType.Contains : (int)StringQueryCriteria.MatchType.StartWith;
 
 				if(data.ColumnType == ColumnType.STRING)
 				{

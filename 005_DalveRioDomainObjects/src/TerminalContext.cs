@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
-using DalveRio.Common.Interfaces;
 
 namespace DalveRio.DomainObjects
 {

@@ -60,99 +60,99 @@ namespace DalveRio.DomainObjects.SMU
             // cast; any id not listed here falls through to "Unknown".
             switch (commandId)
             {
-                case (int)SMUCommand.COMM_TERM_86_ITEM:
+                case (int)SMUCommand.SMU_CMD_POS_86:
                     return "Terminal 86 Item";
 
-                case (int)SMUCommand.COMM_TERM_CLEAR_TERMINALS:
+                case (int)SMUCommand.SMU_CMD_POS_CLEAR_TERMINALS:
                     return "Terminal Clear Terminals";
 
-                case (int)SMUCommand.COMM_TERM_DELETE_DEVICE:
+                case (int)SMUCommand.SMU_CMD_POS_DELETE_DEVICE:
                     return "Terminal Delete Device";
 
-                case (int)SMUCommand.COMM_TERM_GO_OFFLINE:
+                case (int)SMUCommand.SMU_CMD_POS_GO_OFF:
                     return "Terminal Go Offline";
 
-                case (int)SMUCommand.COMM_TERM_GO_ONLINE:
+                case (int)SMUCommand.SMU_CMD_POS_GO_ON:
                     return "Terminal Go Online";
 
-                case (int)SMUCommand.COMM_TERM_LOCK:
+                case (int)SMUCommand.SMU_CMD_POS_LOCK:
                     return "Terminal Lock";
 
-                case (int)SMUCommand.COMM_TERM_REBOOT:
+                case (int)SMUCommand.SMU_CMD_POS_REBOOT:
                     return "Terminal Reboot";
 
-                case (int)SMUCommand.COMM_TERM_RELOAD:
+                case (int)SMUCommand.SMU_CMD_POS_RELOAD:
                     return "Terminal Reload";
 
-                case (int)SMUCommand.COMM_TERM_SEND_CREDENTIALS:
+                case (int)SMUCommand.SMU_CMD_POS_SEND_CREDENTIALS:
                     return "Terminal Send Credentials";
 
                 // The displayed name says more than the enum member does: this command also runs
                 // SetupManager after the reboot.
-                case (int)SMUCommand.COMM_TERM_SERVER_REBOOT:
+                case (int)SMUCommand.SMU_CMD_POS_SETUPMGR:
                     return "Terminal Reboot and Run SetupManager";
 
-                case (int)SMUCommand.COMM_TERM_SEND_STATUS:
+                case (int)SMUCommand.SMU_CMD_POS_STATUS:
                     return "Send Status";
 
-                case (int)SMUCommand.COMM_TERM_SURVEY_OFF:
+                case (int)SMUCommand.SMU_CMD_POS_SURVEY_OFF:
                     return "Terminal Survey Off";
 
-                case (int)SMUCommand.COMM_TERM_SURVEY_ON:
+                case (int)SMUCommand.SMU_CMD_POS_SURVEY_ON:
                     return "Terminal Survey On";
 
-                case (int)SMUCommand.COMM_TERM_UN_86_ITEM:
+                case (int)SMUCommand.SMU_CMD_POS_UN86:
                     return "Terminal Un86 Item";
 
-                case (int)SMUCommand.COMM_TERM_UNLOCK:
+                case (int)SMUCommand.SMU_CMD_POS_UNLOCK:
                     return "Terminal Unlock";
 
                 // This command's display name describes the report reset rather than the enum
                 // member name.
-                case (int)SMUCommand.COMM_TERM_ZERO_TP:
+                case (int)SMUCommand.SMU_CMD_X_AND_Z_RESET:
                     return "Terminal Reset X and Z Report";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_LOAD_CONFIGURATION:
+                case (int)SMUCommand.SMU_CMD_KP_LOAD_CONFIG:
                     return "Kitchen Printer Service Load Configuration";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_ROUTE_PRIMARY:
+                case (int)SMUCommand.SMU_CMD_KP_ROUTE_PRI:
                     return "Kitchen Printer Service Route Primary";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_ROUTE_ALTERNATE:
+                case (int)SMUCommand.SMU_CMD_KP_ROUTE_ALT:
                     return "Kitchen Printer Service Route Alternate";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_PRINT_ID_MESSAGE:
+                case (int)SMUCommand.SMU_CMD_KP_ID_MSGS:
                     return "Kitchen Printer Service ID Messages";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_GROUP_PRIMARY:
+                case (int)SMUCommand.SMU_CMD_KP_GROUP_PRI:
                     return "Kitchen Printer Service Group Primary";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_GROUP_ALTERNATE:
+                case (int)SMUCommand.SMU_CMD_KP_GROUP_ALT:
                     return "Kitchen Printer Service Group Alternate";
 
-                case (int)SMUCommand.COMM_KITCHEN_PRINTER_SEND_CREDENTIALS:
+                case (int)SMUCommand.SMU_CMD_KP_SEND_CREDENTIALS:
                     return "Kitchen Printer Service Send Credentials";
 
-                case (int)SMUCommand.COMM_TERM_REQUEST_DAILY_FISCAL_RECEIPT:
+                case (int)SMUCommand.SMU_CMD_FISKAL_DAILY:
                     return "Terminal Daily Fiscal Receipt";
 
-                case (int)SMUCommand.COMM_TERM_REQUEST_MTD_FISCAL_RECEIPT:
+                case (int)SMUCommand.SMU_CMD_FISKAL_MONTHLY:
                     return "Terminal Monthly Fiscal Receipt";
 
-                case (int)SMUCommand.COMM_TERM_REQUEST_YTD_FISCAL_RECEIPT:
+                case (int)SMUCommand.SMU_CMD_FISKAL_YEARLY:
                     return "Terminal Yearly Fiscal Receipt";
 
-                case (int)SMUCommand.COMM_TERM_ARCHIVE_FISCAL_REQUEST:
+                case (int)SMUCommand.SMU_CMD_ARCHIVE_REQUEST:
                     return "Terminal Archive Fiscal Request";
 
-                case (int)SMUCommand.COMM_KIOSK_GO_OFFLINE:
+                case (int)SMUCommand.SMU_CMD_POS_KIOSK_GO_OFF:
                     return "Kiosk Go Offline";
 
-                case (int)SMUCommand.COMM_KIOSK_GO_ONLINE:
+                case (int)SMUCommand.SMU_CMD_POS_KIOSK_GO_ON:
                     return "Kiosk Go Online";
 
                 // Listed under the terminal prefix but shown without the word "Terminal".
-                case (int)SMUCommand.COMM_TERM_DUMP_NETWORK:
+                case (int)SMUCommand.SMU_CMD_NETWORK_DATA_DUMP:
                     return "Network Data Dump";
             }
 

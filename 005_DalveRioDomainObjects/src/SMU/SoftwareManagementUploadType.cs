@@ -15,6 +15,10 @@ namespace DalveRio.DomainObjects.SMU
     /// <summary>
     ///  To upload IG Client DB backups
     /// </summary>
-    IgClientDbBackup = 0x01
+    IgClientDbBackup = 0x01,
+    /// <summary>
+    /// Upload started by hand on the device
+    /// </summary>
+    Manual = 0x02
   }
 }
