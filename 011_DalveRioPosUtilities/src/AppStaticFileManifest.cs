@@ -102,12 +102,12 @@ namespace DalveRio.Pos.Utilities
         }
 
         /// <summary>
-        /// False when the file is missing. Otherwise compares the file's SHA-256 with Hash,
+        /// False when the file is missing. Otherwise compares the file's MD5 with Hash,
         /// ignoring case.
         /// </summary>
         public bool DoesTargetPathHashMatch(string targetFilePath)
         {
-            return File.Exists(targetFilePath) && string.Compare(this.Hash, HashingUtility.GetHash(HashType.SHA256, targetFilePath), StringComparison.OrdinalIgnoreCase) == 0;
+            return File.Exists(targetFilePath) && string.Compare(this.Hash, HashingUtility.GetHash(HashType.MD5, targetFilePath), StringComparison.OrdinalIgnoreCase) == 0;
         }
     }
 }

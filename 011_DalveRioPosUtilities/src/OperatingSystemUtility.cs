@@ -183,9 +183,9 @@ namespace DalveRio.Pos.Utilities
 
         public void WriteAllFileBytes(string path, byte[] bytes, bool overwrite)
         {
-            // With overwrite true an existing file is left untouched and nothing is written; with
-            // false the file is always written.
-            if (overwrite)
+            // With overwrite false an existing file is left untouched and nothing is written; with
+            // true the file is always written.
+            if (!overwrite)
             {
                 if (FileExists(path))
                 {

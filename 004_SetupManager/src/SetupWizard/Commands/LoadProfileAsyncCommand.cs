@@ -1,7 +1,7 @@
 using DalveRio.Pos.Terminal.ServiceChannels;
 using DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos;
 using DalveRio.Pos.Utilities.Configuration;
-using DalveRio.TWS.ConnectManager;
+using DalveRio.TWS.ConnectManagement;
 using SetupManager.Services;
 using SetupManager.SetupWizard.Stores;
 using SetupManager.SetupWizard.ViewModels;
