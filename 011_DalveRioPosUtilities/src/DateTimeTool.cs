@@ -9,12 +9,20 @@ namespace DalveRio.Pos.Utilities
         /// </summary>
         private static readonly DateTime UnixBase = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-        public static DateTime UnixTimeToDateTime(long unixTime)
+        public static DateTime UnixTimeToDateTime(this long unixTime)
         {
             return UnixBase.AddSeconds(unixTime);
         }
 
-        public static long DateTimeToUnixTime(DateTime date)
+        /// <summary>
+        /// For the 32-bit time_t fields of the boxcar records.
+        /// </summary>
+        public static DateTime UnixTimeToDateTime(this int unixTime)
+        {
+            return UnixTimeToDateTime((long)unixTime);
+        }
+
+        public static long DateTimeToUnixTime(this DateTime date)
         {
             // Ticks are read without regard to Kind, so a local time converts as if it were UTC.
             // Integer division drops the fraction, e.g. 1.9 s after the epoch gives 1.

@@ -11,5 +11,6 @@ namespace DalveRio.Pos.Utilities
         Unknown,
         AllButLast4,
         Phone,
+        Id = AllButLast4,
     }
 }

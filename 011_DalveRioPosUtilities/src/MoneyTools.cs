@@ -4,7 +4,7 @@ namespace DalveRio.Pos.Utilities
 {
 	public static class MoneyTools
 	{
-		public static string ToMoney(long value, int currencyDigits)
+		public static string ToMoney(this long value, int currencyDigits)
 		{
 			// A divisor of 1 means whole units and 10 means one decimal place. Any other value is
 			// divided out and shown with two places, so 1234 with 100 gives "12.34".

@@ -7,6 +7,10 @@ namespace DalveRio.Pos.Utilities
     {
         Default,
         Quiet,
-        Passive
+        Passive,
+        /// <summary>
+        /// Interactive: the installer shows its own UI (no quiet or passive switch).
+        /// </summary>
+        Active = Default
     }
 }

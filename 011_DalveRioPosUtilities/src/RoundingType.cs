@@ -11,5 +11,12 @@ namespace DalveRio.Pos.Utilities
         Nearest = 1,
         Down = 2,
         Up = 3,
+
+        // Names the callers use for the rules above.
+        Round = Nearest,
+        MathRound = Nearest,
+        ClosestRound = Nearest,
+        RoundOff = Nearest,
+        RoundUp = Up,
     }
 }

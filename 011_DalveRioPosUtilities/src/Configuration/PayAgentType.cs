@@ -21,6 +21,7 @@ namespace DalveRio.Pos.Utilities.Configuration
         /// Elavon 2, and so on.
         /// </summary>
         Unknown = 0,
+        undefined = Unknown,
         [Description("FreedomPay Pay Agent")]
         FreedomPay,
         [SuppressMessage("StyleCopPlus.StyleCopPlusRules", "SP0100:AdvancedNamingRules", Justification = "Must follow naming requirements for vendor.")]

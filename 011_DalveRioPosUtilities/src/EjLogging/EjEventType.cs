@@ -264,6 +264,8 @@ namespace DalveRio.Pos.Utilities.EjLogging
         PMS_LOG_WRITE_SUCCESS = 8601,
         PMS_LOG_SETTLE_FAIL = 8602,
         PMS_LOG_SETTLE_SUCCESS = 8603,
+        LsrTender = PMS_LOG_WRITE_SUCCESS,
+        LsrPmsPostError = PMS_LOG_WRITE_FAIL,
 
         //-------------------------PMS ROUTE Logging-------------------------
         PMS_RECORD_ROUTE_SUCCESS = 8604,

@@ -11,7 +11,8 @@ namespace DalveRio.Pos.Utilities.EjLogging
         Info = 101,
         Warning = 102,
         Error = 103,
-        Fatal = 104
+        Fatal = 104,
+        Payment = 105
 
         // ReSharper restore InconsistentNaming
     }
