@@ -1,4 +1,3 @@
-using DalveRio.DomainObjects.Revelation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

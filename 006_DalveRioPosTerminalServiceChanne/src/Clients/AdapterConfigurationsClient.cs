@@ -11,14 +11,13 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
         private IRestClientFactory _clientFactory;
         private IRestRequestFactory _requestFactory;
 
-        public AdapterConfigurationsClient(string webServer, string username, string password,
+        public AdapterConfigurationsClient(string webServer, bool useSsl, string username, string password,
                                            IRestClientFactory clientFactory, IRestRequestFactory requestFactory)
         {
-            // webServer must already carry its scheme, since none is added here, unlike
-            // BackOfficeDataClient.
+            // Like BackOfficeDataClient, webServer carries no scheme: useSsl chooses it.
             _url =
                 string.Format(
-                    "{0}/DalveRio/Api/ConfigurationServices/AdapterConfigurations", webServer);
+                    "{0}{1}/DalveRio/Api/ConfigurationServices/AdapterConfigurations", useSsl ? "https://" : "http://", webServer);
             _username = username;
             _password = password;
             _clientFactory = clientFactory;
@@ -29,8 +28,8 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
         /// Convenience overload wiring the default RestSharp factories; the other overload lets
         /// tests substitute them.
         /// </summary>
-        public AdapterConfigurationsClient(string webServer, string username, string password)
-            : this(webServer, username, password, new RestClientFactory(), new RestRequestFactory())
+        public AdapterConfigurationsClient(string webServer, bool useSsl, string username, string password)
+            : this(webServer, useSsl, username, password, new RestClientFactory(), new RestRequestFactory())
         {
         }
 

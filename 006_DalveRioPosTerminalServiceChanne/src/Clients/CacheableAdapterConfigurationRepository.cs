@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DalveRio.DomainObjects.Revelation.Interface;
 using DalveRio.Pos.Interfaces;
 using DalveRio.Pos.Interfaces.Adapters;
 

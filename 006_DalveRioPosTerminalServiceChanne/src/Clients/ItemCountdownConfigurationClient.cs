@@ -77,7 +77,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(HttpMethod.Post, "ItemCountdown/UploadQueuedAdjustments", changes);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
         
@@ -100,7 +100,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 }
                 else
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -124,7 +124,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 }
                 else
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -144,7 +144,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 }
                 else
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -189,7 +189,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -216,7 +216,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<IcdGalleyListItemDto>>(json);
@@ -239,7 +239,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                     {
                         return null;
                     }
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<GalleyDisplayItemDto>>(json);
@@ -256,7 +256,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<GalleyDisplaySmuStatusResponseDto>(json);
@@ -280,7 +280,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<IcdGroupListItemDto>>(json);
@@ -297,7 +297,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<IcdGroupListItemDto>>(json);
@@ -314,7 +314,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<IcdGroupListItemDto>>(json);
@@ -332,7 +332,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Post, relativeUrl: "ItemCountdown/Groups", data: group);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
 
@@ -344,7 +344,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Delete, relativeUrl, data: null);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
 
@@ -363,7 +363,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 }
                 else
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
             }
         }
@@ -379,7 +379,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var requestMessage = CreateRequestMessage(HttpMethod.Put, relativeUrl, data: null);
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
     
@@ -405,7 +405,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Put, relativeUrl: relativeUri, data: items);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 var json = await response.Content.ReadAsStringAsync();
                 var data = JsonConvert.DeserializeObject<List<IcdItemDto>>(json);
                 return data;
@@ -420,7 +420,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Post, relativeUri, data: items);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 var json = await response.Content.ReadAsStringAsync();
                 var data = JsonConvert.DeserializeObject<List<IcdItemDto>>(json);
                 return data;
@@ -437,7 +437,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Put, relativeUrl: relativeUri);
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
         
@@ -453,7 +453,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Post, relativeUrl: relativeUrl, data: item);
                 HttpResponseMessage updateList = await client.SendAsync(requestMessage);
                 if (!updateList.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(updateList.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(updateList.StatusCode);
             }
         }
 
@@ -496,7 +496,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpRequestMessage requestMessage = CreateRequestMessage(method: HttpMethod.Put, relativeUrl: relativeUrl, data: items);
                 HttpResponseMessage updateList = await client.SendAsync(requestMessage);
                 if (!updateList.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(updateList.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(updateList.StatusCode);
             }
         }
         
@@ -511,7 +511,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpResponseMessage response = await client.SendAsync(requestMessage);
 
                 if (!response.IsSuccessStatusCode)
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
             }
         }
 
@@ -527,7 +527,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 var response = await client.SendAsync(requestMessage);
                 if (!response.IsSuccessStatusCode)
                 {
-                    throw Pos.Terminal.ServiceChannels.Csi.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
+                    throw Pos.Terminal.ServiceChannels.HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
                 }
                 var json = await response.Content.ReadAsStringAsync();
                 var responseData = JsonConvert.DeserializeObject<List<KitchenPrinterLogicalDto>>(json);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DalveRio.Pos.Terminal.ServiceChannels.Csi.ProductCatalog.Response;
 
 namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
 {
