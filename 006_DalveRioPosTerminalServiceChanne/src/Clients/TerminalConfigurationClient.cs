@@ -48,6 +48,9 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
 
             request.Timeout = 300000;
             if (lastModified.HasValue) request.AddLastModified(lastModified);
+            // pageNumber must be the first parameter: the loop advances it through Parameters[0].
+            // CreateRequest and AddLastModified must therefore add no parameters ahead of it when
+            // the loop relies on index 0.
             request.AddParameter("pageNumber", pageNumber);
             request.AddParameter("pageSize", batchSize);
             List<ItemDto> fetched;
@@ -60,7 +63,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 fetched = JsonConvert.DeserializeObject<List<ItemDto>>(response.Content);
                 ret.AddRange(fetched);
                 // Advances the page in place and reuses the same request for the next call.
-                request.Parameters.Find(p => p.Name == "pageNumber").Value = ++pageNumber;
+                request.Parameters[0].Value = ++pageNumber;
             } while (batchSize > 0 && fetched.Count == batchSize);
 
             return ret;
@@ -84,8 +87,8 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 HttpStatusExceptionMap.FromRestResponse(response);
                 fetched = JsonConvert.DeserializeObject<List<ModifierDto>>(response.Content);
                 ret.AddRange(fetched);
-                // Same paging as GetItems.
-                request.Parameters.Find(p => p.Name == "pageNumber").Value = ++pageNumber;
+                // Same paging as GetItems: relies on pageNumber being Parameters[0].
+                request.Parameters[0].Value = ++pageNumber;
             } while (batchSize > 0 && fetched.Count == batchSize);
 
             return ret;
@@ -139,6 +142,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
             if (lastModified.HasValue) request.AddLastModified(lastModified);
             request.AddParameter("pageNumber", pageNumber);
             request.AddParameter("pageSize", batchSize);
+            // Added after pageSize so pageNumber stays at Parameters[0] for the paging loop.
             request.AddParameter("includeTerminated", includeTerminated);
             List<EmployeeDto> fetched;
             do
@@ -149,7 +153,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
                 ret.AddRange(fetched);
                 // Same paging as GetItems; includeTerminated and lastModified are sent unchanged
                 // on every page.
-                request.Parameters.Find(p => p.Name == "pageNumber").Value = ++pageNumber;
+                request.Parameters[0].Value = ++pageNumber;
             } while (batchSize > 0 && fetched.Count == batchSize);
 
             return ret;
