@@ -342,7 +342,7 @@ namespace DalveRio.Stubs.EnterpriseServer
         /// <summary>
         /// SOAP 1.1: TWSAuthenticate answers whether the last two arguments are the configured credentials; with them,
         /// TWSGetStoreContext and TWSGetClientSiteContext return Tws/GetStoreContext.json and
-        /// Tws/GetClientSiteContext.json, and DownloadImageFile returns the file Images/{imageId}.*.
+        /// Tws/GetClientSiteContext.json, and DownloadImageFile returns the file Images/{imageId}.* (none: no result).
         /// </summary>
         void Soap(byte[] body, HttpListenerResponse res)
         {
@@ -363,9 +363,9 @@ namespace DalveRio.Stubs.EnterpriseServer
             {
                 var folder = Path.Combine(_data, "Images");
                 var file = Directory.Exists(folder) ? Directory.GetFiles(folder, args[0] + ".*").FirstOrDefault() : null;
-                result = new XElement(ns + "DownloadImageFileResult", new XElement(ns + "ID", args[0]),
-                    file == null ? null : new XElement(ns + "Name", Path.GetFileNameWithoutExtension(file)),
-                    file == null ? null : new XElement(ns + "Image", Convert.ToBase64String(File.ReadAllBytes(file))));
+                // A missing image is answered with no result, which the terminal reads as null.
+                result = file == null ? null : new XElement(ns + "DownloadImageFileResult", new XElement(ns + "ID", args[0]),
+                    new XElement(ns + "Name", Path.GetFileName(file)), new XElement(ns + "Image", Convert.ToBase64String(File.ReadAllBytes(file))));
             }
             else
                 result = ToXml(ns, method + "Result", Load("Tws/" + method.Substring(3)) ?? new JObject());
