@@ -4,7 +4,6 @@ namespace DalveRio.Pos.Terminal.Configuration
     using System.ComponentModel;
     using System.Linq;
     using Common;
-    using Transactions.Util;
 
     /// <summary>
     /// Meal period chosen for a store time, with the check type and price level to apply.

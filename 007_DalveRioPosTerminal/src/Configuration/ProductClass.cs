@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager;
 using DalveRio.Pos.Utilities;
 using DalveRio.DomainObjects;
 

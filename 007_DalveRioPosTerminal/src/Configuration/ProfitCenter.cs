@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using DalveRio.Common.HardwareManager.Button;
-using DalveRio.Common.HardwareManager.Cook;
 using DalveRio.Pos.Utilities;
 using DalveRio.DomainObjects;
 

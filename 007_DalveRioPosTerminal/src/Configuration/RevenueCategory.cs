@@ -1,4 +1,3 @@
-using DalveRio.Common.PosSetup;
 using DalveRio.DomainObjects;
 
 namespace DalveRio.Pos.Terminal.Configuration

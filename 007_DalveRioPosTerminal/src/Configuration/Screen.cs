@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager.Button;
 using System.Collections.Generic;
 
 namespace DalveRio.Pos.Terminal.Configuration

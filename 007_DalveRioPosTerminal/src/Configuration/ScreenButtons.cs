@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager.Button;
 
 
 namespace DalveRio.Pos.Terminal.Configuration

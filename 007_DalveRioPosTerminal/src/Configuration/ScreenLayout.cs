@@ -1,4 +1,4 @@
-using ScreenObjectTypeEnum = DalveRio.DomainObjects.ScreenObjectType;
+using ScreenObjectTypeEnum = DalveRio.Pos.Terminal.Configuration.ScreenObjectType;
 
 
 namespace DalveRio.Pos.Terminal.Configuration

@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager.Cook;
 using System.ComponentModel;
 
 namespace DalveRio.Pos.Terminal.Configuration

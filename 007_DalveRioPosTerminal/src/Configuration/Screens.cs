@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager.Button;
 using DalveRio.DomainObjects;
 
 namespace DalveRio.Pos.Terminal.Configuration

@@ -1,4 +1,3 @@
-using DalveRio.Common.HardwareManager.Cook;
 using DalveRio.Pos.Utilities;
 using System.ComponentModel;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using DalveRio.Common.HardwareManager.Cook;
 
 namespace DalveRio.Pos.Terminal.Configuration
 {

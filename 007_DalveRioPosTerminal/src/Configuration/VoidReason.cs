@@ -1,4 +1,3 @@
-using VoidReasonEnum = DalveRio.DomainObjects.VoidReason;
 
 namespace DalveRio.Pos.Terminal.Configuration
 {

@@ -3,8 +3,6 @@ using System.Threading.Tasks;
 using DalveRio.DomainObjects;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
-using DalveRio.Pos.Terminal.Transactions.Validation;
-using DalveRio.Pos.Terminal.Transactions.LssData;
 
 
 namespace DalveRio.Pos.Terminal.Transactions

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
-using DalveRio.Pos.Utilities.Log.ExtendedLogInfo;
 
 namespace DalveRio.Pos.Terminal.Transactions
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DalveRio.Pos.Terminal.Transactions.TcpCommunications;
 using DalveRio.Pos.Utilities;
 
 namespace DalveRio.Pos.Terminal.Transactions

@@ -214,7 +214,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 					FinancialCollection<FinancialBase> xEmpTipGrats = new FinancialCollection<FinancialBase>();
 					foreach (var empTipGrat in check.EmployeeTipGratuities)
 					{
-						xEmpTipGrats.Add(new FinancialBase(FinancialTypes.EmployeeTipGratuity, empTipGrat.EmployeeId));
+						xEmpTipGrats.Add(new FinancialBase(FinancialTypes.EmpTipGrat, empTipGrat.EmployeeId));
 					}
 
 					foreach (var xPayment in result)
@@ -489,8 +489,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
 				foreach (var reg in check.Revenues)
 				{
-					xAllRevenueTaxesRegular.Add(new FinancialBase(FinancialTypes.RevenueTaxRegular, reg.Id, reg.RevenueTaxAmountRegular));
-					xAllRevenueTaxesTIPayment.Add(new FinancialBase(FinancialTypes.RevenueTaxTIPayment, reg.Id, reg.RevenueTaxAmountTaxIncluded));
+					xAllRevenueTaxesRegular.Add(new FinancialBase(FinancialTypes.RevenueTax, reg.Id, reg.RevenueTaxAmountRegular));
+					xAllRevenueTaxesTIPayment.Add(new FinancialBase(FinancialTypes.RevenueTaxTI, reg.Id, reg.RevenueTaxAmountTaxIncluded));
 				}
 
 				foreach (var grat in check.Gratuities)
@@ -521,13 +521,13 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
 					foreach (var empTipGrat in check.EmployeeTipGratuities)
 					{
-						xAllEmpTipGrats.Add(new FinancialBase(FinancialTypes.EmployeeTipGratuity, empTipGrat.EmployeeId));
+						xAllEmpTipGrats.Add(new FinancialBase(FinancialTypes.EmpTipGrat, empTipGrat.EmployeeId));
 					}
 
 					foreach (var revs in check.Revenues)
 					{
-						xAllRevTaxesReg.Add(new FinancialBase(FinancialTypes.RevenueTaxRegular, revs.Id));
-						xAllRevTaxesTiPayment.Add(new FinancialBase(FinancialTypes.RevenueTaxTIPayment, revs.Id));
+						xAllRevTaxesReg.Add(new FinancialBase(FinancialTypes.RevenueTax, revs.Id));
+						xAllRevTaxesTiPayment.Add(new FinancialBase(FinancialTypes.RevenueTaxTI, revs.Id));
 					}
 
 					foreach (var grat in check.Gratuities)
@@ -576,7 +576,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 				#region allocate emptips
 				if (check.EmployeeTipGratuities.Count != 0)
 				{
-					var initialEmpTipGrat = check.EmployeeTipGratuities.Select(e => new FinancialBase(FinancialTypes.EmployeeTipGratuity, e.EmployeeId, e.Total)).ToList();
+					var initialEmpTipGrat = check.EmployeeTipGratuities.Select(e => new FinancialBase(FinancialTypes.EmpTipGrat, e.EmployeeId, e.Total)).ToList();
 					foreach (var xPayment in result)
 					{
 						// Employee tips follow each payment's share of the combined net payment.
@@ -787,7 +787,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
 				if (check.EmployeeTipGratuities.Count != 0)
 				{
-					var xEmpTipGrats = check.EmployeeTipGratuities.Select(e => new FinancialBase(FinancialTypes.EmployeeTipGratuity, e.EmployeeId, e.Total)).ToList();
+					var xEmpTipGrats = check.EmployeeTipGratuities.Select(e => new FinancialBase(FinancialTypes.EmpTipGrat, e.EmployeeId, e.Total)).ToList();
 
 					foreach (var xPayment in xEmpTipGrats)
 					{
@@ -807,8 +807,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
 				foreach (var reg in check.Revenues)
 				{
-					split.RevenueTaxes.Add(new FinancialBase(FinancialTypes.RevenueTaxRegular, reg.Id, reg.RevenueTaxAmountRegular));
-					split.RevenueTaxesTI.Add(new FinancialBase(FinancialTypes.RevenueTaxTIPayment, reg.Id, reg.RevenueTaxAmountTaxIncluded));
+					split.RevenueTaxes.Add(new FinancialBase(FinancialTypes.RevenueTax, reg.Id, reg.RevenueTaxAmountRegular));
+					split.RevenueTaxesTI.Add(new FinancialBase(FinancialTypes.RevenueTaxTI, reg.Id, reg.RevenueTaxAmountTaxIncluded));
 				}
 
 				foreach (var grat in check.Gratuities)

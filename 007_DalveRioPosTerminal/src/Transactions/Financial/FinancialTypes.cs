@@ -28,5 +28,13 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         /// Keep last so it stays the bound of the list.
         /// </summary>
         LastFin,       //(eLastFin)
+        /// <summary>
+        /// One past the last type a PMS bin map line may name; equals FINANCIALS.eLastFin.
+        /// </summary>
+        eMAX = ServiceChargeTax + 1,
+        /// <summary>
+        /// Bound of the PMS bin numbers (0 .. 39) that a map can log.
+        /// </summary>
+        eSizeofFinancialArray = 40,
     }
 }

@@ -4,7 +4,6 @@ using System.Linq;
 
 using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Terminal.Transactions.Financial.ProportionalPayments;
-using DalveRio.Pos.Utilities.Extensions;
 
 namespace DalveRio.Pos.Terminal.Transactions.Financial
 {

@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using DalveRio.Pos.Financial.Transactions;
-using DalveRio.Domain;
-using DalveRio.Domain.Type;
-using DalveRio.Pos.Terminal.Database;
 using log4net;
 
 namespace DalveRio.Pos.Terminal.Transactions.Financial

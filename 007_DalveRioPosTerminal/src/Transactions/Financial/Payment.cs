@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using DalveRio.Pos.Terminal.Persistence.Queries;
-using DalveRio.Pos.Utilities.Text;
-using DalveRio.Pos.Utilities.Validation;
 
 namespace DalveRio.Pos.Terminal.Transactions.Financial
 {

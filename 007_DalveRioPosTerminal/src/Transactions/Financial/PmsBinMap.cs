@@ -3,12 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DalveRio.Pos.Common.Repository;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Utilities.Configuration;
-using DalveRio.Pos.Utilities.Configuration.Interfaces;
 using DalveRio.Pos.Utilities.EjLogging;
 
 namespace DalveRio.Pos.Terminal.Transactions.Financial

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using DalveRio.Pos.Common;
 using DalveRio.Pos.Utilities;
 
 namespace DalveRio.Pos.Terminal.Transactions.Kitchen

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using DalveRio.Pos.Common;
 using DalveRio.Pos.Utilities;
 using DalveRio.Common;
 
