@@ -31,6 +31,11 @@ namespace DalveRio.Pos.Terminal.Transactions
         {
         }
 
+        public InvalidCheckOrderOperation(POSServiceFaultMessageCode errorCode, string message)
+            : this((int)errorCode, message)
+        {
+        }
+
         public override string ToString()
         {
             return string.Format("ORD{0} - {1}", ErrorCode, Message);

@@ -367,12 +367,12 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         }
 
         /// <summary>
-        /// A charge is shared among all servers only on a team-served check with Primary
+        /// A charge is shared among all servers only on a team-served check with Server
         /// allocation; otherwise it has one recipient.
         /// </summary>
         public int GetServiceChargeRecipientCount(int iServiceChargeIdx)
         {
-            if (_order.IsTeamServing && _order.ServiceCharges[iServiceChargeIdx].AllocateType == AllocateType.Primary)
+            if (_order.IsTeamServing && _order.ServiceCharges[iServiceChargeIdx].AllocateType == GratuityAllocationType.Server)
             {
                 // Counts every server on the order, so a team of three gives 3 even if one of them
                 // has a zero share.
@@ -386,7 +386,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
         public int GetGratuityRecipientCount(int iGratuityIdx)
         {
-            if (_order.IsTeamServing && _order.Gratuities[iGratuityIdx].AllocateType == AllocateType.Primary)
+            if (_order.IsTeamServing && _order.Gratuities[iGratuityIdx].AllocateType == GratuityAllocationType.Server)
             {
                 return _order.Servers.Count;
             }

@@ -360,31 +360,31 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
         public OrderDeliveryInfo DeliveryInfo { get; set; }
 
-        public long set_SUBTOT_check_amt { get; set; }
+        public long set_SUBTOT_check_amt { get { return SUBTOT_check_amt; } set { SUBTOT_check_amt = value; } }
 
-        public long set_SUBTOT_sales_amt { get; set; }
+        public long set_SUBTOT_sales_amt { get { return SUBTOT_sales_amt; } set { SUBTOT_sales_amt = value; } }
 
-        public long set_SUBTOT_disc_amt { get; set; }
+        public long set_SUBTOT_disc_amt { get { return SUBTOT_disc_amt; } set { SUBTOT_disc_amt = value; } }
 
-        public long set_SUBTOT_disc_amt_net { get; set; }
+        public long set_SUBTOT_disc_amt_net { get { return SUBTOT_disc_amt_net; } set { SUBTOT_disc_amt_net = value; } }
 
-        public long set_SUBTOT_tax_amt { get; set; }
+        public long set_SUBTOT_tax_amt { get { return SUBTOT_tax_amt; } set { SUBTOT_tax_amt = value; } }
 
-        public long set_SUBTOT_tax_amt_ti { get; set; }
+        public long set_SUBTOT_tax_amt_ti { get { return SUBTOT_tax_amt_ti; } set { SUBTOT_tax_amt_ti = value; } }
 
-        public long set_SUBTOT_grat_amt { get; set; }
+        public long set_SUBTOT_grat_amt { get { return SUBTOT_grat_amt; } set { SUBTOT_grat_amt = value; } }
 
-        public long set_SUBTOT_service_amt { get; set; }
+        public long set_SUBTOT_service_amt { get { return SUBTOT_service_amt; } set { SUBTOT_service_amt = value; } }
 
-        public long set_SUBTOT_tip_amt { get; set; }
+        public long set_SUBTOT_tip_amt { get { return SUBTOT_tip_amt; } set { SUBTOT_tip_amt = value; } }
 
         public int SubtotalRoundAmount { get; set; }
 
-        public long set_SUBTOT_tender_amt { get; set; }
+        public long set_SUBTOT_tender_amt { get { return SUBTOT_tender_amt; } set { SUBTOT_tender_amt = value; } }
 
-        public long set_SUBTOT_preauth_total_amt { get; set; }
+        public long set_SUBTOT_preauth_total_amt { get { return SUBTOT_preauth_total_amt; } set { SUBTOT_preauth_total_amt = value; } }
 
-        public long set_SUBTOT_preauth_tip_amt { get; set; }
+        public long set_SUBTOT_preauth_tip_amt { get { return SUBTOT_preauth_tip_amt; } set { SUBTOT_preauth_tip_amt = value; } }
 
         public long set_SUBTOT_split_amt { get; set; }
 
@@ -397,6 +397,12 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         public long set_SUBTOT_split_tender_amt { get; set; }
 
         public long set_SUBTOT_split_tender_max { get; set; }
+
+        // The subtotals themselves, under the names the calculator writes; each set_SUBTOT_x
+        // above reads and writes SUBTOT_x. They are fields because a property SUBTOT_x would
+        // reserve the name set_SUBTOT_x.
+        public long SUBTOT_check_amt, SUBTOT_sales_amt, SUBTOT_disc_amt, SUBTOT_disc_amt_net, SUBTOT_tax_amt, SUBTOT_tax_amt_ti,
+            SUBTOT_grat_amt, SUBTOT_service_amt, SUBTOT_tip_amt, SUBTOT_tender_amt, SUBTOT_preauth_total_amt, SUBTOT_preauth_tip_amt;
 
         public int OpenTipAmount { get; set; }
 

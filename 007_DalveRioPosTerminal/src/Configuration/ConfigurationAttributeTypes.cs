@@ -1,0 +1,11 @@
+namespace DalveRio.Pos.Terminal.Configuration
+{
+    /// <summary>
+    /// Error codes of configuration exceptions that name the kind of configuration object; the
+    /// numbers are the configuration object types of the configuration services.
+    /// </summary>
+    public static class ConfigurationAttributeTypes
+    {
+        public const int MealPeriod = 16;
+    }
+}
