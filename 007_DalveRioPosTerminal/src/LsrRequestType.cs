@@ -342,6 +342,11 @@ namespace DalveRio.Pos.Terminal
         /// 0x99A8 is 39336, which puts it in the 0x99xx range with NOSALE and the credential codes.
         /// </summary>
         SETEMPPASSWORD = 0x99A8,
+        /// <summary>
+        /// Queued employee card and account (password) updates of the local store database.
+        /// </summary>
+        POST_EMP_CARD = 0xCB,
+        REQ_ACCOUNT_DATA = 0x99A9,
 
         /// <summary>
         /// This group starts at 0x1001.

@@ -9,9 +9,9 @@ namespace DalveRio.Pos.Terminal.Configuration.RemoteServices
     public class TerminalConfigurationWebProxy : ITerminalConfigurationWebProxy
     {
         /// <summary>
-        /// The {0} placeholder takes the API server base address.
+        /// {0} takes http or https (UseSsl), {1} the API server address.
         /// </summary>
-        private const string WebServiceUrl = @"{0}/DalveRio/WebServices/eRevelationTerminalWebServices/TerminalConfiguration.asmx";
+        private const string WebServiceUrl = @"{0}://{1}/DalveRio/WebServices/eRevelationTerminalWebServices/TerminalConfiguration.asmx";
 
         private readonly TerminalInstanceAttributes _terminalAttributes;
 
@@ -26,7 +26,7 @@ namespace DalveRio.Pos.Terminal.Configuration.RemoteServices
         public ImageLibraryItem DownloadImageFile(int imageId, string username, string password)
         {
             // The URL is set on each call, so a changed ApiServer applies to the next download.
-            _terminalConfiguration.Url = string.Format(WebServiceUrl, _terminalAttributes.ApiServer);
+            _terminalConfiguration.Url = string.Format(WebServiceUrl, _terminalAttributes.UseSsl ? "https" : "http", _terminalAttributes.ApiServer);
             return _terminalConfiguration.DownloadImageFile(imageId, username, password);
 
         }

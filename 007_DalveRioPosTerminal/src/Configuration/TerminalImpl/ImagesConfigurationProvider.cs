@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Web.Services.Protocols;
 using DalveRio.Common.Exceptions;
@@ -52,7 +53,8 @@ namespace DalveRio.Pos.Terminal.Configuration.TerminalImpl
             {
                 // The path uses the registry install folder, for example image 42 becomes
                 // "<folder>\pos_exe\ImageLibrary\42.jpg".
-                var imageFilePath = string.Format(@"{0}\pos_exe\ImageLibrary\{1}.jpg", _operatingSystemUtility.DalveRioRegistryKeyValue("DalveRioPath"), imageId);
+                var imageFolder = Path.Combine(_operatingSystemUtility.DalveRioRegistryKeyValue("DalveRioPath") as string, "pos_exe", "ImageLibrary");
+                var imageFilePath = Path.Combine(imageFolder, imageId + ".jpg");
 
                 // Built before the cache check so both branches return the same object.
                 var imageData = new ImageData { Id = imageId, FilePath = imageFilePath };
@@ -68,6 +70,7 @@ namespace DalveRio.Pos.Terminal.Configuration.TerminalImpl
                     }
 
                     // Written before returning, so the next call finds the file.
+                    _operatingSystemUtility.CreateDirectory(imageFolder);
                     _operatingSystemUtility.WriteAllFileBytes(imageFilePath, fileData.Bytes, true);
                 }
 

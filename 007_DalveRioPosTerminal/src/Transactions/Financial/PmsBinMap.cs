@@ -22,7 +22,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
 
 		/// <summary>
-		/// Created eagerly; the static constructor has already run BinInit with no discount flag
+		/// Created eagerly; the static constructor has already tried BinInit with no discount flag
 		/// and the default file path by the time Instance is read.
 		/// </summary>
 		private static PmsBinMap _instance = new PmsBinMap();
@@ -77,9 +77,18 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
         #region Constructors
 
-        static PmsBinMap()
+		static PmsBinMap()
 		{
-			BinInit(default(bool?));
+			// Without a readable map file the type still initialises; BinInit is then called
+			// with the map text.
+			try
+			{
+				BinInit(default(bool?));
+			}
+			catch (Exception ex)
+			{
+				_log.Error("PmsBinMap: the bin map file could not be loaded.", ex);
+			}
 		}
 
 		#endregion
@@ -326,8 +335,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 				iniParser.LoadFileContent(pmsBinFileContent);
 			}
 
-			// Mappings is cleared on every call, yet Map sections are only re-added while
-			// eInitState is eNone, so a second call leaves the map empty.
+			// Mappings is cleared on every call and rebuilt from the Map sections.
 			Mappings.Clear();
 				List<string> lSections = iniParser.GetSections();
 				if (lSections.Count> 0)
@@ -373,10 +381,6 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 						// gives 12. A name with no digits, or one whose number is above 255, makes
 						// byte.Parse throw out of BinInit.
 						byte iProfitCenter = byte.Parse(new string(sectionName.Where(char.IsDigit).ToArray()));
-						if (eInitState != PmsInitState.eNone)
-						{
-							continue;//Mappings are only built on the first initialization
-						}
 						bool bFlag = false;
 						PROFIT_MAP myMap = new PROFIT_MAP();
 						// A second section with the same digits makes Add throw.

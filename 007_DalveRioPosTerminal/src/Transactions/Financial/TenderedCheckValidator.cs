@@ -54,6 +54,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
             long totalGratuities = 0;
             long totalPayment = 0;
             long totalChange = 0;
+            long totalBreakage = 0;
             long totalTip = 0;
 
             // Both the gratuity and service charge lists are read without a null check.
@@ -66,7 +67,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 {
                     throw new InvalidCheckOrderOperation("Revenue ID must be greater than 0.");
                 }
-                totalRevenue += item.TotalGrossRevenueAmount;
+                totalRevenue += item.TotalGrossRevenueAmount - item.TotalDiscountAmount;
             }
 
             foreach (Tax item in order.Taxes)
@@ -84,16 +85,18 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 }
                 totalPayment += payment.PaymentAmount;
                 totalChange += payment.ChangeAmount;
+                totalBreakage += payment.BreakageAmount;
                 totalTip += payment.TipAmount;
             }
 
-            // Payments must balance exactly. Example: payment 1500 = revenue 1000 + tax 80 +
-            // change 200 + tip 150 + gratuity 50 + service charge 20.
-            if (totalPayment != totalRevenue + totalTaxes + totalChange + totalTip + totalG + totalSc)
+            // Payments must balance exactly, as in Order.ValidatePaymentsToFinancialCollections.
+            // Example: payment 1500 = net revenue (1000 - discount 0) + tax 80 + change 200 +
+            // tip 150 + gratuity 50 + service charge 20 + breakage 0 + rounding 0.
+            if (totalPayment != totalRevenue + totalTaxes + totalChange + totalTip + totalG + totalSc + totalBreakage + order.SubtotalRoundAmount)
             {
                 throw new InvalidCheckOrderOperation(
-                    String.Format("Total payment does not equal sum of revenues, taxes, tips, gratuities, service charges, and change [{0} != {1}+{2}+{3}+{4}+{5}+{6}].",
-                                   totalPayment, totalRevenue, totalTaxes, totalTip, totalG, totalSc, totalChange));
+                    String.Format("Total payment does not equal sum of net revenues, taxes, tips, gratuities, service charges, change, breakage and rounding [{0} != {1}+{2}+{3}+{4}+{5}+{6}+{7}+{8}].",
+                                   totalPayment, totalRevenue, totalTaxes, totalTip, totalG, totalSc, totalChange, totalBreakage, order.SubtotalRoundAmount));
             }
 
             return true;
