@@ -1,0 +1,69 @@
+using System.Linq;
+using DalveRio.Pos.Terminal.Transactions;
+using DalveRio.Pos.Terminal.Transactions.Financial;
+using Xunit;
+
+namespace DalveRio.Tests.Terminal
+{
+    public class FinancialTests
+    {
+        [Fact]
+        public void MatrixSplitsTheCheckAcrossPaymentsToThePenny()
+        {
+            var splits = FinancialMatrix.Calculate(Checks.Closed(), true);
+
+            Assert.Equal(2, splits.Count);
+            Assert.Equal(1000, splits.Sum(s => s.Revenues[0].Sales));
+            Assert.Equal(100, splits.Sum(s => s.Revenues[0].Discount));
+            Assert.Equal(72, splits.Sum(s => s.Taxes[0].Amount));
+            Assert.Equal(500, splits[0].Revenues[0].Sales - splits[0].Revenues[0].Discount + splits[0].Taxes[0].Amount);
+        }
+
+        [Fact]
+        public void SummaryGivesServerTotalsPerSplit()
+        {
+            var summary = new FinancialSummary(Checks.Closed());
+
+            Assert.Equal(2, summary.NumTenders);
+            Assert.Equal(900, summary.TotalServerNetSales(0));
+            Assert.Equal(72, summary.TotalTaxesByServer(0));
+            Assert.Equal(1000, summary.SplitServerSales(0, 0) + summary.SplitServerSales(1, 0));
+        }
+
+        [Fact]
+        public void ValidatorAcceptsABalancedDiscountedCheckAndRejectsAnUnbalancedOne()
+        {
+            var order = Checks.Closed();
+            Assert.True(order.ValidatePaymentsToFinancialCollections());
+            Assert.True(new TenderedCheckValidator().Validate(order));
+
+            order.Payments[0].PaymentAmount = 501;
+            Assert.False(order.ValidatePaymentsToFinancialCollections());
+            Assert.Throws<InvalidCheckOrderOperation>(() => new TenderedCheckValidator().Validate(order));
+            Assert.Throws<InvalidCheckOrderOperation>(() => FinancialMatrix.Calculate(order, true));
+        }
+
+        [Fact]
+        public void ReturnedItemBooksNegativeRevenueAndRefundNegatesSales()
+        {
+            var check = Checks.Closed();
+            var item = new OrderItem { Quantity = 2, PriceNet = 450, IsReturn = true };
+
+            var amounts = RefundReturnVoidLogic.Calculate(item, check, 1.5m, 100);
+            Assert.Equal(-2, amounts.RevenueQuantity);
+            Assert.Equal(-2, amounts.ConsumedQuantity);
+            Assert.Equal(-3m, amounts.RevenueCostAmount);
+            Assert.Equal(9m, amounts.GrossRevenueAmount);
+
+            var modifier = new OrderItemModifier { Quantity = 1, PriceNet = 50 };
+            Assert.Equal(0.5m, RefundReturnVoidLogic.Calculate(modifier, new OrderItem { Quantity = 1 }, check, 0.2m, 100).GrossRevenueAmount);
+
+            check.IsRefund = true;
+            item.IsReturn = false;
+            var refund = ItemRefundReturnVoidLogic.CalculateItemAmounts(check, item);
+            Assert.Equal(-900, refund.RevenueAmount);
+            Assert.Equal(-2, refund.RevenueQuantity);
+            Assert.Equal(-2, refund.ConsumedQuantity);
+        }
+    }
+}
