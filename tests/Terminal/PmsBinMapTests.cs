@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using DalveRio.Pos.Terminal.Configuration;
+using DalveRio.Pos.Terminal.Transactions;
+using DalveRio.Pos.Terminal.Transactions.Financial;
+using DalveRio.Pos.Utilities.EjLogging;
+using Xunit;
+
+namespace DalveRio.Tests.Terminal
+{
+    public class PmsBinMapTests
+    {
+        private const string OtherMap = "[Map1]\r\nBIN1=1:1 2:1 3:3\r\n";
+
+        // Profit center 2 posts sales to bin 5, discounts to bin 6 and tax to bin 7.
+        private const string Map = "[Map1]\r\nBIN1=1:1 2:1\r\nBIN2=3:3\r\n[Map2]\r\nProfitCenter=2\r\nBIN5=1:1\r\nBIN6=2:1\r\nBIN7=3:3\r\n";
+
+        [Fact]
+        public void CheckTotalsArePostedToTheMappedBinsAndLogged()
+        {
+            Assert.Equal(1, PmsBinMap.BinInit(false, OtherMap));
+            Assert.Equal(2, PmsBinMap.BinInit(false, Map));
+
+            var written = new List<int[]>();
+            var repository = Fake<IOrderRepository>.Of((name, args) =>
+            {
+                if (name != "WritePmsLog") return name == "get_UseRoundBinForPms" ? (object)false : null;
+                var data = (PMS_LOG_DATA2)args[1];
+                Assert.Equal(42, data.check_id);
+                written.Add((int[])data.bin_amt.Clone());
+                return true;
+            });
+            var ej = new List<(EjLogLevel, uint)>();
+            var messenger = Fake<IEjMessenger>.Of((name, args) => { ej.Add((((EjMessage)args[0]).Level, ((EjMessage)args[0]).EventType)); return null; });
+
+            var order = Checks.Closed();
+            order.Payments.ForEach(p => { p.IsPostToPms = true; p.PmsPostSystem1 = true; });
+            PmsBinMap.Instance.ProcessOrder(new PosContext { TimeZoneName = "UTC" }, order, new EjMessage(), false, repository, messenger);
+
+            Assert.Equal(2, written.Count);
+            Assert.Equal(1000, written.Sum(b => b[4]));
+            Assert.Equal(-100, written.Sum(b => b[5]));
+            Assert.Equal(72, written.Sum(b => b[6]));
+            Assert.Equal(500, written[0].Sum());
+            Assert.Equal(new[] { (EjLogLevel.Payment, (uint)EjEventType.LsrTender), (EjLogLevel.Payment, (uint)EjEventType.LsrTender) }, ej);
+        }
+    }
+}
