@@ -171,6 +171,12 @@ namespace DalveRio.Pos.Utilities
             get { return Singleton; }
         }
 
+        /// <summary>
+        /// Folder of the system files (profile.ini, talronex.ini, drivers\etc\hosts, ...); a run can
+        /// point it elsewhere.
+        /// </summary>
+        public static string WindowsDirectory { get; set; } = @"C:\Windows";
+
         public bool FileExists(string path)
         {
             return File.Exists(path);

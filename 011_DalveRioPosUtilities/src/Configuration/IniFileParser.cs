@@ -37,11 +37,6 @@ namespace DalveRio.Pos.Utilities.Configuration
         }
 
         /// <summary>
-        /// Folder of the system INI files (profile.ini, talronex.ini, ...); a run can point it elsewhere.
-        /// </summary>
-        public static string WindowsDirectory { get; set; } = @"C:\Windows";
-
-        /// <summary>
         /// The file last loaded from or given to the constructor.
         /// </summary>
         public string FilePath { get; protected set; }

@@ -7,7 +7,7 @@ namespace DalveRio.Pos.Utilities.Configuration
     /// </summary>
     public class Pos2PmsIniFileParser : IniFileParser
     {
-        public Pos2PmsIniFileParser() : base(Path.Combine(WindowsDirectory, "Pos2Pms.ini"))
+        public Pos2PmsIniFileParser() : base(Path.Combine(OperatingSystemUtility.WindowsDirectory, "Pos2Pms.ini"))
         {
         }
     }

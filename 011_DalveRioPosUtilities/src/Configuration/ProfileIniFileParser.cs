@@ -21,7 +21,7 @@ namespace DalveRio.Pos.Utilities.Configuration
         public const string FileName = "profile.ini";
         private const string Settings = "SETTINGS";
 
-        public ProfileIniFileParser() : base(Path.Combine(WindowsDirectory, FileName))
+        public ProfileIniFileParser() : base(Path.Combine(OperatingSystemUtility.WindowsDirectory, FileName))
         {
         }
 
@@ -53,7 +53,7 @@ namespace DalveRio.Pos.Utilities.Configuration
 
         public void SaveToWindowsDirectory()
         {
-            Save(Path.Combine(WindowsDirectory, FileName));
+            Save(Path.Combine(OperatingSystemUtility.WindowsDirectory, FileName));
         }
 
         public string DecryptProfileLoginPassword()

@@ -7,7 +7,7 @@ namespace DalveRio.Pos.Utilities.Configuration
     /// </summary>
     public class TalroNexIniFileParser : IniFileParser
     {
-        public TalroNexIniFileParser() : base(Path.Combine(WindowsDirectory, OperatingSystemUtility.TalroNexIniFileName))
+        public TalroNexIniFileParser() : base(Path.Combine(OperatingSystemUtility.WindowsDirectory, OperatingSystemUtility.TalroNexIniFileName))
         {
         }
 
