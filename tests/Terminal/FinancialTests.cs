@@ -20,14 +20,23 @@ namespace DalveRio.Tests.Terminal
         }
 
         [Fact]
-        public void SummaryGivesServerTotalsPerSplit()
+        public void SummarySharesATeamCheckAmongItsServersPerSplit()
         {
-            var summary = new FinancialSummary(Checks.Closed());
+            var order = Checks.Closed();
+            order.IsTeamServing = true;
+            order.Servers.Add(new Server(8, "Bob", 0));
+            order.ServiceCharges.Add(new Gratuity { Id = 5, Amount = 100, IsServiceCharge = true, AllocateType = GratuityAllocationType.Server });
+            order.Payments[0].PaymentAmount = 600;
+
+            var summary = new FinancialSummary(order);
 
             Assert.Equal(2, summary.NumTenders);
-            Assert.Equal(900, summary.TotalServerNetSales(0));
-            Assert.Equal(72, summary.TotalTaxesByServer(0));
-            Assert.Equal(1000, summary.SplitServerSales(0, 0) + summary.SplitServerSales(1, 0));
+            Assert.Equal(2, summary.EmployeeCount);
+            Assert.Equal(2, summary.GetServiceChargeRecipientCount(0));
+            Assert.Equal(new long[] { 450, 450 }, new[] { summary.TotalServerNetSales(0), summary.TotalServerNetSales(1) });
+            Assert.Equal(100, summary.TotalServiceChargesByServer(0) + summary.TotalServiceChargesByServer(1));
+            Assert.Equal(72, summary.TotalTaxesByServer(0) + summary.TotalTaxesByServer(1));
+            Assert.Equal(500, summary.SplitServerSales(0, 0) + summary.SplitServerSales(1, 0));
         }
 
         [Fact]
