@@ -560,7 +560,9 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 				{
 					return !myMap.eTax_superceeded;
 				}
-				return !Mappings[1].eTax_superceeded;
+				// Default mappings without a Map1 section post plain tax.
+				PROFIT_MAP map1;
+				return !Mappings.TryGetValue(1, out map1) || !map1.eTax_superceeded;
 			}
 			return true;
 		}
