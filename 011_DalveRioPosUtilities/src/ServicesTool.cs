@@ -624,7 +624,7 @@ namespace DalveRio.Pos.Utilities
         /// <summary>
         /// Returns all the POS client services that can be installed on the client.
         /// </summary>
-        public IEnumerable<InstallableWindowsService> GetRequiredClientServices()
+        public List<InstallableWindowsService> GetRequiredClientServices()
         {
             // If the registry value is missing or is not a string, dalveRioPath is null and
             // Path.Combine throws ArgumentNullException.
