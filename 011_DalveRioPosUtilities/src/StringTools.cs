@@ -214,7 +214,7 @@ namespace DalveRio.Pos.Utilities
                             buffer.Append(" ");
                             lineLength++;
                         }
-                        if (lineLength + word.Length >= 32 || i == words.Length - 1)
+                        if (lineLength + word.Length >= 32)
                         {
                             lines.Add(buffer.ToString().Trim(new char[] { ' ' }));
                             buffer.Clear();
@@ -227,6 +227,8 @@ namespace DalveRio.Pos.Utilities
                             lineLength += word.Length;
                         }
                     }
+
+                    lines.Add(buffer.ToString().Trim(new char[] { ' ' }));
                 }
             }
 

@@ -53,7 +53,7 @@ namespace DalveRio.Pos.Utilities.EjLogging
 
         private EjUdpListenerProcess()
         {
-            LogFolder = Path.Combine( OperatingSystemUtility.Instance.DalveRioPath, "log_dir", "log_ej");
+            LogFolder = Path.Combine(OperatingSystemUtility.Instance.DalveRioPath ?? OperatingSystemUtility.DefaultDalveRioDirectory, "log_dir", "log_ej");
             _exceptionDataFolder = Path.Combine(LogFolder, "Exception");
 
             if (!Directory.Exists(LogFolder))
@@ -109,7 +109,7 @@ namespace DalveRio.Pos.Utilities.EjLogging
                 // Null or blank falls back to the same default folder the constructor uses.
                 if (string.IsNullOrWhiteSpace(value))
                 {
-                    _logFolder = Path.Combine(OperatingSystemUtility.Instance.DalveRioPath, "log_dir", "log_ej");
+                    _logFolder = Path.Combine(OperatingSystemUtility.Instance.DalveRioPath ?? OperatingSystemUtility.DefaultDalveRioDirectory, "log_dir", "log_ej");
                     return;
                 }
 

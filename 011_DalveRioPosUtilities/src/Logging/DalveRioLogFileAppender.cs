@@ -103,7 +103,7 @@ namespace DalveRio.Pos.Utilities.Logging
         {
             // This repeats the repository root's level as it stood when the class was first
             // loaded; later level changes are not seen here.
-            if (loggingEvent.Level < _levelThreshold)
+            if (_levelThreshold != null && loggingEvent.Level < _levelThreshold)
             {
                 // Don't log below the threshold.
                 return;
