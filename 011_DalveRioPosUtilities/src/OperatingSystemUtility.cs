@@ -723,6 +723,13 @@ namespace DalveRio.Pos.Utilities
 
         public String IniLookUp(String section, String key, String iniFileName)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // No kernel32 here: the file is read with the INI parser, with the same results.
+                var value = new Configuration.IniFileParser(iniFileName).GetValue(section, key);
+                return string.IsNullOrEmpty(value) ? null : value;
+            }
+
             // Values longer than 255 characters are cut, since the buffer holds 256 including the
             // terminator.
             var result = new char[256];
@@ -745,6 +752,14 @@ namespace DalveRio.Pos.Utilities
                 // A null value would delete the key from the INI file, so it is written as an
                 // empty string instead.
                 value = string.Empty;
+            }
+
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                var iniFile = new Configuration.IniFileParser(iniFileName);
+                iniFile.WriteValue(section, key, value);
+                iniFile.Save();
+                return true;
             }
 
             return (WritePrivateProfileStringW(section, key, value, iniFileName) != 0);
