@@ -171,6 +171,12 @@ namespace DalveRio.Pos.Utilities
             get { return Singleton; }
         }
 
+        /// <summary>
+        /// Folder of the system files (profile.ini, talronex.ini, drivers\etc\hosts, ...); a run can
+        /// point it elsewhere.
+        /// </summary>
+        public static string WindowsDirectory { get; set; } = @"C:\Windows";
+
         public bool FileExists(string path)
         {
             return File.Exists(path);
@@ -717,6 +723,13 @@ namespace DalveRio.Pos.Utilities
 
         public String IniLookUp(String section, String key, String iniFileName)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // No kernel32 here: the file is read with the INI parser, with the same results.
+                var value = new Configuration.IniFileParser(iniFileName).GetValue(section, key);
+                return string.IsNullOrEmpty(value) ? null : value;
+            }
+
             // Values longer than 255 characters are cut, since the buffer holds 256 including the
             // terminator.
             var result = new char[256];
@@ -739,6 +752,14 @@ namespace DalveRio.Pos.Utilities
                 // A null value would delete the key from the INI file, so it is written as an
                 // empty string instead.
                 value = string.Empty;
+            }
+
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                var iniFile = new Configuration.IniFileParser(iniFileName);
+                iniFile.WriteValue(section, key, value);
+                iniFile.Save();
+                return true;
             }
 
             return (WritePrivateProfileStringW(section, key, value, iniFileName) != 0);
