@@ -15,6 +15,10 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         /// <summary>
         /// Changes after this point may need a new kitchen print.
         /// </summary>
-        AlreadyFired = (byte) 2 // sent to kitchen already
+        AlreadyFired = (byte) 2, // sent to kitchen already
+
+        Pending = (byte) 10,
+
+        DoNotPrintOrCombo = (byte) 11
     }
 }

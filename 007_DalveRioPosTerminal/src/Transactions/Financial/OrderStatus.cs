@@ -14,5 +14,6 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         Saved = 3,
         Tendering = 4,
         Recalling = 5,
+        Delivery = 20,
     }
 }

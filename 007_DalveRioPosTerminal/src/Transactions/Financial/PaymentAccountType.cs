@@ -20,6 +20,10 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         /// <summary>
         /// Promotion headers use this account type too, though not a payment.
         /// </summary>
-        PromotionHeader = 6
+        PromotionHeader = 6,
+        General = 1,
+        CCProcessing = 3,
+        GiftTender = 4,
+        LoyaltyTender = 5
     }
 }

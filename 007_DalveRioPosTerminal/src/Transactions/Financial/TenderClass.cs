@@ -87,5 +87,15 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         /// Shares 15 with ResortCard, so converting 15 back yields one name for both.
         /// </summary>
         Rtp = 15,
+
+        CCProcessing = 7,
+
+        RsvnTender = 8,
+
+        CheckingInfo = 9,
+
+        WebStoreInfo = 16,
+
+        CustomCard = 17,
     }
 }

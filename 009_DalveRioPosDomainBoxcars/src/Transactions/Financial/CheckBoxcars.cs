@@ -11,7 +11,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
     {
         public int server, check_num, grill_num;
         public byte meal_period, check_type, price_level, void_id, check_status, prt_count, pass_count;
-        public long open_time;
+        public int open_time;
         public short covers, table;
         public bool refund_flag, closed_refund_flag, team_serving_flag, IsPreTender, IsTaxRemove, IsPrintCustomerReceipt, IsPrintWhileOrdering, IsTrayTotals;
 
@@ -82,12 +82,12 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
         public string cashier_name;
         public byte cash_drawer;
         public short term_closed;
-        public long close_time;
+        public int close_time;
 
         public ORDERBANK() : base(BoxcarType.ORDER_BANK) { }
         public ORDERBANK(IntPtr p) : base(p) { }
 
-        protected override void Layout(BoxcarFields f) => f.F(ref cashier).F(ref cash_drawer).F(ref term_closed).F(ref close_time).A(ref cashier_name, 19);
+        protected override void Layout(BoxcarFields f) => f.F(ref cashier).F(ref cash_drawer).F(ref term_closed).F(ref close_time).A(ref cashier_name, 23);
     }
 
     public class ORDERGUID : BoxcarRecord

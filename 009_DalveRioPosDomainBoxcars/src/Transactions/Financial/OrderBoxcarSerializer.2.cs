@@ -37,10 +37,10 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                 // in use. The finally block frees the handle.
                 arrayHandle = GCHandle.Alloc(array, GCHandleType.Pinned);
 
-                // Records are fixed 35-byte boxcars. The bound only visits whole records, so a
-                // trailing fragment shorter than 35 bytes is ignored. An empty or too-short array
+                // Records are fixed Boxcar.Size-byte boxcars. The bound only visits whole records, so
+                // a trailing fragment shorter than a record is ignored. An empty or too-short array
                 // returns a blank order.
-                for (var i = 0; i <= array.Length - 35; i += 35)
+                for (var i = 0; i <= array.Length - Boxcar.Size; i += Boxcar.Size)
                 {
                     // This address is only valid while the array stays pinned. Every case that
                     // takes "ref i" may move i past follow-on boxcars it consumes itself, so the

@@ -793,8 +793,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
         public byte[] GenerateLsrBoxcarsWithHeader(Order order)
         {
             // The header is the record count as a 4-byte int in the platform's byte order,
-            // followed by the serialized boxcars. Example: 1280 bytes with a Boxcar.Size of 32
-            // gives count 40 and a 1284-byte result.
+            // followed by the serialized boxcars. Example: 1400 bytes with a Boxcar.Size of 35
+            // gives count 40 and a 1404-byte result.
             var orderBoxcars = this.Serialize(order);
             var length = orderBoxcars.Length / Boxcar.Size;
             var boxcar = new byte[orderBoxcars.Length + 4];
@@ -846,7 +846,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                 term_open = (Int16)order.OpenTerminalId,
                 term_closed = (Int16)order.ClosedTerminalId,
                 profit_center_id = order.ProfitCenterId,
-                tendered_cashier_id = order.Status == OrderStatus.Tendered ? order.CashierId : 0,
+                tendered_cashier_id = order.Status == OrderStatus.Closed ? order.CashierId : 0,
                 refund_flag = order.IsRefund,
                 closed_refund_flag = order.IsClosedRefund,
                 consumed_flag = order.IsConsumed,
@@ -932,6 +932,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             og.SetGuid(order.UniqueId);
             og.CopyToMemoryStream(boxcarStream);
 
+            CreateOrderTableBoxcars(order, boxcarStream);
             ORDERTABLEW.Assign(order.Table, order.IsTableCheckLabel, boxcarStream);
             // The fiscal error boxcar is written only when an error is present; its code is
             // carried as the text type and its message as the ANSI text.

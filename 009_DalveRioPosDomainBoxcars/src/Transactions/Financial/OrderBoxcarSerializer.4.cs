@@ -119,24 +119,24 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             // Check Start DateTime
             ORDERTIME startTimeBoxcar = new ORDERTIME(BoxcarType.ORDERSTARTTIME)
             {
-                Day = order.ClosedDateTime.Day,
-                Hour = order.ClosedDateTime.Hour,
-                Minute = order.ClosedDateTime.Minute,
-                Month = order.ClosedDateTime.Month,
-                Second = order.ClosedDateTime.Second,
-                Year = order.ClosedDateTime.Year
-            };
-            startTimeBoxcar.CopyToMemoryStream(boxcarStream);
-
-            // Check End DateTime
-            ORDERTIME endTimeBoxcar = new ORDERTIME(BoxcarType.ORDERENDTIME)
-            {
                 Day = order.OpenDateTime.Day,
                 Hour = order.OpenDateTime.Hour,
                 Minute = order.OpenDateTime.Minute,
                 Month = order.OpenDateTime.Month,
                 Second = order.OpenDateTime.Second,
                 Year = order.OpenDateTime.Year
+            };
+            startTimeBoxcar.CopyToMemoryStream(boxcarStream);
+
+            // Check End DateTime
+            ORDERTIME endTimeBoxcar = new ORDERTIME(BoxcarType.ORDERENDTIME)
+            {
+                Day = order.ClosedDateTime.Day,
+                Hour = order.ClosedDateTime.Hour,
+                Minute = order.ClosedDateTime.Minute,
+                Month = order.ClosedDateTime.Month,
+                Second = order.ClosedDateTime.Second,
+                Year = order.ClosedDateTime.Year
             };
             endTimeBoxcar.CopyToMemoryStream(boxcarStream);
         }

@@ -87,13 +87,13 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 			switch (aPreAuth.Type)
 			{
 				case PaymentAccountType.General:
-				case PaymentAccountType.CashTender:
+				case PaymentAccountType.Cash:
 				case PaymentAccountType.CCProcessing:
 					{
 						break;
 					}
 
-				case PaymentAccountType.GeneralAuthTender:
+				case PaymentAccountType.GenericAuthorization:
 					{
 						CreateGeneralAuthTenderBoxcars(payment, (byte)sequenceId, boxcarStream);
 						break;
@@ -110,7 +110,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 						break;
 					}
 
-				case PaymentAccountType.CouponTender:
+				case PaymentAccountType.Coupon:
 					{
 						var orderCoupon = new ORDERCOUPON
 						{
@@ -338,18 +338,18 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 				// listed tender class writes no wallet boxcars.
 				switch (payment.PaymentType)
 				{
-					case TenderClass.Cash:
+					case TenderClass.General:
 						break;
 
 					case TenderClass.CCProcessing:
 						CreateCreditCardTenderBoxcars(payment, (byte)index, boxcarStream, null);
 						break;
 					
-					case TenderClass.GeneralTender:
+					case TenderClass.GenericAuthorization:
 						CreateGeneralAuthTenderBoxcars(payment, (byte)index, boxcarStream);
 						break;
 					
-					case TenderClass.LoyaltyTender:
+					case TenderClass.Loyalty:
 						switch (payment.VerificationCodeId)
 						{
 							case (byte)TenderVerificationCodeId.LoyaltyPromotion:
@@ -371,7 +371,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 						}
 						break;
 
-					case TenderClass.PmsTender:
+					case TenderClass.Pms:
 					case TenderClass.RsvnTender:
 						CreatePmsTenderBoxcars(payment, (byte)index, boxcarStream);
 						break;
@@ -384,11 +384,11 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 						CreateResortCardTenderBoxcars(payment, (byte)index, boxcarStream);
 						break;
 
-					case TenderClass.GiftTender: //T_T_Gift_Card
+					case TenderClass.GiftCard: //T_T_Gift_Card
 						CreateGiftCardTenderBoxcars(payment, (byte)index, boxcarStream);
 						break;
 
-					case TenderClass.CouponTender:
+					case TenderClass.Coupon:
 						var orderCoupon = new ORDERCOUPON((byte)index)
 						{
 							coup_id = (short)payment.CouponId,

@@ -350,6 +350,142 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 		/// Each EMV field gets its own ORDEREMVINFO record, tagged by subtype, and empty fields are
 		/// skipped. The write order follows the order of the checks.
 		/// </summary>
+		/// <summary>
+		/// Reads what <see cref="CreateCreditCardTenderBoxcars"/> wrote: the ORDER_CCA record at i and
+		/// the card records after it, leaving i on the last one read. The card number (and the
+		/// tracks written with it) is decrypted with the seed of the Aux2 record.
+		/// </summary>
+		private void ExtractOrderTenderCreditCardBoxcar(byte[] orderlist, ref int i, Order order, PaymentPreAuthorization preAuth)
+		{
+			var cca1 = new ORDERCCA1(Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, i));
+			var payment = FindPaymentFromProperOrderPaymentCollection(cca1.pay_index, order, preAuth) ?? new Payment();
+			var card = payment.CreditCardData = new CreditCardData { MaskedCardNumber = cca1.card_num, CardExpirationDate = cca1.exp_date };
+			string track1 = null, track2 = null;
+			MemoryStream cardData = null;
+
+			for (var more = true; more;)
+			{
+				var type = Boxcar.GetNextBoxcarType(orderlist, i);
+				var p = type == BoxcarType.NONE ? IntPtr.Zero : Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, i + Boxcar.Size);
+				switch (type)
+				{
+					case BoxcarType.ORDER_CCA:
+						switch (ORDERCCA.Number(orderlist, i + Boxcar.Size))
+						{
+							case 1:
+								// The next card payment starts here.
+								more = false;
+								continue;
+							case 2:
+								var cca2 = new ORDERCCA2(p);
+								card.AuthorizationTime = cca2.auth_time.UnixTimeToDateTime();
+								card.AuthorizationMethod = (CreditCardAuthorizationMethod)cca2.auth_method;
+								card.AuthorizationCode = cca2.auth_code;
+								card.AuthorizationCenter = cca2.auth_center;
+								card.AuthorizationTracking = cca2.auth_tracking;
+								break;
+							case 3: payment.CustomerName = new ORDERCCA3(p).name; break;
+							case 4: card.Track2Extra = new ORDERCCA4(p).t2_extra; break;
+							case 5: card.Track1Extra = new ORDERCCA5(p).t1_extra; break;
+							case 6: card.Message = new ORDERCCA6(p).message; break;
+							case 7: case 8: track2 += new ORDERCCATRACK(p).track_part; break;
+							case 9: card.SettleData = new ORDERCCA9(p).settle_data; break;
+							case 11: case 12: case 13: track1 += new ORDERCCATRACK(p).track_part; break;
+							case 14: card.MaskedCardNumber = new ORDERCCA14(p).full_card_num; break;
+							case 21: card.AuthorizationExtraReference1 = new ORDERCCA21(p).auth_xref1; break;
+							case 22: card.AuthorizationExtraReference2 = new ORDERCCA22(p).auth_xref2; break;
+						}
+						break;
+					case BoxcarType.OL_CCAAUX:
+						var aux = new ORDERCCAAUX(p);
+						card.AuxilaryAuthorizationCode = aux.aux_auth_code;
+						card.AuxilarySettleCode = aux.aux_settle_code;
+						break;
+					case BoxcarType.OL_CCAAUX2:
+						var aux2 = new ORDERCCAAUX2(p);
+						card.EntryMode = (PaymentCardEntryMode)aux2.entry_mode;
+						card.IsFallBackSwipe = aux2.fallback_swipe_flag;
+						card.IsRfid = aux2.IsRfId;
+						card.IssueNumber = aux2.issue_number;
+						card.StartDate = aux2.start_date;
+						card.PostalCode = aux2.postal_code;
+						card.VerificationMode = aux2.verification_mode;
+						payment.SessionEncrypted = (EncryptionMethod)aux2.SessionEncrypted;
+						payment.EncryptionSeed = aux2.encryption_seed;
+						break;
+					case BoxcarType.OL_CCAAUX3:
+						payment.EncryptedCardNumber = new ORDERCCAAUX3(p).GetData();
+						card.CardNumber = Boxcar.ConvertAsciiBytesToString(InfoCrypt.DecryptWithSeed(payment.EncryptedCardNumber, payment.EncryptionSeed));
+						break;
+					case BoxcarType.OL_CARDCRYPT:
+					case BoxcarType.OL_CCAAUX4:
+						cardData = cardData ?? new MemoryStream();
+						cardData.Write(new ORDERCCAAUX4(p).GetData(), 0, 32);
+						break;
+					case BoxcarType.ORDER_SECTOK: card.SecurityToken = new ORDERSECTOK(p).data; break;
+					case BoxcarType.ORDER_VNDRTXID: payment.VendorTransactionId = new ORDERVNDRTXID(p).GetData(); break;
+					case BoxcarType.ORDER_INVOICEID: payment.InvoiceId = new ORDERINVOICEID(p).invoice_id; break;
+					case BoxcarType.ORDER_P2PEDATA: card.P2PEData = new ORDERP2PEDATA(p).data; break;
+					case BoxcarType.ORDER_TXSTATE: card.TransactionStateInfo = new ORDERTXSTATE(p).data; break;
+					case BoxcarType.ORDER_FOLLOWON: card.FollowOnData += new ORDERFOLLOWON(p).GetData(); break;
+					case BoxcarType.ORDER_RRN: card.ReferenceRetrievalNumber = new ORDERRRN(p).data; break;
+					case BoxcarType.ORDER_EMVINFO:
+						var emv = new ORDEREMVINFO(p);
+						card.EmvInfo = card.EmvInfo ?? new EmvInfo();
+						switch (emv.sub_type)
+						{
+							case EmvInfoSubType.Mode: card.EmvInfo.Mode = emv.data; break;
+							case EmvInfoSubType.ApplicationLabel: card.EmvInfo.ApplicationLabel = emv.data; break;
+							case EmvInfoSubType.ApplicationIdentifier: card.EmvInfo.ApplicationIdentifier = emv.data; break;
+							case EmvInfoSubType.TerminalVerificationResults: card.EmvInfo.TerminalVerificationResults = emv.data; break;
+							case EmvInfoSubType.IssuerApplicationData: card.EmvInfo.IssuerApplicationData = emv.data; break;
+							case EmvInfoSubType.TransationStatusInfo: card.EmvInfo.TransationStatusInfo = emv.data; break;
+							case EmvInfoSubType.AuthorizationResponseCode: card.EmvInfo.AuthorizationResponseCode = emv.data; break;
+							case EmvInfoSubType.Cryptogram: card.EmvInfo.Cryptogram = emv.data; break;
+						}
+						break;
+					case BoxcarType.OL_ANSIDATA when new ORDERANSIDATA(p).Type == AnsiTextType.Profile:
+						i += Boxcar.Size;
+						card.CustProfId = ExtractAnsiDataBoxcar(orderlist, AnsiTextType.Profile, ref i);
+						continue;
+					default:
+						more = false;
+						continue;
+				}
+				i += Boxcar.Size;
+			}
+
+			card.Track1Data = string.IsNullOrEmpty(track1) ? null : track1;
+			card.Track2Data = string.IsNullOrEmpty(track2) ? null : track2;
+			if (cardData != null)
+			{
+				payment.EncryptedCardData = cardData.ToArray();
+				card.CardNumber = new CCA_DATA_V2(InfoCrypt.DecryptWithSeed(payment.EncryptedCardData, payment.EncryptionSeed)).card_num;
+			}
+		}
+
+		/// <summary>
+		/// Reads what the signature part of <see cref="CreateOrderTenderBoxcars"/> wrote: the header
+		/// at i and the signature data records after it, into the payment of its pay_index.
+		/// </summary>
+		private void ExtractTenderSignature(byte[] orderlist, int i, Order order)
+		{
+			var header = new ORDERSIGCAPHDR(Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, i));
+			var signature = new MemoryStream();
+			while (Boxcar.GetNextBoxcarType(orderlist, i) == BoxcarType.ORDER_SIGCAPDATA)
+			{
+				i += Boxcar.Size;
+				signature.Write(new ORDERSIGCAPDATA(Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, i)).xy_data, 0, 32);
+			}
+
+			var payment = order.Payments.FindAtIndex(header.pay_index);
+			if (payment == null)
+				return;
+			var data = signature.ToArray();
+			Array.Resize(ref data, Math.Min(data.Length, header.xy_count * 4));
+			payment.Signature = data;
+		}
+
 		private static void CreateEmvInfoBoxcars(Payment payment, byte paymentIndex, MemoryStream stream)
 		{
 			// Mode Boxcar
@@ -511,7 +647,6 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 			order.OpenServiceChargePercent = ordercheck2.open_sc_pct;
 			order.OpenGratuityPercent = ordercheck2.open_grat_pct;
 			order.IsVatMode = ordercheck2.vat_mode_flag;
-			order.CheckTypeId = (int)ordercheck2.check_type;
 			order.IsGratuityRemoved = ordercheck2.grat_removed_flag;
 			order.IsServiceChargeRemoved = ordercheck2.service_removed_flag;
 			order.IsMultiDiscountSupport = ordercheck2.multi_disc_flag;
@@ -646,7 +781,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 			// records.
 			while (-1 != Boxcar.PeekNextBoxcarType(orderlist, index, BoxcarType.ORDERENTITYTAX))
 			{
-				index = index + 35;
+				index = index + Boxcar.Size;
 
 				// The pointer into orderlist stays valid only while the array is pinned, so
 				// callers must keep it pinned across this loop.

@@ -63,14 +63,14 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         // is advanced first and then the struct is read at the new position. Every
                         // case that consumes a boxcar must advance it by exactly 35 so the next
                         // type read stays aligned.
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         pORDERITEM2 = new ORDERITEM2(p);
                         lastModifierRelatedBoxcarType = nextBoxcarType;
                         break;
 
                     case BoxcarType.OL_CCAAUX:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERITEMDISCS pORDERITEMDISCS = new ORDERITEMDISCS(p);
                         foreach (DiscountItem discountItem in pORDERITEMDISCS.disc_info)
@@ -91,25 +91,25 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 
                         break;
                     case BoxcarType.ORDER_ITEM3:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         pORDERITEM3 = new ORDERITEM3(p);
                         break;
 
                     case BoxcarType.ORDER_ITEM4:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         pORDERITEM4 = new ORDERITEM4(p);
                         break;
 
                     case BoxcarType.ORDER_ITEM5:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         pORDERITEM5 = new ORDERITEM5(p);
                         break;
 
                     case BoxcarType.ORDER_SKU:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERSKU pORDERSKU = new ORDERSKU(p);
                         item.SkuNumber = pORDERSKU.sku_num;
@@ -117,14 +117,14 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         break;
 
                     case BoxcarType.OL_WEIGHT:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERWEIGHT pORDERWEIGHT = new ORDERWEIGHT(p);
                         item.IsMaxItemPrice = pORDERWEIGHT.MaxPriceFlag;
                         break;
 
                     case BoxcarType.ORDER_MODIFIER:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERMODIFIER pORDERMODIFIER = new ORDERMODIFIER(p);
                         item.Modifiers.Add(new OrderItemModifier
@@ -138,7 +138,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         break;
 
                     case BoxcarType.ORDER_MOD2:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERMOD2 pORDERMOD2 = new ORDERMOD2(p);
                         lastItemModifier = new OrderItemModifier
@@ -160,7 +160,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         break;
 
                     case BoxcarType.ORDER_SPECINST:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERSI pORDERSI = new ORDERSI(p);
                         item.SpecialInstructions.Add(new OrderSpecialInstruction
@@ -172,7 +172,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         break;
 
                     case BoxcarType.ORDER_SPECINSTW:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERSIW pORDERSIW = new ORDERSIW(p);
                         pORDERSI_Current = new OrderSpecialInstruction
@@ -192,7 +192,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         // unrelated boxcar.
                         while (pORDERSIW.HasMoreText && (-1 != Boxcar.PeekNextBoxcarType(orderlist, orderItemIndex, BoxcarType.ORDER_SPECINSTW)))
                         {
-                            orderItemIndex += 35;
+                            orderItemIndex += Boxcar.Size;
                             p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                             pORDERSIW = new ORDERSIW(p);
                             pORDERSI_Current.Text += pORDERSIW.text;
@@ -215,7 +215,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         break;
 
                     case BoxcarType.ORDER_DISCOUNT:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERDISCOUNT pORDERDISCOUNT = new ORDERDISCOUNT(p);
                         // The called method may move the cursor past ORDER_DISCOUNT1, ORDER_SKU
@@ -237,41 +237,41 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                     // that shows up on its own.
                     case BoxcarType.ORDER_DISCOUNT1:
                         // this is handled during the parsing of ORDER_DISCOUNT
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.ORDER_PRDATA_AND_OL_ITEMMODDISCS:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.OL_ORIGACNT_AND_OL_MODDISCS:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.OL_CCAAUX2:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.ORDER_CHGRP:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.OL_KITCHENFLAGS:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.OL_CHGRP2:
                         // skip this boxcar
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         break;
 
                     case BoxcarType.ORDERENTITYTAX:
-                        orderItemIndex += 35;
+                        orderItemIndex += Boxcar.Size;
                         p = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                         ORDERENTITYTAX pORDERENTITYTAX = new ORDERENTITYTAX(p);
                         // Tax slots are filled from the front. The first slot with a tax id of 0
@@ -414,7 +414,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             // the last one consumed.
             if (Boxcar.GetNextBoxcarType(orderlist, orderItemIndex) == BoxcarType.ORDER_DISCOUNT1)
             {
-                orderItemIndex += 35;
+                orderItemIndex += Boxcar.Size;
                 IntPtr p2 = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                 ORDERDISCOUNT1 pORDERDISCOUNT1 = new ORDERDISCOUNT1(p2);
                 if (orderdisc.HasIdGreaterThan255)
@@ -425,7 +425,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 
             if (Boxcar.GetNextBoxcarType(orderlist, orderItemIndex) == BoxcarType.ORDER_SKU)
             {
-                orderItemIndex += 35;
+                orderItemIndex += Boxcar.Size;
                 IntPtr p2 = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                 ORDERSKU pORDERSKU = new ORDERSKU(p2);
                 discount.SKU = pORDERSKU.sku_num;
@@ -433,7 +433,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 
             if (Boxcar.GetNextBoxcarType(orderlist, orderItemIndex) == BoxcarType.ORDER_DISCTEXT)
             {
-                orderItemIndex += 35;
+                orderItemIndex += Boxcar.Size;
                 IntPtr p2 = Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, orderItemIndex);
                 ORDERDISCTEXT pORDERDISCTEXT = new ORDERDISCTEXT(p2);
                 discount.ExtraData = pORDERDISCTEXT.extra_text;

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
-using DalveRio.Pos.Terminal.Utilities;
 using DalveRio.Pos.Utilities;
 
 namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
@@ -38,8 +37,9 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                 timeZoneInformation = RegistryTimeZoneInformation.CurrentTimeZone;
             }
 
-            // The first held or kitchen-pending item sets HasHoldItems and ends the scan; the flag
-            // is never cleared here, so a true value from an earlier call stays set.
+            // The first held or kitchen-pending item sets HasHoldItems and ends the scan; without
+            // one the flag is cleared, so a value from an earlier call does not stay set.
+            order.HasHoldItems = false;
             for (int i = 0; i < order.Items.Count; i++)
             {
                 var item = order.Items[i];
