@@ -10,7 +10,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
-using DalveRio.Common.Utilities.RegistryAccess;
 using log4net;
 
 namespace DalveRio.Pos.Utilities
@@ -172,6 +171,12 @@ namespace DalveRio.Pos.Utilities
             get { return Singleton; }
         }
 
+        /// <summary>
+        /// Folder of the system files (profile.ini, talronex.ini, drivers\etc\hosts, ...); a run can
+        /// point it elsewhere.
+        /// </summary>
+        public static string WindowsDirectory { get; set; } = @"C:\Windows";
+
         public bool FileExists(string path)
         {
             return File.Exists(path);
@@ -184,9 +189,9 @@ namespace DalveRio.Pos.Utilities
 
         public void WriteAllFileBytes(string path, byte[] bytes, bool overwrite)
         {
-            // With overwrite true an existing file is left untouched and nothing is written; with
-            // false the file is always written.
-            if (overwrite)
+            // With overwrite false an existing file is left untouched and nothing is written; with
+            // true the file is always written.
+            if (!overwrite)
             {
                 if (FileExists(path))
                 {
