@@ -442,7 +442,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             return discount;
         }
 
-        private static Payment FindPaymentFromProperOrderPaymentCollection(int index, Order order, PaymentPreAuthorization preAuth)
+        private Payment FindPaymentFromProperOrderPaymentCollection(int index, Order order, PaymentPreAuthorization preAuth)
         {
             // Without a pre-authorization the payment is looked up by position in the order's
             // payments. With one, the pre-auth's own payment is returned, carrying the pre-auth
