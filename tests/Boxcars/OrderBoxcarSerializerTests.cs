@@ -106,6 +106,25 @@ namespace DalveRio.Tests.Boxcars
         }
 
         [Fact]
+        public void TextsLongerThanARecordSpanRecordsAndJoinBack()
+        {
+            var serializer = new OrderBoxcarSerializer();
+            var sent = Check();
+            sent.Table = "Terrace, the long table by the fountain";
+            sent.IsTableCheckLabel = true;
+            sent.DeliveryInfo = new OrderDeliveryInfo { Address = "Rua das Flores 123, 4º andar, São Paulo", Phone = "+55 11 5555 0100" };
+            sent.GuestInfo = new GuestInfo { Id = "G-77", Name = "Maria Conceição dos Santos Oliveira" };
+
+            var read = serializer.DeSerialize(serializer.Serialize(sent));
+
+            Assert.Equal(sent.Table, read.Table);
+            Assert.True(read.IsTableCheckLabel);
+            Assert.Equal(sent.DeliveryInfo.Address, read.DeliveryInfo.Address);
+            Assert.Equal(sent.DeliveryInfo.Phone, read.DeliveryInfo.Phone);
+            Assert.Equal(("G-77", sent.GuestInfo.Name), (read.GuestInfo.Id, read.GuestInfo.Name));
+        }
+
+        [Fact]
         public void HeaderCountsTheRecordsThatFollow()
         {
             var boxcars = new OrderBoxcarSerializer().GenerateLsrBoxcarsWithHeader(Check());
