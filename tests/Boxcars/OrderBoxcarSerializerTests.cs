@@ -69,7 +69,8 @@ namespace DalveRio.Tests.Boxcars
         {
             var serializer = new OrderBoxcarSerializer();
             var sent = Check();
-            var read = serializer.DeSerialize(serializer.Serialize(sent));
+            var boxcars = serializer.Serialize(sent);
+            var read = serializer.DeSerialize(boxcars);
 
             Assert.Equal(sent.UniqueId, read.UniqueId);
             Assert.Equal("12", read.Table);
@@ -101,7 +102,7 @@ namespace DalveRio.Tests.Boxcars
 
             // The card data is stored encrypted, and only the stored seed opens it.
             Assert.Equal(sent.Payments[1].EncryptedCardData, card.EncryptedCardData);
-            Assert.DoesNotContain("4111111111111111", System.Text.Encoding.ASCII.GetString(card.EncryptedCardData));
+            Assert.DoesNotContain("4111111111111111", System.Text.Encoding.ASCII.GetString(boxcars));
             Assert.Equal("4111111111111111", new CCA_DATA_V2(InfoCrypt.DecryptWithSeed(card.EncryptedCardData, card.EncryptionSeed)).card_num);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 
 namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 {
@@ -128,20 +129,22 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
     }
 
     /// <summary>
-    /// A 32-character part of a track: track 2 in records 7 and 8, track 1 in records 11 to 13.
+    /// A 32-character part of a track, its digits masked (the track itself travels encrypted in
+    /// <see cref="CCA_DATA_V2"/>): track 2 in records 7 and 8, track 1 in records 11 to 13.
     /// </summary>
-    public class ORDERCCATRACK : ORDERCCA
+    public abstract class ORDERCCATRACK : ORDERCCA
     {
+        private readonly int offset;
         public string track_part;
 
-        private ORDERCCATRACK(byte number) : base(number) { }
-        public ORDERCCATRACK(IntPtr p) : base(p) { }
+        protected ORDERCCATRACK(byte number, int offset) : base(number) { this.offset = offset; }
 
         /// <summary>Writes the part of track that starts at offset, empty past its end.</summary>
-        protected static void Create(MemoryStream stream, byte number, byte index, string track, int offset)
+        protected void Write(MemoryStream stream, byte index, string track)
         {
-            var part = track == null || track.Length <= offset ? string.Empty : track.Substring(offset, Math.Min(32, track.Length - offset));
-            new ORDERCCATRACK(number) { pay_index = index, track_part = part }.CopyToMemoryStream(stream);
+            pay_index = index;
+            track_part = track == null || track.Length <= offset ? string.Empty : Regex.Replace(track.Substring(offset, Math.Min(32, track.Length - offset)), "[0-9]", "X");
+            CopyToMemoryStream(stream);
         }
 
         protected override void Data(BoxcarFields f) => f.A(ref track_part, 32);
@@ -149,32 +152,32 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 
     public class ORDERCCA7 : ORDERCCATRACK
     {
-        private ORDERCCA7(IntPtr p) : base(p) { }
-        public static void Create(MemoryStream stream, byte index, string track2) => Create(stream, 7, index, track2, 0);
+        private ORDERCCA7() : base(7, 0) { }
+        public static void Create(MemoryStream stream, byte index, string track2) => new ORDERCCA7().Write(stream, index, track2);
     }
 
     public class ORDERCCA8 : ORDERCCATRACK
     {
-        private ORDERCCA8(IntPtr p) : base(p) { }
-        public static void Create(MemoryStream stream, byte index, string track2) => Create(stream, 8, index, track2, 32);
+        private ORDERCCA8() : base(8, 32) { }
+        public static void Create(MemoryStream stream, byte index, string track2) => new ORDERCCA8().Write(stream, index, track2);
     }
 
     public class ORDERCCA11 : ORDERCCATRACK
     {
-        private ORDERCCA11(IntPtr p) : base(p) { }
-        public static void Create(MemoryStream stream, byte index, string track1) => Create(stream, 11, index, track1, 0);
+        private ORDERCCA11() : base(11, 0) { }
+        public static void Create(MemoryStream stream, byte index, string track1) => new ORDERCCA11().Write(stream, index, track1);
     }
 
     public class ORDERCCA12 : ORDERCCATRACK
     {
-        private ORDERCCA12(IntPtr p) : base(p) { }
-        public static void Create(MemoryStream stream, byte index, string track1) => Create(stream, 12, index, track1, 32);
+        private ORDERCCA12() : base(12, 32) { }
+        public static void Create(MemoryStream stream, byte index, string track1) => new ORDERCCA12().Write(stream, index, track1);
     }
 
     public class ORDERCCA13 : ORDERCCATRACK
     {
-        private ORDERCCA13(IntPtr p) : base(p) { }
-        public static void Create(MemoryStream stream, byte index, string track1) => Create(stream, 13, index, track1, 64);
+        private ORDERCCA13() : base(13, 64) { }
+        public static void Create(MemoryStream stream, byte index, string track1) => new ORDERCCA13().Write(stream, index, track1);
     }
 
     public class ORDERCCAAUX : BoxcarRecord

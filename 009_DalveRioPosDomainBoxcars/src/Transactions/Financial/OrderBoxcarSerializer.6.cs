@@ -352,15 +352,14 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 		/// </summary>
 		/// <summary>
 		/// Reads what <see cref="CreateCreditCardTenderBoxcars"/> wrote: the ORDER_CCA record at i and
-		/// the card records after it, leaving i on the last one read. The card number (and the
-		/// tracks written with it) is decrypted with the seed of the Aux2 record.
+		/// the card records after it, leaving i on the last one read. The card number, and the
+		/// tracks encrypted with it, are decrypted with the seed of the Aux2 record.
 		/// </summary>
 		private void ExtractOrderTenderCreditCardBoxcar(byte[] orderlist, ref int i, Order order, PaymentPreAuthorization preAuth)
 		{
 			var cca1 = new ORDERCCA1(Marshal.UnsafeAddrOfPinnedArrayElement(orderlist, i));
 			var payment = FindPaymentFromProperOrderPaymentCollection(cca1.pay_index, order, preAuth) ?? new Payment();
 			var card = payment.CreditCardData = new CreditCardData { MaskedCardNumber = cca1.card_num, CardExpirationDate = cca1.exp_date };
-			string track1 = null, track2 = null;
 			MemoryStream cardData = null;
 
 			for (var more = true; more;)
@@ -388,9 +387,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 							case 4: card.Track2Extra = new ORDERCCA4(p).t2_extra; break;
 							case 5: card.Track1Extra = new ORDERCCA5(p).t1_extra; break;
 							case 6: card.Message = new ORDERCCA6(p).message; break;
-							case 7: case 8: track2 += new ORDERCCATRACK(p).track_part; break;
 							case 9: card.SettleData = new ORDERCCA9(p).settle_data; break;
-							case 11: case 12: case 13: track1 += new ORDERCCATRACK(p).track_part; break;
 							case 14: card.MaskedCardNumber = new ORDERCCA14(p).full_card_num; break;
 							case 21: card.AuthorizationExtraReference1 = new ORDERCCA21(p).auth_xref1; break;
 							case 22: card.AuthorizationExtraReference2 = new ORDERCCA22(p).auth_xref2; break;
@@ -455,12 +452,13 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 				i += Boxcar.Size;
 			}
 
-			card.Track1Data = string.IsNullOrEmpty(track1) ? null : track1;
-			card.Track2Data = string.IsNullOrEmpty(track2) ? null : track2;
 			if (cardData != null)
 			{
 				payment.EncryptedCardData = cardData.ToArray();
-				card.CardNumber = new CCA_DATA_V2(InfoCrypt.DecryptWithSeed(payment.EncryptedCardData, payment.EncryptionSeed)).card_num;
+				var plain = new CCA_DATA_V2(InfoCrypt.DecryptWithSeed(payment.EncryptedCardData, payment.EncryptionSeed));
+				card.CardNumber = plain.card_num;
+				card.Track1Data = plain.track1_data == string.Empty ? null : plain.track1_data;
+				card.Track2Data = plain.track2_data == string.Empty ? null : plain.track2_data;
 			}
 		}
 
