@@ -22,11 +22,10 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         }
 
         /// <summary>
-        /// Label files are read through a cooker typed for ControlLanguageText, and the records are
-        /// then cast to T. Each record must therefore be a T, or Cast throws InvalidCastException
-        /// during enumeration.
+        /// Label files are read through a cooker of T that holds the id and the texts, which the
+        /// callers copy onto the objects of the base file.
         /// </summary>
-        private IEnumerable<T> GetCookFileLanguageData<T>(string fileName, CookerBoxcar<ControlLanguageText> cookerBoxcar)
+        private IEnumerable<T> GetCookFileLanguageData<T>(string fileName, CookerBoxcar<T> cookerBoxcar)
             where T : class, new()
         {
             var data = cookerBoxcar.CookFileEnumerator(Path.Combine(_posDbDirectoryPath, fileName)).Cast<T>();
@@ -58,7 +57,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         public TerminalInstanceAttributes GetTerminalInstanceAttributes(int enterpriseId, int storeId, int terminalId)
         {
             // The currency divisor is fixed at 100, so a stored amount of 1250 divided by it gives
-            // 12.5. The language id is not set here.
+            // 12.5. The language is the primary language of the terminal's profit center.
             var terminalAttributes = new TerminalInstanceAttributes
             {
                 EnterpriseId = enterpriseId,
@@ -66,6 +65,11 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
                 TerminalId = terminalId,
                 CurrencyDivisor = 100
             };
+            var terminal = GetTerminalById(terminalAttributes, terminalId);
+            var profitCenter = GetCookFileData<ProfitCenter>("PCTR2.B.CFG", new PCTR2_B_Config_Type())
+                .FirstOrDefault(p => p.ProfitCenterId == terminal?.ProfitCenterId);
+            if (profitCenter?.PrimaryLanguageId > 0)
+                terminalAttributes.CurrentLanguageId = profitCenter.PrimaryLanguageId;
             return terminalAttributes;
         }
 
@@ -107,7 +111,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
                 new EMP1_L_Config_Type())
                 .ToList();
 
-            var settings = GetCookFileData<Employee>("EMP2.B.CFG", new EMP1_B_Config_Type())
+            var settings = GetCookFileData<Employee>("EMP2.B.CFG", new EMP2_B_Config_Type())
                 .ToList();
 
             foreach (var employee in settings)
@@ -155,9 +159,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         public IEnumerable<int> Get86ItemsByProfitCenter(TerminalInstanceAttributes terminalAttributes, int profitCenterId)
         {
             var result = new List<int>();
-            // The directory path already ends in the configured folder name, and "POS_DB" is
-            // combined onto it again here. A missing file yields an empty list, not an error.
-            var dbPath = Path.Combine(_posDbDirectoryPath, "POS_DB", "SMU86ITEMS.DAT");
+            // A missing file yields an empty list, not an error.
+            var dbPath = Path.Combine(_posDbDirectoryPath, "SMU86ITEMS.DAT");
             if(!File.Exists(dbPath))
                 return result;
             var data = new SMU_86_ITEM();
@@ -361,16 +364,13 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
                 {
                     var items = new List<Item>();
 
-                    // This writes the upper-cased text back into the caller's filter object. The
-                    // SKU lookup below compares against the upper-cased SKU, so it relies on this
-                    // step.
-                    filter.SearchText = filter.SearchText.ToUpper();
+                    var searchText = filter.SearchText.ToUpper();
                     // An item with a null ItemName throws NullReferenceException here. Items
                     // without labels keep whatever name the base file gave them.
-                    items.AddRange(this.GetItems(terminalAttributes).Where(i => i.ItemName.ToUpper().Contains(filter.SearchText)));
+                    items.AddRange(this.GetItems(terminalAttributes).Where(i => i.ItemName.ToUpper().Contains(searchText)));
 
                     // An item found both by name and by SKU is added twice.
-                    var item = FindBySku(terminalAttributes, filter.SearchText);
+                    var item = FindBySku(terminalAttributes, searchText);
                     if(item != null)
                         items.Add(item);
 
@@ -393,15 +393,15 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         }
 
         /// <summary>
-        /// The sku argument must already be upper case, because only the stored SKU is upper-cased
-        /// before the comparison. The SK1 file is checked before SKUS, and the first match wins.
+        /// SKUs are compared without regard to case. The SK1 file is checked before SKUS, and the
+        /// first match wins.
         /// </summary>
         public Item FindBySku(TerminalInstanceAttributes terminalAttributes, string sku)
         {
             try
             {
                 var items = GetCookFileData<ItemSkuNumber>("SK1.B.CFG", new SK1_Config_Type());
-                var divSku = items.FirstOrDefault(i => i.Sku.ToUpper() == sku);
+                var divSku = items.FirstOrDefault(i => i.Sku.ToUpper() == sku.ToUpper());
                 if (divSku != null)
                     return this.GetItems(terminalAttributes).FirstOrDefault(i => i.Id == divSku.ItemId);
             }
@@ -413,7 +413,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
             try
             {
                 var items = GetCookFileData<ItemSkuNumber>("SKUS.B.CFG", new SKU_Config_Type());
-                var storeSku = items.FirstOrDefault(i => i.Sku.ToUpper() == sku);
+                var storeSku = items.FirstOrDefault(i => i.Sku.ToUpper() == sku.ToUpper());
                 if (storeSku != null)
                     return this.GetItems(terminalAttributes).FirstOrDefault(i => i.Id == storeSku.ItemId);
             }
@@ -585,8 +585,6 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
 
         public Employee GetEmployeeById(TerminalInstanceAttributes terminalAttributes, int id)
         {
-            // This reads EMP2.B.CFG with EMP2_B_Config_Type, while GetEmployees uses
-            // EMP1_B_Config_Type for the same file.
             var settings = GetCookFileData<Employee>("EMP2.B.CFG", new EMP2_B_Config_Type()).ToList();
             foreach (var employee in settings)
             {
@@ -648,6 +646,233 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         {
             var voidReasons = GetCookFileData<VoidReason>("VR1.B.CFG", new VR1_B_Config_Type()).ToList();
             return voidReasons;
+        }
+
+        /// <summary>
+        /// Reads "{cookName}.B.CFG" and copies the texts of "{cookName}.L.{language}.CFG" onto its
+        /// objects; an object without a label keeps its base values.
+        /// </summary>
+        private List<T> GetLabelledCookFileData<T>(string cookName, TerminalInstanceAttributes terminalAttributes,
+            CookerBoxcar<T> settingsCooker, CookerBoxcar<T> labelCooker, Func<T, int> id, Action<T, T> copyLabel)
+            where T : class, new()
+        {
+            var labels = GetCookFileLanguageData<T>($"{cookName}.L.{terminalAttributes.CurrentLanguageId:D3}.CFG", labelCooker).ToList();
+            var settings = GetCookFileData<T>($"{cookName}.B.CFG", settingsCooker).ToList();
+            foreach (var setting in settings)
+            {
+                var matchedLabel = labels.FirstOrDefault(l => id(l) == id(setting));
+                if (matchedLabel != null)
+                    copyLabel(setting, matchedLabel);
+            }
+            return settings;
+        }
+
+        private static readonly object SequenceLock = new object();
+
+        /// <summary>
+        /// The order and fiscal numbers are sequences kept in the terminal's cmos.dat beside the cook
+        /// files, so they go on after a restart. Each call adds one and saves the file.
+        /// </summary>
+        private int GetNextSequenceNumber(Func<ITerminalStateProvider, int> increment)
+        {
+            lock (SequenceLock)
+            {
+                var cmos = new TerminalCmosStateProvider(Path.Combine(_posDbDirectoryPath, "cmos.dat"));
+                cmos.Load();
+                var next = increment(cmos);
+                cmos.Save();
+                return next;
+            }
+        }
+
+        public int GetNextOrderNumber(TerminalInstanceAttributes terminalAttributes) => GetNextSequenceNumber(s => ++s.CheckSequenceId);
+
+        public int GetNextFiscalAccountReceivableNumber(TerminalInstanceAttributes terminalAttributes) => GetNextSequenceNumber(s => ++s.AutoARSeqIdEmpId);
+
+        public int GetNextFiscalTaxInvoiceNumber(TerminalInstanceAttributes terminalAttributes) => GetNextSequenceNumber(s => ++s.TISeqId);
+
+        public int GetNextFiscalOrderReceiptNumber(TerminalInstanceAttributes terminalAttributes) => GetNextSequenceNumber(s => ++s.ORSeqId);
+
+        public int GetNextOfflineFiscalOrderSequenceNumber(TerminalInstanceAttributes terminalAttributes) => GetNextSequenceNumber(s => ++s.ORStoreSeqId);
+
+        public IEnumerable<JobCode> GetJobCodes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<JobCode>("JC.CFG", new JC_Config_Type()).ToList();
+        }
+
+        /// <summary>
+        /// The display items of the items that SearchItems finds.
+        /// </summary>
+        public IEnumerable<DisplayItem> SearchDisplayItems(TerminalInstanceAttributes terminalAttributes, ItemSearchFilter filter, int pageIndex = 0, int pageSize = 15)
+        {
+            var ids = new HashSet<int>(SearchItems(terminalAttributes, filter).Select(i => i.Id));
+            return GetDisplayItems(terminalAttributes, pageIndex, pageSize).Where(d => ids.Contains(d.Id)).ToList();
+        }
+
+        public IEnumerable<CheckType> GetCheckTypes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckType>("CT1.CFG", new CT1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<CheckTypeTaxGroupTax> CheckTypeTaxGroupTaxes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckTypeTaxGroupTax>("TAXGRP1.CFG", new TAXGRP1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<CheckTypeGratuityTax> CheckTypeGratuityTaxes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckTypeGratuityTax>("GST.CFG", new GST_Config_Type()).ToList();
+        }
+
+        public IEnumerable<CheckTypeVatRevenueCategory> GetCheckTypeVatRevenueCategories(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckTypeVatRevenueCategory>("VATREV1.CFG", new VATREV1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<GratuityVatTax> GetCheckTypeVatGratuities(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<GratuityVatTax>("VATGRAT1.CFG", new VATGRAT1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<CheckTypeGratuityRevenue> GetCheckTypeGratuityRevenues(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckTypeGratuityRevenue>("GSR.CFG", new GSR_Config_Type()).ToList();
+        }
+
+        public IEnumerable<CheckTypeGratuityRevenueCode> GetCheckTypeGratuityRevenueCodes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<CheckTypeGratuityRevenueCode>("GSRJ1.CFG", new GSRJ1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<ItemPriceLevel> GetPricesByItemId(TerminalInstanceAttributes terminalAttributes, int id)
+        {
+            return GetCookFileData<ItemPriceLevel>("MP1.CFG", new MP1_Config_Type()).Where(p => p.ItemId == id).ToList();
+        }
+
+        public IEnumerable<ModifierAndPriceLevel> GetPricesByModifierId(TerminalInstanceAttributes terminalAttributes, int id)
+        {
+            return GetCookFileData<ModifierAndPriceLevel>("SPC.CFG", new SPC_Config_Type()).Where(p => p.ModifierId == id).ToList();
+        }
+
+        public IEnumerable<ProductClass> GetProductClasses(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetLabelledCookFileData("PCLS1", terminalAttributes, new PCLS1_B_Config_Type(), new PCLS1_L_Config_Type(),
+                p => p.Id, (p, label) => p.Name = label.Name);
+        }
+
+        public IEnumerable<ProfitCenterGroup> GetProfitCenterGroups(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<ProfitCenterGroup>("PCG.CFG", new PCG_Config_Type()).ToList();
+        }
+
+        public IEnumerable<RevenueCategory> GetRevenueCategories(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<RevenueCategory>("RC.CFG", new RC_Config_Type()).ToList();
+        }
+
+        public IEnumerable<Gratuity> GetGratuities(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<Gratuity>("GSC.CFG", new GSC_Config_Type()).ToList();
+        }
+
+        /// <summary>
+        /// The gratuity that tenders add (TenderGratFlag), or null.
+        /// </summary>
+        public Gratuity GetTenderGratuity(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetGratuities(terminalAttributes).FirstOrDefault(g => g.TenderGratFlag);
+        }
+
+        public IEnumerable<GratuityCategory> GetGratuityCategories(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<GratuityCategory>("GSC1.CFG", new GSC1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<Discount> GetDiscounts(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<Discount>("DISC1.CFG", new DISC1_Config_Type()).ToList();
+        }
+
+        public IEnumerable<DiscountRule> GetDiscountRules(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<DiscountRule>("DISCRULE.CFG", new DISCRULE_Config_Type()).ToList();
+        }
+
+        public IEnumerable<DiscountRuleConstraint> GetDiscountRuleConstraints(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<DiscountRuleConstraint>("RULE.CFG", new RULE_Config_Type()).ToList();
+        }
+
+        /// <summary>
+        /// Packages with their texts and their entries (COMBOITEM1.CFG, by ComboId) in sequence.
+        /// </summary>
+        public IEnumerable<Package> GetPackages(TerminalInstanceAttributes terminalInstanceAttributes)
+        {
+            var packages = GetLabelledCookFileData("COMBO1", terminalInstanceAttributes, new COMBO1_B_Config_Type(), new COMBO1_L_Config_Type(),
+                p => p.Id, (p, label) =>
+                {
+                    p.Name = label.Name;
+                    p.ButtonText1 = label.ButtonText1;
+                    p.ButtonText2 = label.ButtonText2;
+                    p.KitchenPrinterText = label.KitchenPrinterText;
+                    p.KitchenVideoText = label.KitchenVideoText;
+                    p.ReceiptText = label.ReceiptText;
+                });
+            var items = GetCookFileData<PackageItem>("COMBOITEM1.CFG", new COMBOITEM1_Config_Type()).OrderBy(i => i.Sequence).ToList();
+            foreach (var package in packages)
+                package.Items = items.Where(i => i.ComboId == package.Id).ToList();
+            return packages;
+        }
+
+        /// <summary>
+        /// Selection groups with their texts and their items (SELGRPITEM1.CFG) in sequence.
+        /// </summary>
+        public IEnumerable<SelectionGroup> GetSelectionGroups(TerminalInstanceAttributes terminalAttributes)
+        {
+            var selectionGroups = GetLabelledCookFileData("SELGRP1", terminalAttributes, new SELGRP1_B_Config_Type(), new SELGRP1_L_Config_Type(),
+                g => g.Id, (g, label) =>
+                {
+                    g.Name = label.Name;
+                    g.Prompt = label.Prompt;
+                    g.PendingText = label.PendingText;
+                    g.ReceiptText = label.ReceiptText;
+                    g.KitchenPrinterText = label.KitchenPrinterText;
+                    g.ControlText = label.ControlText;
+                });
+            var items = GetCookFileData<SelectionGroupItem>("SELGRPITEM1.CFG", new SELGRPITEM1_Config_Type()).OrderBy(i => i.Sequence).ToList();
+            foreach (var selectionGroup in selectionGroups)
+                selectionGroup.Items = items.Where(i => i.SelectionGroupId == selectionGroup.Id).ToList();
+            return selectionGroups;
+        }
+
+        public IEnumerable<TaxCategory> GetTaxCategories(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<TaxCategory>("TXC.CFG", new TXC_Config_Type()).ToList();
+        }
+
+        public IEnumerable<Tax> Taxes(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<Tax>("TX1.CFG", new TX1_Config_Type()).ToList();
+        }
+
+        public PosTerminal GetTerminalById(TerminalInstanceAttributes terminalAttributes, int terminalId)
+        {
+            return GetTerminals(null).FirstOrDefault(t => t.Id == terminalId);
+        }
+
+        public TerminalContext GetTerminalContext(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<TerminalContext>("EST.CFG", new EST_Config_Type()).FirstOrDefault(c => c.TerminalId == terminalAttributes.TerminalId);
+        }
+
+        public IEnumerable<Transition> GetTransitions(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<Transition>("TERN.CFG", new TERN_Config_Type()).ToList();
+        }
+
+        public IEnumerable<KitchenDepartment> GetKitchenDepartments(TerminalInstanceAttributes terminalAttributes)
+        {
+            return GetCookFileData<KitchenDepartment>("KVDEPT.CFG", new KVDEPT_Config_Type()).ToList();
         }
     }
 }
