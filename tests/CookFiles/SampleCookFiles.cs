@@ -76,7 +76,7 @@ namespace DalveRio.Tests.CookFiles
             W("PSM1.CFG", new PSM1_Config_Type(), new ScreenMealPeriod { MealPeriodId = 1, PrimaryMenuId = 1 });
             W("TERN.CFG", new TERN_Config_Type(), new Transition { ScreenId = 1, TransitionId = 2, TransitionName = "Pagar" });
             W("TM.CFG", new TM_Config_Type(), new Table { Id = 12, ProfitCenterId = ProfitCenterId, TableText = "T12", SeatCount = 4 });
-            W("MLP1.B.CFG", new MLP1_B_Config_Type(), new MealPeriod { Id = 1, CheckTypeId = 1, PriceLevelId = 1 });
+            W("MLP1.B.CFG", new MLP1_B_Config_Type(), new MealPeriod { Id = 1, DefaultCheckTypeId = 1, DefaultPriceLevelId = 1 });
             W("MLP1.L.002.CFG", new MLP1_L_Config_Type(), new MealPeriod { Id = 1, Name = "Almuerzo" });
             W("MPSTART1.B.CFG", new MPSTART1_B_Config_Type(), new MealPeriodStart { Id = 1, DayOfWeekId = 1, StartTime = 1100, PriceLevelId = 1 });
             W("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, Name = "Mesa", PriceLevelId = 1 });

@@ -165,7 +165,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
     public class MLP1_B_Config_Type : CookerBoxcar<MealPeriod>
     {
         public MLP1_B_Config_Type()
-            : base("Id CheckTypeId PriceLevelId SecurityId DefaultCheckTypeId ReportTax ReceiptCode DefaultPriceLevelId TerminalGroupId")
+            : base("Id SecurityId DefaultCheckTypeId ReportTax ReceiptCode DefaultPriceLevelId TerminalGroupId")
         {
         }
     }
