@@ -11,10 +11,21 @@ using Xunit;
 
 namespace DalveRio.Tests.CookFiles
 {
+    // DalveRioPath is one registry value for the whole run: these tests run alone, after the others.
+    [CollectionDefinition("DalveRioPath", DisableParallelization = true)]
+    public class DalveRioPathCollection
+    {
+    }
+
+    [Collection("DalveRioPath")]
     public class TerminalCookFileConfigurationProviderTests
     {
-        // Mono reads MONO_REGISTRY_PATH at the first registry access, so it is set before DalveRioPath is written.
-        private static readonly string DalveRioPath = CreateSampleStore();
+        private static readonly string DalveRioPath;
+
+        static TerminalCookFileConfigurationProviderTests()
+        {
+            DalveRioPath = CreateSampleStore();
+        }
 
         private readonly TerminalCookFileConfigurationProvider _provider = new TerminalCookFileConfigurationProvider();
         private readonly TerminalInstanceAttributes _attributes;
@@ -27,7 +38,9 @@ namespace DalveRio.Tests.CookFiles
         private static string CreateSampleStore()
         {
             var root = Path.Combine(Path.GetTempPath(), "dalverio-cook-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
+            // Mono reads MONO_REGISTRY_PATH at the first registry access of the run.
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
             OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", root, RegistryValueKind.String);
             SampleCookFiles.Write(Path.Combine(root, "POS_DB"));
             return root;
