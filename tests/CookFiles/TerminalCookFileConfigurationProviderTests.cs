@@ -125,6 +125,7 @@ namespace DalveRio.Tests.CookFiles
         {
             Assert.Equal(new[] { 102 }, _provider.Get86ItemsByProfitCenter(_attributes, SampleCookFiles.ProfitCenterId));
             Assert.Equal(new[] { 101 }, _provider.Get86ItemsByProfitCenter(_attributes, 0));
+            Assert.Empty(new TerminalCookFileConfigurationProvider("NO_86_FILE").Get86ItemsByProfitCenter(_attributes, 0));
         }
 
         [Fact]
@@ -135,6 +136,7 @@ namespace DalveRio.Tests.CookFiles
             var restarted = new TerminalCookFileConfigurationProvider();
             Assert.Equal(order + 1, restarted.GetNextOrderNumber(_attributes));
             Assert.Equal(invoice + 1, restarted.GetNextFiscalTaxInvoiceNumber(_attributes));
+            Assert.Equal(1, new TerminalCookFileConfigurationProvider("NEW_POS_DB").GetNextOrderNumber(_attributes));
         }
 
         [Fact]

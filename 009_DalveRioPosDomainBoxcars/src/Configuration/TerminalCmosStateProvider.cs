@@ -38,10 +38,9 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration
         /// </summary>
         public void Load()
         {
-            Configuration = File.Exists(_cmosFilePath)
+            Configuration = (File.Exists(_cmosFilePath)
                 ? new CMOS_Config_Type().CookFileEnumerator(_cmosFilePath).Cast<TerminalCmosConfiguration>().FirstOrDefault()
-                : null;
-            Configuration = Configuration ?? new TerminalCmosConfiguration();
+                : null) ?? new TerminalCmosConfiguration();
         }
 
         public void Save()
