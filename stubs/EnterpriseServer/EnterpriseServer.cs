@@ -116,7 +116,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 : path.StartsWith(ApiBase, StringComparison.OrdinalIgnoreCase) ? path.Substring(ApiBase.Length) : path;
             if (!install && !Anonymous.Contains(rel, StringComparer.OrdinalIgnoreCase) && !Authorized(req.Headers["Authorization"]))
             {
-                Send(res, 401, new byte[0], "text/plain");
+                SendJson(res, 401, new JObject { ["Message"] = "Authorization has been denied for this request." });
                 return;
             }
             var vars = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -198,7 +198,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                     var found = Load(target);
                     if (found == null || found.Type == JTokenType.Null)
                     {
-                        Send(res, 404, new byte[0], "text/plain");
+                        SendJson(res, 404, new JObject { ["Message"] = "No resource was found at " + target });
                         return;
                     }
                     SendJson(res, 200, found is JArray list ? Filter(list, vars, opt) : found);
@@ -208,7 +208,9 @@ namespace DalveRio.Stubs.EnterpriseServer
                     SendJson(res, 200, json);
                     return;
                 case "delete":
+                    // A resource goes with everything stored under it (a device's uploads and commands).
                     File.Delete(FilePath(target) + ".json");
+                    if (Directory.Exists(FilePath(target))) Directory.Delete(FilePath(target), true);
                     SendJson(res, 200, new JObject());
                     return;
                 case "append":
@@ -226,9 +228,8 @@ namespace DalveRio.Stubs.EnterpriseServer
                     return;
             }
             // The remaining actions work on the elements of a list, matched by their key fields.
-            var keys = opt["keys"].Split(',');
-            var items = (opt.ContainsKey("from") && json != null ? json[opt["from"]] : json) as JArray ?? new JArray(json);
-            JToken reply = null;
+            var keys = opt.TryGetValue("keys", out var names) ? names.Split(',') : new string[0];
+            var items = (opt.ContainsKey("from") && json != null ? json[opt["from"]] : json) as JArray ?? new JArray(json ?? new JObject());
             foreach (var item in items)
             {
                 if (item is JObject o)
@@ -259,9 +260,8 @@ namespace DalveRio.Stubs.EnterpriseServer
                         break;
                 }
                 Store(target, array);
-                reply = reply ?? (action == "adjust" || action == "copy" ? Load(target.Split('#')[0]) : array);
             }
-            SendJson(res, 200, reply ?? new JArray());
+            SendJson(res, 200, Load(action == "adjust" || action == "copy" ? target.Split('#')[0] : target) ?? new JArray());
         }
 
         static JArray Filter(JArray list, Dictionary<string, string> vars, Dictionary<string, string> opt)
@@ -275,7 +275,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                                            || f.Values.Contains(Convert.ToString(v.Value, CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase));
             if (vars.TryGetValue("pageNumber", out var page) && vars.TryGetValue("pageSize", out var size) && int.Parse(size) > 0)
                 result = result.Skip((int.Parse(page) - 1) * int.Parse(size)).Take(int.Parse(size));
-            return new JArray(result);
+            return new JArray(result.ToArray());
         }
 
         string Resolve(string template, Dictionary<string, string> vars)
@@ -356,7 +356,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 result = new XElement(ns + "TWSAuthenticateResult", valid);
             else if (!valid)
             {
-                SoapReply(res, 500, new XElement(SoapNs + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "Invalid credentials.")));
+                SoapReply(res, 500, new XElement(SoapNs + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "Invalid credentials."), new XElement("detail")));
                 return;
             }
             else if (method == "DownloadImageFile")
