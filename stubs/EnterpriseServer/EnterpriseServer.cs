@@ -21,14 +21,18 @@ namespace DalveRio.Stubs.EnterpriseServer
 {
     public class EnterpriseServer : IDisposable
     {
-        const string ApiBase = "DalveRio/Api/ConfigurationServices/";
+        // Routes below are relative to /DalveRio/Api/ConfigurationServices/ (or /DalveRio/Api/ for the other services).
+        const string ApiBase = "DalveRio/Api/(ConfigurationServices/)?";
         static readonly string[] Anonymous = { "Version", "AvailableClientVersions" };
 
         // "VERB route => action target options". In a route {x} takes a segment; in a target {x} is a route, query or
         // body value and <doc:field> a field of another stored document; doc#field is an array inside a document.
-        // Options: keys= (element key fields), from= / to= / qty= / field= / keep= (see Run), reply= and ?Prop=query
-        // (filter a list by a query value). A request that no route names gets the default of its verb on its own
-        // path: GET reads, POST appends, PUT replaces, PATCH merges, DELETE deletes.
+        // Actions: get (a list is filtered by the query values named like its elements' fields, ?Prop=query names
+        // another, and paged by pageNumber/pageSize), get304 (also If-Modified-Since), put, merge (then answers with
+        // reply=), append, delete, register (a device gets its DeviceId), and on the elements of a list matched by
+        // keys=: upsert (from= a field of the body; keep= false removes), remove, adjust (adds qty= to field=, or to the
+        // field its Type names), rekey (from= to=), copy (from= field to= field). A request that no route names gets
+        // the default of its verb on its own path: GET reads, POST appends, PUT replaces, PATCH merges, DELETE deletes.
         static readonly string[] Routes =
         {
             "GET Profiles/File => get Profiles/{profileId}/Files/{fileType}",
@@ -41,6 +45,7 @@ namespace DalveRio.Stubs.EnterpriseServer
             "GET Terminals => get Terminals ?Id=terminalId",
             "GET ConfigurationHistory => get ConfigurationHistory ?ObjectType=type",
             "GET ContextDetail => get ContextDetail/{customerId}/{enterpriseId}/{storeId}",
+            "POST LsrServices/Requests => append LsrServices/Requests",
             "POST Smu/Status => merge Smu/Devices/{RegisteredDeviceId} reply=Smu/State",
             "POST Smu/Item86Changes => upsert Smu/State#Item86List keys=ItemId,ProfitCenterId from=Data keep=Is86ing",
             "GET ItemCountdown/GroupForGalleyMealCount/{terminalId} => get ItemCountdown/Groups/<ItemCountdown/Terminals/{terminalId}:groupId>",
@@ -112,8 +117,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 return;
             }
             var install = path.StartsWith("DalveRio/Install/", StringComparison.OrdinalIgnoreCase);
-            var rel = install ? path.Substring("DalveRio/".Length)
-                : path.StartsWith(ApiBase, StringComparison.OrdinalIgnoreCase) ? path.Substring(ApiBase.Length) : path;
+            var rel = install ? path.Substring("DalveRio/".Length) : Regex.Replace(path, "^" + ApiBase, "", RegexOptions.IgnoreCase);
             if (!install && !Anonymous.Contains(rel, StringComparer.OrdinalIgnoreCase) && !Authorized(req.Headers["Authorization"]))
             {
                 SendJson(res, 401, new JObject { ["Message"] = "Authorization has been denied for this request." });
