@@ -6,6 +6,8 @@ using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using System.Web.Services.Protocols;
+using DalveRio.Pos.Terminal;
+using DalveRio.Pos.Terminal.Configuration.RemoteServices;
 using DalveRio.Pos.Terminal.ServiceChannels;
 using DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients;
 using DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos;
@@ -33,6 +35,17 @@ namespace DalveRio.Tests.ServiceChannels
             var context = tws.TWSGetStoreContext(StandIn.User, StandIn.Password);
             Assert.Equal((3, "Main", "en-US"), (context.StoreID, context.StoreName, context.SupportedLanguages.Single()));
             Assert.Throws<SoapException>(() => tws.TWSGetStoreContext(StandIn.User, "wrong"));
+        }
+
+        [Fact]
+        public void Images_download_over_soap_and_a_missing_one_reads_as_null()
+        {
+            _s.Put("Images/7.png", "PNG");
+            var attributes = new TerminalInstanceAttributes { ApiServer = _s.Host, StoreCredentialUsername = StandIn.User, StoreCredenitalPassword = StandIn.Password };
+            var provider = new WebServiceConfigurationProvider(attributes, new TerminalConfigurationWebProxy(attributes));
+
+            Assert.Equal("PNG", Encoding.ASCII.GetString(provider.FindImageData(7).Bytes));
+            Assert.Null(provider.FindImageData(8));
         }
 
         [Fact]
