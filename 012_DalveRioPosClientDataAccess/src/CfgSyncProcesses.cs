@@ -65,7 +65,7 @@ namespace DalveRio.Pos.Client.DataAccess
 							case ConfigObjectType.Employee:
 								new EmployeeSqlUpdateProcess(_cfgRepository, c) { DoFullDownload = s.ForceReload }.Update();
 								break;
-							case ConfigObjectType.JobCodes:
+							case ConfigObjectType.JobCode:
 								new JobCodeSqlUpdateProcess(_cfgRepository, c) { DoFullDownload = s.ForceReload }.Update();
 								break;
 						}

@@ -38,15 +38,14 @@ namespace DalveRio.Pos.Client.DataAccess
 
             int maximumSequenceNumber = 0;
             string maxSeqNumberValue = iniFileParser.GetValue("Kitchen Video", "MaxSeqNumber", "0");
-            int defaultMaxNumber = Convert.ToInt32(maxSeqNumberValue);
             if (!int.TryParse(maxSeqNumberValue, out maximumSequenceNumber))
             {
                 _log.Warn($"Failed to parse maximum order sequence number [{maxSeqNumberValue}]");
             }
 
-            if (maximumSequenceNumber < 0 || maximumSequenceNumber > defaultMaxNumber)
+            if (maximumSequenceNumber < 0)
             {
-                _log.Warn($"Maximum order sequence number [{maximumSequenceNumber}] is out of range (0-{maxSeqNumberValue})");
+                _log.Warn($"Maximum order sequence number [{maximumSequenceNumber}] is out of range (below 0)");
                 maximumSequenceNumber = 0;
             }
 
@@ -1776,7 +1775,7 @@ WHERE e.emp_id = @Id;";
                 // opening terminal is matched.
                 return await conn.ExecuteScalarAsync<int>(forTerminal
                         ? "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE open_term_id = @id;"
-                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '/' + CAST(@id AS VARCHAR) + '/';",
+                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '%/' + CAST(@id AS VARCHAR) + '/%';",
                     new { id });
             }
         }
@@ -2282,8 +2281,8 @@ VALUES (
 
                     if (recordShiftReset.RecordAutoTipPayout != null)
                     {
-                        QueuedLsrRequest queued = new QueuedLsrRequest(recordShiftReset.TerminalId, recordShiftReset.ShiftData.EmployeeId, recordShiftReset.RecordAutoTipPayout.LsrType, recordShiftReset.RecordAutoTipPayout.LsrTwsRequest.GetPayloadBytes());
-                        await QueueLsrUpload(queued, conn, trx);
+                        QueuedLsrRequest autoTipPayoutQueued = new QueuedLsrRequest(recordShiftReset.TerminalId, recordShiftReset.ShiftData.EmployeeId, recordShiftReset.RecordAutoTipPayout.LsrType, recordShiftReset.RecordAutoTipPayout.LsrTwsRequest.GetPayloadBytes());
+                        await QueueLsrUpload(autoTipPayoutQueued, conn, trx);
                     }
 
                     if (recordShiftReset.CurrentShiftUpdates != null)
@@ -2722,9 +2721,13 @@ DELETE FROM it_rlt.dbo.Terminal_Shift WHERE term_id = @Id;
             conn.Execute($"SET IDENTITY_INSERT {table} ON");
         }
 
-        private void SetIdentityInsertOff(SqlConnection conn, string table)
+        /// <summary>
+        /// After a failure the transaction is still open, and a command outside it would throw and
+        /// hide the first error, so the statement joins it; after a commit it runs on its own.
+        /// </summary>
+        private void SetIdentityInsertOff(SqlConnection conn, string table, SqlTransaction trx)
         {
-            conn.Execute($"SET IDENTITY_INSERT {table} OFF");
+            conn.Execute($"SET IDENTITY_INSERT {table} OFF", transaction: trx?.Connection != null ? trx : null);
         }
 
         public long MoveLssDeadLetterMessageToActive()
@@ -2769,7 +2772,7 @@ SELECT id, term_id, extra_id, lsr_id, [data] FROM it_rlt.dbo.Upload_Dead_Letter_
                     }
                     finally
                     {
-                        SetIdentityInsertOff(conn, UploadQueueTableName);
+                        SetIdentityInsertOff(conn, UploadQueueTableName, trx);
                     }
                 }
             }
@@ -2883,7 +2886,7 @@ SELECT id, term_id, extra_id, lsr_id, [data] FROM it_rlt.dbo.Upload_Dead_Letter_
                     }
                     finally
                     {
-                        SetIdentityInsertOff(conn, UploadQueueTableName);
+                        SetIdentityInsertOff(conn, UploadQueueTableName, trx);
                     }
                 }
             }
@@ -2938,7 +2941,7 @@ SELECT id, term_id, extra_id, lsr_id, [data] FROM it_rlt.dbo.Upload_Dead_Letter_
                     }
                     finally
                     {
-                        SetIdentityInsertOff(conn, UploadQueueTableName);
+                        SetIdentityInsertOff(conn, UploadQueueTableName, trx);
                     }
                 }
             }
@@ -2995,7 +2998,7 @@ SELECT id, term_id, extra_id, lsr_id, [data] FROM it_rlt.dbo.Upload_Dead_Letter_
                     }
                     finally
                     {
-                        SetIdentityInsertOff(conn, UploadQueueTableName);
+                        SetIdentityInsertOff(conn, UploadQueueTableName, trx);
                     }
                 }
             }
@@ -3095,6 +3098,7 @@ SELECT id, term_id, extra_id, lsr_id, [data] FROM it_rlt.dbo.Upload_Dead_Letter_
                     _log.Warn($"Failed to parse maximum order sequence number [{maxSeqNumberValue}]");
                 }
 
+                _maximumSequenceNumber = maximumSequenceNumber;
                 _log.Info($"Maximum order sequence number [{maximumSequenceNumber}].");
 
                 string restrictedProfitCenterList = iniFileParser.GetValue("Kitchen Video", "SeqRestrictPCList");
