@@ -31,7 +31,7 @@ namespace DalveRio.Pos.Client.DataAccess
 
 	public class CfgSyncProcesses
 	{
-        public ConnectManager ConnectManager { get; set; }
+        public IClientConnectManager ConnectManager { get; set; }
 		public TalroNexIniFileParser TalroNexIni { get; set; }
 		protected static readonly ILog Log = LogManager.GetLogger(typeof(CfgSyncProcesses));
 		private readonly ICfgRepository _cfgRepository = new CfgRepository();

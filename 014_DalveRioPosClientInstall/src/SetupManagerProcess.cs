@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using log4net;
 using Newtonsoft.Json;
+using DalveRio.Pos.Client.DataAccess;
 using DalveRio.Pos.ClientInstall.Database;
 using DalveRio.Pos.ClientInstall.Setup;
 using DalveRio.Pos.ClientInstall.SqlInstall;
@@ -124,6 +126,14 @@ namespace DalveRio.Pos.ClientInstall
             //process tasks
             foreach (TaskItem task in _tasks)
                 RunTask(task);
+
+            //copy employees and job codes from the configuration services into it_cfg once its scripts have run.
+            if (!_setupState.IsOffline && _tasks.Exists(t => t is RunDatabaseScriptsTask && t.IsSuccess))
+            {
+                CfgSyncProcesses.Instance.ConnectManager = _connectManager;
+                CfgSyncProcesses.Instance.TalroNexIni = new TalroNexIniFileParser();
+                CfgSyncProcesses.Instance.Run(new CfgSyncProcessRunState { Types = new List<ConfigObjectType> { ConfigObjectType.Employee, ConfigObjectType.JobCode } });
+            }
 
             TimeSpan durationTimeSpan = new TimeSpan(DateTime.Now.Ticks - startTimeStamp.Ticks);
             Log.Info($">>> Device setup total time: {durationTimeSpan:g}");
