@@ -3,6 +3,7 @@
 // (TWSAuthentication, TerminalConfiguration.asmx DownloadImageFile) and the client download folder
 // (/DalveRio/Install/Clients/). It keeps every resource as a file in a data folder: what a client posts is stored
 // there and read back by the matching GET. Written from the project's clients, not from the real server.
+// It also takes the LSR web API's requests (/DalveRio/Api/LsrServices/Requests, see Routes).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -63,6 +64,9 @@ namespace DalveRio.Stubs.EnterpriseServer
             "POST ItemCountdown/UploadQueuedAdjustments => adjust ItemCountdown/Groups/{GroupId}#Items keys=Id,ModId qty=Qty field=Type:Qoh,Qat",
             "POST ItemCountdown/Groups/{groupId}/{update} => upsert ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
             "PUT ItemCountdown/Groups/{groupId}/UpdateItemSequences => upsert ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
+            // LsrRequestWebApiClient: each posted LSR request, kept as base64 in the order received.
+            "POST DalveRio/Api/LsrServices/Requests => append LsrServices/Requests",
+            "GET DalveRio/Api/LsrServices/Requests => get LsrServices/Requests",
         };
 
         readonly HttpListener _listener = new HttpListener();

@@ -1,5 +1,4 @@
 using System;
-using System.Net;
 using System.Text;
 using System.Threading.Tasks;
 using DalveRio.Pos.Terminal.ServiceChannels.Web;
@@ -26,7 +25,8 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.LsrDispatch
 			var content = request.CreateRequestBytes();
 			using (var response = await Task.Run(() => WebRequests.PostBinary(_url, content, _basicAuthToken)))
 			{
-				if (response.StatusCode != HttpStatusCode.OK)
+				// Any 2xx means the server took the request.
+				if ((int)response.StatusCode / 100 != 2)
 					HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
 			}
 		}
