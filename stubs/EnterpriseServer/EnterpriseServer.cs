@@ -46,6 +46,7 @@ namespace DalveRio.Stubs.EnterpriseServer
             "GET Terminals => get Terminals ?Id=terminalId",
             "GET ConfigurationHistory => get ConfigurationHistory ?ObjectType=type",
             "GET ContextDetail => get ContextDetail/{customerId}/{enterpriseId}/{storeId}",
+            // LsrRequestWebApiClient: each posted LSR request, kept as base64 in the order received (GET reads them).
             "POST LsrServices/Requests => append LsrServices/Requests",
             "POST Smu/Status => merge Smu/Devices/{RegisteredDeviceId} reply=Smu/State",
             "POST Smu/Item86Changes => upsert Smu/State#Item86List keys=ItemId,ProfitCenterId from=Data keep=Is86ing",
@@ -69,9 +70,6 @@ namespace DalveRio.Stubs.EnterpriseServer
             "POST ItemCountdown/UploadQueuedAdjustments => adjust ItemCountdown/Groups/{GroupId}#Items keys=Id,ModId qty=Qty field=Type:Qoh,Qat",
             "POST ItemCountdown/Groups/{groupId}/{update} => upsert ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
             "PUT ItemCountdown/Groups/{groupId}/UpdateItemSequences => upsert ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
-            // LsrRequestWebApiClient: each posted LSR request, kept as base64 in the order received.
-            "POST DalveRio/Api/LsrServices/Requests => append LsrServices/Requests",
-            "GET DalveRio/Api/LsrServices/Requests => get LsrServices/Requests",
         };
 
         readonly HttpListener _listener = new HttpListener();
