@@ -11,13 +11,6 @@ using Xunit;
 
 namespace DalveRio.Tests.CookFiles
 {
-    // DalveRioPath is one registry value for the whole run: these tests run alone, after the others.
-    [CollectionDefinition("DalveRioPath", DisableParallelization = true)]
-    public class DalveRioPathCollection
-    {
-    }
-
-    [Collection("DalveRioPath")]
     public class TerminalCookFileConfigurationProviderTests
     {
         private static readonly string DalveRioPath;
@@ -37,11 +30,8 @@ namespace DalveRio.Tests.CookFiles
 
         private static string CreateSampleStore()
         {
-            var root = Path.Combine(Path.GetTempPath(), "dalverio-cook-" + Guid.NewGuid().ToString("N"));
-            // Mono reads MONO_REGISTRY_PATH at the first registry access of the run.
-            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(root, "registry"));
-            OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", root, RegistryValueKind.String);
+            // The run's one DalveRioPath (Mono's file registry is shared by every test).
+            var root = Utilities.UtilitiesEnvironment.DalveRioPath;
             SampleCookFiles.Write(Path.Combine(root, "POS_DB"));
             return root;
         }
