@@ -5,9 +5,9 @@ namespace DalveRio.Pos.Utilities.BarcodeLib
 
     /// <summary>
     /// Page and label geometry of a label sheet stock, in hundredths of an inch; the labels are
-    /// centred on the page.
+    /// centred on the page. Converts to the <see cref="PageSettings"/> a print document uses.
     /// </summary>
-    public class LabelSheetSettings : PageSettings
+    public class LabelSheetSettings
     {
         public LabelSheetSettings(LabelKind labelKind)
         {
@@ -34,6 +34,13 @@ namespace DalveRio.Pos.Utilities.BarcodeLib
             Margins = new Margins(left, left, top, top);
         }
 
+        public PaperSize PaperSize { get; set; }
+
+        /// <summary>
+        /// Page margins up to the first label.
+        /// </summary>
+        public Margins Margins { get; set; }
+
         public int LabelColumns { get; set; }
 
         public int LabelRows { get; set; }
@@ -52,5 +59,10 @@ namespace DalveRio.Pos.Utilities.BarcodeLib
         /// Space kept free inside each label.
         /// </summary>
         public Margins LabelMargins { get; set; }
+
+        public static explicit operator PageSettings(LabelSheetSettings settings)
+        {
+            return new PageSettings { PaperSize = settings.PaperSize, Margins = settings.Margins };
+        }
     }
 }
