@@ -36,7 +36,7 @@ namespace pdftron
         /// <summary>
         /// Refers to a colour space object that it borrows and does not own, as Function does.
         /// </summary>
-        public class ColorSpace : System.IDisposable
+        public partial class ColorSpace : System.IDisposable
         {
             public enum Type
             {

@@ -47,7 +47,7 @@ namespace pdftron
         /// Borrows its font dictionary. Disposal clears the pointer and keep-alive reference
         /// without freeing anything.
         /// </summary>
-        public class Font : System.IDisposable
+        public partial class Font : System.IDisposable
         {
             public static unsafe Font Create(pdftron.SDF.Obj font_dict)
             {

@@ -529,7 +529,7 @@ public partial class Rect : IDisposable
 
 #pragma warning disable 1591
 
-public class Page
+public partial class Page
 {
 
 	

@@ -4,15 +4,15 @@ namespace pdftron.Filters
 	
 	public class BufFilter : Filter
 	{
-		internal unsafe BufFilter(PDFTRON.Filters.BufFilter* ptr, Filter filter_owner) : base(ptr, filter_owner)
+		internal unsafe BufFilter(nortezo.Filters.Filter* ptr, Filter filter_owner) : base(ptr, filter_owner)
 		{
 		}
 		
 		public void __dtor()
 		{
-			// Suppress first so the explicit Finalize call isn't repeated by the GC.
+			// Suppress first so the GC does not release the filter a second time.
 			GC.SuppressFinalize(this);
-			this.Finalize();
+			Dispose(false);
 		}
 	}
 }

@@ -6,7 +6,7 @@ using pdftron.Filters;
 using nortezo.SDF;
 namespace pdftron.SDF
 {
-	public class SecurityManager
+	public partial class SecurityManager
 	{
 		internal unsafe nortezo.SDF.SecurityManager* mp_imp;
 

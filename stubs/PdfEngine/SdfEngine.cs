@@ -1,0 +1,217 @@
+// Stand-in for the native engine's document and object layer (nortezo::SDF, nortezo::PDF::PDFDoc).
+// Documents, pages and low-level objects are handed on to PDFsharp 6.2.4: an engine Obj* stands for
+// one PDFsharp PdfItem (a reference is followed to its object, so one dictionary keeps one address).
+// Compiled into the pdftron assembly.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.IO;
+
+namespace nortezo.SDF
+{
+    /// <summary>An open document: the PDFsharp document and its lock count.</summary>
+    internal sealed class DocState
+    {
+        internal PdfDocument Pdf;
+        internal int Locks;
+        internal DocState(PdfDocument pdf) { Pdf = pdf; }
+    }
+
+    internal static unsafe class Eng
+    {
+        // ---- documents ----
+        internal static SDFDoc* NewDoc() { return Track(new PdfDocument()); }
+
+        internal static SDFDoc* OpenDoc(string path)
+        {
+            return Track(PdfReader.Open(path, PdfDocumentOpenMode.Modify));
+        }
+
+        internal static SDFDoc* OpenDoc(byte[] buf)
+        {
+            return Track(PdfReader.Open(new MemoryStream(buf), PdfDocumentOpenMode.Modify));
+        }
+
+        internal static DocState Doc(void* d) { return Native.Get<DocState>(d); }
+        internal static PdfDocument Pdf(void* d) { return Doc(d).Pdf; }
+
+        internal static void SaveDoc(void* d, string path) { Pdf(d).Save(path); }
+
+        internal static byte[] SaveDoc(void* d)
+        {
+            var ms = new MemoryStream();
+            Pdf(d).Save(ms, false);
+            return ms.ToArray();
+        }
+
+        internal static void CloseDoc(void* d)
+        {
+            if (d == null) return;
+            s_docs.Remove(Pdf(d));
+            Native.Free(d);
+        }
+
+        /// <summary>The document of an object (its owner).</summary>
+        internal static SDFDoc* DocOf(Obj* o)
+        {
+            var po = Item(o) as PdfObject;
+            if (po == null || po.Owner == null) return null;
+            DocState st;
+            return s_docs.TryGetValue(po.Owner, out st) ? Native.Of<SDFDoc>(st) : null;
+        }
+        private static readonly Dictionary<PdfDocument, DocState> s_docs = new Dictionary<PdfDocument, DocState>();
+        private static SDFDoc* Track(PdfDocument pdf)
+        {
+            var st = new DocState(pdf);
+            s_docs[pdf] = st;
+            return Native.Of<SDFDoc>(st);
+        }
+
+        // ---- objects ----
+        internal static Obj* Wrap(PdfItem item)
+        {
+            var r = item as PdfReference;
+            if (r != null) item = r.Value;
+            return Native.Of<Obj>(item);
+        }
+
+        internal static PdfItem Item(void* o) { return Native.Get<PdfItem>(o); }
+        internal static PdfDictionary Dict(void* o) { return Item(o) as PdfDictionary; }
+        internal static PdfArray Arr(void* o) { return Item(o) as PdfArray; }
+
+        internal static string Key(string k) { return k.StartsWith("/") ? k : "/" + k; }
+
+        /// <summary>Object type, numbered as pdftron.SDF.Obj.ObjType.</summary>
+        internal static int TypeOf(Obj* o)
+        {
+            var i = Item(o);
+            if (i is PdfBoolean) return 1;
+            if (i is PdfInteger || i is PdfReal || i is PdfLongInteger) return 2;
+            if (i is PdfName) return 3;
+            if (i is PdfString) return 4;
+            if (i is PdfDictionary) return ((PdfDictionary)i).Stream != null ? 7 : 5;
+            if (i is PdfArray) return 6;
+            return 0;
+        }
+
+        internal static Obj* Find(Obj* dict, string key)
+        {
+            var d = Dict(dict);
+            if (d == null || !d.Elements.ContainsKey(Key(key))) return null;
+            return Wrap(d.Elements[Key(key)]);
+        }
+
+        internal static Obj* Put(Obj* dict, string key, PdfItem value)
+        {
+            Dict(dict).Elements[Key(key)] = value;
+            return Wrap(value);
+        }
+
+        /// <summary>Puts a new dictionary or array under key, direct in the parent.</summary>
+        internal static Obj* PutNew(Obj* dict, string key, bool array)
+        {
+            var owner = ((PdfObject)Item(dict)).Owner;
+            PdfItem v = array ? (PdfItem)new PdfArray(owner) : new PdfDictionary(owner);
+            return Put(dict, key, v);
+        }
+
+        internal static void Erase(Obj* dict, string key) { Dict(dict).Elements.Remove(Key(key)); }
+        internal static void EraseAt(Obj* arr, int index) { Arr(arr).Elements.RemoveAt(index); }
+
+        internal static int Size(Obj* o)
+        {
+            var i = Item(o);
+            if (i is PdfArray) return ((PdfArray)i).Elements.Count;
+            if (i is PdfDictionary) return ((PdfDictionary)i).Elements.Count;
+            return 0;
+        }
+
+        internal static Obj* GetAt(Obj* arr, int index) { return Wrap(Arr(arr).Elements[index]); }
+
+        internal static Obj* PushBack(Obj* arr, PdfItem value)
+        {
+            Arr(arr).Elements.Add(value);
+            return Wrap(value);
+        }
+
+        internal static PdfArray NewArray(Obj* owner_obj)
+        {
+            return new PdfArray(((PdfObject)Item(owner_obj)).Owner);
+        }
+
+        internal static PdfItem Ref(Obj* o)
+        {
+            var po = Item(o) as PdfObject;
+            return po != null && po.Reference != null ? (PdfItem)po.Reference : Item(o);
+        }
+
+        internal static double Number(Obj* o)
+        {
+            var i = Item(o);
+            if (i is PdfInteger) return ((PdfInteger)i).Value;
+            if (i is PdfLongInteger) return ((PdfLongInteger)i).Value;
+            if (i is PdfReal) return ((PdfReal)i).Value;
+            return 0;
+        }
+
+        internal static PdfItem MakeNumber(double v)
+        {
+            return v == Math.Floor(v) && Math.Abs(v) < int.MaxValue ? (PdfItem)new PdfInteger((int)v) : new PdfReal(v);
+        }
+
+        internal static PdfItem Name(string n) { return new PdfName(Key(n)); }
+        internal static PdfItem Bool(bool b) { return new PdfBoolean(b); }
+        internal static PdfItem Str(string s, bool text) { return text ? new PdfString(s, PdfStringEncoding.Unicode) : new PdfString(s); }
+        internal static bool BoolOf(Obj* o) { var b = Item(o) as PdfBoolean; return b != null && b.Value; }
+
+        internal static Obj* NewObj(SDFDoc* d, bool array, bool indirect)
+        {
+            PdfObject o = array ? (PdfObject)new PdfArray(Pdf(d)) : new PdfDictionary(Pdf(d));
+            return indirect ? Indirect(d, o) : Wrap(o);
+        }
+
+        internal static string Text(Obj* o)
+        {
+            var i = Item(o);
+            if (i is PdfString) return ((PdfString)i).Value;
+            if (i is PdfName) return ((PdfName)i).Value.Substring(1);
+            return i == null ? null : i.ToString();
+        }
+
+        internal static bool IsIndirect(Obj* o) { var po = Item(o) as PdfObject; return po != null && po.Reference != null; }
+
+        internal static int ObjNum(Obj* o) { var po = Item(o) as PdfObject; return po != null && po.Reference != null ? po.ObjectNumber : 0; }
+
+        /// <summary>Makes a new object indirect in a document.</summary>
+        internal static Obj* Indirect(SDFDoc* d, PdfObject o)
+        {
+            Pdf(d).Internals.AddObject(o);
+            return Wrap(o);
+        }
+
+        internal static Obj* NewIndirectStream(SDFDoc* d, byte[] data)
+        {
+            var s = new PdfDictionary(Pdf(d));
+            s.CreateStream(data);
+            s.Elements.SetInteger("/Length", data.Length);
+            return Indirect(d, s);
+        }
+
+        internal static byte[] StreamData(Obj* o)
+        {
+            var d = Dict(o);
+            return d == null || d.Stream == null ? null : d.Stream.UnfilteredValue;
+        }
+
+        internal static Obj* Root(SDFDoc* d) { return Wrap(Pdf(d).Internals.Catalog); }
+
+        internal static Obj* GetObj(SDFDoc* d, int num)
+        {
+            foreach (var po in Pdf(d).Internals.GetAllObjects())
+                if (po.ObjectNumber == num) return Wrap(po);
+            return null;
+        }
+    }
+}
