@@ -97,7 +97,7 @@ namespace pdftron
 			/// <summary>Inserts page before the page at where.</summary>
 			public unsafe void PageInsert(PageIterator where, Page page)
 			{
-				Pages.Insert(mp_doc, where.mp_imp->index - 1, page.mp_imp);
+				Pages.Insert(mp_doc, ((nortezo.PDF.PageIterator*)where.mp_imp)->index - 1, page.mp_imp);
 			}
 
 			public unsafe void PageRemove(PageIterator page_itr)

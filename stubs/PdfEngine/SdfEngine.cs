@@ -182,7 +182,7 @@ namespace nortezo.SDF
 
         internal static bool IsIndirect(Obj* o) { var po = Item(o) as PdfObject; return po != null && po.Reference != null; }
 
-        internal static int ObjNum(Obj* o) { var po = Item(o) as PdfObject; return po != null && po.Reference != null ? po.ObjectNumber : 0; }
+        internal static int ObjNum(Obj* o) { var po = Item(o) as PdfObject; return po != null && po.Reference != null ? PdfInternals.GetObjectNumber(po) : 0; }
 
         /// <summary>Makes a new object indirect in a document.</summary>
         internal static Obj* Indirect(SDFDoc* d, PdfObject o)
@@ -199,6 +199,41 @@ namespace nortezo.SDF
             return Indirect(d, s);
         }
 
+        /// <summary>
+        /// A copy of o in document d: direct objects are copied, indirect objects of another
+        /// document are copied in too (deep); back links (/P, /Parent) are left out.
+        /// </summary>
+        internal static Obj* Import(SDFDoc* d, Obj* o) { return Wrap(Copy(Pdf(d), Item(o), true)); }
+
+        private static PdfItem Copy(PdfDocument to, PdfItem item, bool top)
+        {
+            var r = item as PdfReference;
+            if (r != null)
+            {
+                if (r.Value.Owner == to) return r;
+                var c = (PdfObject)Copy(to, r.Value, true);
+                to.Internals.AddObject(c);
+                return c.Reference;
+            }
+            var dict = item as PdfDictionary;
+            if (dict != null)
+            {
+                var c = new PdfDictionary(to);
+                foreach (var key in dict.Elements.Keys)
+                    if (key != "/P" && key != "/Parent") c.Elements[key] = Copy(to, dict.Elements[key], false);
+                if (dict.Stream != null) c.CreateStream(dict.Stream.Value);
+                return c;
+            }
+            var arr = item as PdfArray;
+            if (arr != null)
+            {
+                var c = new PdfArray(to);
+                foreach (var e in arr.Elements) c.Elements.Add(Copy(to, e, false));
+                return c;
+            }
+            return item;
+        }
+
         internal static byte[] StreamData(Obj* o)
         {
             var d = Dict(o);
@@ -210,7 +245,7 @@ namespace nortezo.SDF
         internal static Obj* GetObj(SDFDoc* d, int num)
         {
             foreach (var po in Pdf(d).Internals.GetAllObjects())
-                if (po.ObjectNumber == num) return Wrap(po);
+                if (po.Reference != null && PdfInternals.GetObjectNumber(po) == num) return Wrap(po);
             return null;
         }
     }

@@ -43,6 +43,12 @@ namespace pdftron.SDF
 		public Obj CreateIndirectStream(pdftron.Filters.FilterReader data) { return CreateIndirectStream(data.ReadAll()); }
 		public Obj CreateIndirectStream(pdftron.Filters.FilterReader data, pdftron.Filters.Filter filter) { return CreateIndirectStream(data.ReadAll()); }
 
+		/// <summary>
+		/// A copy of obj (of this or another document) in this document; with deep_copy the
+		/// objects it refers to in another document are copied too.
+		/// </summary>
+		public unsafe Obj ImportObj(Obj obj, bool deep_copy) { return Wrap(Eng.Import(mp_doc, obj.mp_imp)); }
+
 		/// <summary>The indirect object with the given number, or null.</summary>
 		public unsafe Obj GetObj(int obj_num) { return Wrap(Eng.GetObj(mp_doc, obj_num)); }
 

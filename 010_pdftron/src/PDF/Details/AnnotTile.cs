@@ -215,7 +215,7 @@ namespace pdftron.PDF.Details
                     return;
                 }
 
-                Image image = new Image();
+                System.Windows.Controls.Image image = new System.Windows.Controls.Image();
                 image.Width = Width;
                 image.Height = Height;
                 image.Source = CreateBitmapSource();
@@ -732,12 +732,12 @@ namespace pdftron.PDF.Details
             // shows the part of the page host lying under this tile.
             long xOff = (this.mIsVectorImage) ? this.YInPage : this.YOffset + this.YInPage;
             long yOff = (this.mIsVectorImage) ? this.XInPage : this.XOffset + this.XInPage;
-            brush.Viewbox = new Rect(yOff, xOff, Width, Height);
+            brush.Viewbox = new System.Windows.Rect(yOff, xOff, Width, Height);
             brush.ViewboxUnits = BrushMappingMode.Absolute;
             brush.Stretch = Stretch.Fill;
             // The sampled area is mapped onto a viewport the size of the tile, so page pixels line
             // up with annotation pixels during the blend.
-            brush.Viewport = new Rect(0, 0, Width, Height);
+            brush.Viewport = new System.Windows.Rect(0, 0, Width, Height);
             brush.ViewportUnits = BrushMappingMode.Absolute;
             brush.TileMode = TileMode.None;
             return brush;

@@ -114,7 +114,7 @@ namespace pdftron.PDF.Tools
 				// afterwards.
 				DeselectAllAnnots();
 				m_page_num = page_num;
-				m_current = page_num;
+				m_current = -1;
 				List<Obj> m_clipboard_annots = new List<Obj>();
 				List<Obj> itemsPasted = new List<Obj>();
 				List<Point> topLeftPoints = new List<Point>();

@@ -479,8 +479,8 @@ public class LineCreate : pdftron.PDF.Tools.Tool
                 // LastAddedMarkup is given a new Annot wrapper rather than the local annot.
                 m_view.LastAddedMarkup = new Annot((Annot)annot);
 
-                RoutedEventArgs newEventArgs = new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
-                m_view.RaiseEvent(newEventArgs);
+                if (annot != null)
+                    m_view.RaiseEvent(new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent));
 		    } else {
 			    m_view.GetDoc().Unlock();
 		    }
@@ -584,8 +584,9 @@ public class RectCreate : pdftron.PDF.Tools.Tool
 			    }
 
 			    // CreateAnnot may return null, as the widget and link tools do. The view is then
-			    // not updated, but the AnnotationAdded event is still raised below.
+			    // not updated and no AnnotationAdded event is raised.
 			    Annot annot = CreateAnnot(rect, page_num);
+			    m_dialog_up = false;
                     if (annot != null && annot.IsValid())
                     {
 			            m_view.Update(annot, page_num);
@@ -597,8 +598,8 @@ public class RectCreate : pdftron.PDF.Tools.Tool
 			    m_view.GetDoc().Unlock();
 			    RemoveAnnotShape(rectangle);
 
-                RoutedEventArgs newEventArgs = new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
-                m_view.RaiseEvent(newEventArgs);
+                if (annot != null)
+                    m_view.RaiseEvent(new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent));
 		    } else {
 			    m_view.GetDoc().Unlock();
 		    }
@@ -655,8 +656,8 @@ public class LinkAnnotCreate : RectCreate
     public LinkAnnotCreate(PDFViewWPF impl) : base(impl) { }
     public override pdftron.PDF.PDFViewWPF.ToolMode GetType() { return pdftron.PDF.PDFViewWPF.ToolMode.e_link_create; }
     /// <summary>
-    /// Sets m_dialog_up, so later releases with this tool create nothing until it is cleared.
-    /// Returns null, so no annotation is added.
+    /// Sets m_dialog_up while the link is being made; the release clears it. Returns null, so
+    /// no annotation is added.
     /// </summary>
     protected override Annot CreateAnnot(pdftron.PDF.Rect r, int pagenum) { m_dragging = false; m_dialog_up = true; m_view.GetDoc().Lock(); m_view.GetDoc().Unlock(); return null; }
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -681,7 +682,7 @@ public class RadioButtonWidgetCreate : RectCreate
     public RadioButtonWidgetCreate(PDFViewWPF impl) : base(impl) { }
     public override pdftron.PDF.PDFViewWPF.ToolMode GetType() { return pdftron.PDF.PDFViewWPF.ToolMode.e_radio_button_create; }
     /// <summary>
-    /// Sets m_dialog_up like the link tool, which blocks later creation. Returns null.
+    /// Sets m_dialog_up like the link tool; the release clears it. Returns null.
     /// </summary>
     protected override Annot CreateAnnot(pdftron.PDF.Rect r, int pagenum) { m_dragging = false; m_dialog_up = true; return null; }
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -754,7 +755,7 @@ public class ComboBoxWidgetCreate : RectCreate
     public ComboBoxWidgetCreate(PDFViewWPF impl) : base(impl) { }
     public override pdftron.PDF.PDFViewWPF.ToolMode GetType() { return pdftron.PDF.PDFViewWPF.ToolMode.e_combo_box_create; }
     /// <summary>
-    /// Sets m_dialog_up, which blocks later creation the same way as the radio button tool.
+    /// Sets m_dialog_up like the radio button tool; the release clears it. Returns null.
     /// </summary>
     protected override Annot CreateAnnot(pdftron.PDF.Rect rectangle, int pagenum) { m_dragging = false; m_dialog_up=true; return null; }
     protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -833,6 +834,8 @@ public partial class FreeTextAnnotCreate : pdftron.PDF.Tools.Tool
     private System.Collections.Generic.List<Point> m_callout_points;
 
     private bool m_eat_click;
+
+    public FreeTextAnnotCreate(PDFViewWPF impl) : base(impl) { }
 
     public override pdftron.PDF.PDFViewWPF.ToolMode GetType() { return pdftron.PDF.PDFViewWPF.ToolMode.e_text_box_create; }
    

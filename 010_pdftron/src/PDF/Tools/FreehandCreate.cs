@@ -32,32 +32,32 @@ namespace pdftron.PDF.Tools
 
                 // A new InkCanvas replaces any earlier one; the Contains check only stops the same
                 // instance being added twice.
-                m_impl.InkPad = new InkCanvas();
-                if (!m_impl.GetCanvas().Children.Contains(m_impl.InkPad))
+                m_view.InkPad = new InkCanvas();
+                if (!m_view.GetCanvas().Children.Contains(m_view.InkPad))
                 {
-                    m_impl.GetCanvas().Children.Add(m_impl.InkPad);
+                    m_view.GetCanvas().Children.Add(m_view.InkPad);
                 }
 
                 // Sized to the visible view and placed at the scroll offsets, so it covers what
                 // the user sees.
-                m_impl.InkPad.Width = m_impl.GetViewWidth();
-                m_impl.InkPad.Height = m_impl.GetViewHeight();
+                m_view.InkPad.Width = m_view.GetViewWidth();
+                m_view.InkPad.Height = m_view.GetViewHeight();
 
-                m_impl.InkPad.SetValue(Canvas.LeftProperty, m_impl.GetHScrollPos());
-                m_impl.InkPad.SetValue(Canvas.TopProperty, m_impl.GetVScrollPos());
+                m_view.InkPad.SetValue(Canvas.LeftProperty, m_view.GetHScrollPos());
+                m_view.InkPad.SetValue(Canvas.TopProperty, m_view.GetVScrollPos());
 
                 // A transparent background keeps the canvas hit-testable so it receives the mouse
                 // events.
-                m_impl.InkPad.Background = System.Windows.Media.Brushes.Transparent;
+                m_view.InkPad.Background = System.Windows.Media.Brushes.Transparent;
 
                 System.Windows.Media.Color m_stroke_color = System.Windows.Media.Colors.Red;
-                m_impl.InkPad.DefaultDrawingAttributes.Color = m_stroke_color;
+                m_view.InkPad.DefaultDrawingAttributes.Color = m_stroke_color;
 
                 // handledEventsToo is true because the InkCanvas handles mouse-down itself;
                 // without it this handler would never run and dragging would never start.
-                m_impl.InkPad.AddHandler(Canvas.MouseDownEvent, new MouseButtonEventHandler(OnLeftButtonDown), true);
-                m_impl.InkPad.MouseLeftButtonUp += new MouseButtonEventHandler(OnLeftButtonUp);
-                m_impl.InkPad.MouseMove += new MouseEventHandler(OnMouseMove);
+                m_view.InkPad.AddHandler(Canvas.MouseDownEvent, new MouseButtonEventHandler(OnLeftButtonDown), true);
+                m_view.InkPad.MouseLeftButtonUp += new MouseButtonEventHandler(OnLeftButtonUp);
+                m_view.InkPad.MouseMove += new MouseEventHandler(OnMouseMove);
             }
             catch
             {
@@ -82,8 +82,8 @@ namespace pdftron.PDF.Tools
         {
             // Both readings are the same position relative to the viewer, truncated to whole
             // pixels.
-            System.Windows.Point mouse_move = e.GetPosition(m_impl);
-            System.Windows.Point mouse_position_imp = e.GetPosition(m_impl);
+            System.Windows.Point mouse_move = e.GetPosition(m_view);
+            System.Windows.Point mouse_position_imp = e.GetPosition(m_view);
             OnMouseMove((int)mouse_position_imp.X, (int)mouse_move.Y, 0);
         }
 
@@ -109,11 +109,11 @@ namespace pdftron.PDF.Tools
         {
             // Dragging starts here, and m_start picks the page for the whole stroke.
             m_dragging = true;
-            System.Windows.Point mouse_down = e.GetPosition(m_impl);
+            System.Windows.Point mouse_down = e.GetPosition(m_view);
             m_start = mouse_down;
 
-            System.Windows.Point mouse_position = e.GetPosition(m_impl);
-            System.Windows.Point mouse_position_imp = e.GetPosition(m_impl);
+            System.Windows.Point mouse_position = e.GetPosition(m_view);
+            System.Windows.Point mouse_position_imp = e.GetPosition(m_view);
             OnLMouseDown((int)mouse_position_imp.X, (int)mouse_position.Y, 0);
         }
 
@@ -125,16 +125,16 @@ namespace pdftron.PDF.Tools
         {
             if (m_dragging)
             {
-                m_impl.GetDoc().Lock();
+                m_view.GetDoc().Lock();
 
-                int page_num = m_impl.GetPageNumberFromScreenPt(m_start.X, m_start.Y);
+                int page_num = m_view.GetPageNumberFromScreenPt(m_start.X, m_start.Y);
                 Ink ink;
 
                 // A start off any page discards the stroke and adds nothing.
                 if (page_num < 1)
                 {
-                    m_impl.GetDoc().Unlock();
-                    m_impl.InkPad.Strokes.Clear();
+                    m_view.GetDoc().Unlock();
+                    m_view.InkPad.Strokes.Clear();
                     return;
                 }
 
@@ -149,12 +149,12 @@ namespace pdftron.PDF.Tools
                     double screen_pt_x = first_pt.x;
                     double screen_pt_y = first_pt.y;
 
-                    m_impl.ConvScreenPtToPagePt(ref screen_pt_x, ref screen_pt_y, page_num);
+                    m_view.ConvScreenPtToPagePt(ref screen_pt_x, ref screen_pt_y, page_num);
                     // The bounds start as the first point and grow to enclose every converted
                     // point.
                     Rect pdf_rect = new Rect(screen_pt_x, screen_pt_y, screen_pt_x, screen_pt_y);
 
-                    ink = Ink.Create((SDF.SDFDoc)m_impl.GetDoc(), pdf_rect);
+                    ink = Ink.Create((SDF.SDFDoc)m_view.GetDoc(), pdf_rect);
                     // InkList is erased so that SetPoint builds a single path at index 0 from
                     // scratch.
                     ink.GetSDFObj().Erase("InkList");
@@ -164,7 +164,7 @@ namespace pdftron.PDF.Tools
                         Point curr_pt = m_point_list[i];
                         screen_pt_x = curr_pt.x;
                         screen_pt_y = curr_pt.y;
-                        m_impl.ConvScreenPtToPagePt(ref screen_pt_x, ref screen_pt_y, page_num);
+                        m_view.ConvScreenPtToPagePt(ref screen_pt_x, ref screen_pt_y, page_num);
 
                         // The else-if is safe because the bounds always contain the first point,
                         // so a value cannot be below x1 and above x2 at once.
@@ -182,17 +182,17 @@ namespace pdftron.PDF.Tools
                         ink.SetPoint(0, i, new_pdf_pt);
                     }
 
-                    pdftron.PDF.Page page = m_impl.GetDoc().GetPage(page_num);
+                    pdftron.PDF.Page page = m_view.GetDoc().GetPage(page_num);
 
                     // The ink is added to the page and reported only when the page number is
                     // within the page count.
-                    if (page_num <= m_impl.GetPageCount())
+                    if (page_num <= m_view.GetPageCount())
                     {
                         ink.RefreshAppearance();
 
                         page.AnnotPushBack(ink);
-                        m_impl.Update(ink, page_num);
-                        m_impl.LastAddedMarkup = new Annot(ink);
+                        m_view.Update(ink, page_num);
+                        m_view.LastAddedMarkup = new Annot(ink);
                     }
                     m_point_list.Clear();
 
@@ -202,25 +202,25 @@ namespace pdftron.PDF.Tools
                     // The popup is 200 by 200 page units, 60 to the right of the ink's top-right
                     // corner and centred on it vertically; e.g. x2=100, y2=300 gives
                     // (160,200)-(360,400).
-                    Popup popup = Popup.Create((SDF.SDFDoc)m_impl.GetDoc(), new Rect(x2 + 60, y2 - 100, x2 + 260, y2 + 100));
+                    Popup popup = Popup.Create((SDF.SDFDoc)m_view.GetDoc(), new Rect(x2 + 60, y2 - 100, x2 + 260, y2 + 100));
                     popup.SetOpen(false);
                     popup.SetParent(ink);
                     ink.SetPopup(popup);
                     page.AnnotPushBack(popup);
                 }
                 // Unlock comes before the event, so handlers run with the document unlocked.
-                m_impl.GetDoc().Unlock();
-                m_impl.InkPad.Strokes.Clear();
+                m_view.GetDoc().Unlock();
+                m_view.InkPad.Strokes.Clear();
 
                 System.Windows.RoutedEventArgs args = new System.Windows.RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
-                m_impl.RaiseEvent(args);
+                m_view.RaiseEvent(args);
             }
         }
 
         private void OnLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            System.Windows.Point mouse_position = e.GetPosition(m_impl);
-            System.Windows.Point mouse_position_imp = e.GetPosition(m_impl);
+            System.Windows.Point mouse_position = e.GetPosition(m_view);
+            System.Windows.Point mouse_position_imp = e.GetPosition(m_view);
             OnLMouseReleased((int)mouse_position_imp.X, (int)mouse_position.Y, 0);
         }
 

@@ -24,7 +24,7 @@ namespace pdftron.PDF.Tools
             try
             {
                 m_dragging = false;
-                m_impl.Cursor = System.Windows.Input.Cursors.Cross;
+                m_view.Cursor = System.Windows.Input.Cursors.Cross;
                 return;
             }
             catch
@@ -50,7 +50,7 @@ namespace pdftron.PDF.Tools
         public override void OnMouseMove(int x, int y, uint flags)
         {
             // The cursor is reset on every move in case it was changed elsewhere.
-            m_impl.Cursor = System.Windows.Input.Cursors.Cross;
+            m_view.Cursor = System.Windows.Input.Cursors.Cross;
             System.Windows.Point mouse = new System.Windows.Point(x, y);
             m_mouse = mouse;
 
@@ -70,17 +70,17 @@ namespace pdftron.PDF.Tools
         {
             if (m_dragging == true)
             {
-                m_impl.GetDoc().Lock();
+                m_view.GetDoc().Lock();
                 // The page comes from the drag start, and the release point is converted against
                 // that same page.
-                int page_num = m_impl.GetPageNumberFromScreenPt(m_start.X, m_start.Y);
+                int page_num = m_view.GetPageNumberFromScreenPt(m_start.X, m_start.Y);
                 if (page_num < 1)
                 {
-                    m_impl.GetDoc().Unlock();
+                    m_view.GetDoc().Unlock();
                     RemoveAnnotShape(ellipse);
                     return;
                 }
-                if (page_num > 0 && page_num <= m_impl.GetPageCount())
+                if (page_num > 0 && page_num <= m_view.GetPageCount())
                 {
                     pdftron.PDF.Annots.Circle circle;
                     // Start and end are stored as the two corners without reordering, so x1 may
@@ -88,17 +88,17 @@ namespace pdftron.PDF.Tools
                     pdftron.PDF.Rect bbox = new pdftron.PDF.Rect();
                     double x2 = m_start.X;
                     double y2 = m_start.Y;
-                    m_impl.ConvScreenPtToPagePt(ref x2, ref y2, page_num);
+                    m_view.ConvScreenPtToPagePt(ref x2, ref y2, page_num);
                     bbox.x1 = x2;
                     bbox.y1 = y2;
                     double x1 = x;
                     double y1 = y;
-                    m_impl.ConvScreenPtToPagePt(ref x1, ref y1, page_num);
+                    m_view.ConvScreenPtToPagePt(ref x1, ref y1, page_num);
                     bbox.x2 = x1;
                     bbox.y2 = y1;
-                    circle = pdftron.PDF.Annots.Circle.Create((SDF.SDFDoc)m_impl.GetDoc(), bbox);
+                    circle = pdftron.PDF.Annots.Circle.Create((SDF.SDFDoc)m_view.GetDoc(), bbox);
                     circle.RefreshAppearance();
-                    pdftron.PDF.Page page = m_impl.GetDoc().GetPage(page_num);
+                    pdftron.PDF.Page page = m_view.GetDoc().GetPage(page_num);
                     page.AnnotPushBack(circle);
 
                     // Add popup
@@ -106,16 +106,16 @@ namespace pdftron.PDF.Tools
                     double pdf_y2 = bbox.y2;
                     // Same placement as the ink popup: 200 by 200 units, 60 right of bbox.x2,
                     // centred on bbox.y2.
-                    Popup popup = Popup.Create((SDF.SDFDoc)m_impl.GetDoc(),
+                    Popup popup = Popup.Create((SDF.SDFDoc)m_view.GetDoc(),
 						new pdftron.PDF.Rect(pdf_x2 + 60.0, pdf_y2 - 100.0, pdf_x2 + 260.0, pdf_y2 + 100.0));
                     popup.SetParent(circle);
                     popup.SetOpen(false);
                     circle.SetPopup(popup);
                     page.AnnotPushBack(popup);
 
-                    m_impl.Update(circle, page_num);
-                    m_impl.LastAddedMarkup = new Annot(circle);
-                    m_impl.GetDoc().Unlock();
+                    m_view.Update(circle, page_num);
+                    m_view.LastAddedMarkup = new Annot(circle);
+                    m_view.GetDoc().Unlock();
 
 					RemoveAnnotShape(ellipse);
                 }
@@ -123,11 +123,11 @@ namespace pdftron.PDF.Tools
                 {
                     // Page numbers past the page count add nothing, but the event below is still
                     // raised.
-                    m_impl.GetDoc().Unlock();
+                    m_view.GetDoc().Unlock();
                 }
 
                 System.Windows.RoutedEventArgs args = new System.Windows.RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
-                m_impl.RaiseEvent(args);
+                m_view.RaiseEvent(args);
             }
         }
 

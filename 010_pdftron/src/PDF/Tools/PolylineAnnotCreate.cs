@@ -14,7 +14,7 @@ namespace pdftron.PDF.Tools
         {
             try
             {
-                m_impl.Cursor = Cursors.Cross;
+                m_view.Cursor = Cursors.Cross;
                 return;
             }
             catch
@@ -69,7 +69,7 @@ namespace pdftron.PDF.Tools
         {
             try
             {
-                m_impl.Cursor = System.Windows.Input.Cursors.Cross;
+                m_view.Cursor = System.Windows.Input.Cursors.Cross;
             }
             catch
             {

@@ -19,7 +19,7 @@ namespace pdftron.PDF.Tools
         {
             try
             {
-                m_impl.Cursor = System.Windows.Input.Cursors.IBeam;
+                m_view.Cursor = System.Windows.Input.Cursors.IBeam;
             }
             catch
             {
@@ -30,20 +30,20 @@ namespace pdftron.PDF.Tools
 
         public override void OnMouseMove(int x, int y, uint flags)
         {
-            m_impl.Cursor = System.Windows.Input.Cursors.IBeam;
+            m_view.Cursor = System.Windows.Input.Cursors.IBeam;
 
             if (m_dragging)
             {
                 // The selection runs from the drag start to the current point; it updates only
                 // while dragging.
-                m_impl.Select(x, y, m_start.X, m_start.Y);
+                m_view.Select(x, y, m_start.X, m_start.Y);
             }
         }
 
         public override void OnLMouseDown(int x, int y, uint flags)
         {
             // Pressing the button clears the old selection so a new drag starts a new one.
-            m_impl.ClearSelection();
+            m_view.ClearSelection();
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            Highlight highlight = Highlight.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            Highlight highlight = Highlight.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
             return highlight.GetSDFObj();
         }
 
@@ -99,7 +99,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            Underline underline = Underline.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            Underline underline = Underline.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
 
             return underline.GetSDFObj();
         }
@@ -124,7 +124,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            StrikeOut strikeout = StrikeOut.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            StrikeOut strikeout = StrikeOut.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
 
             // Colour is red, with ColorPt components from 0 to 1.
             strikeout.SetColor(new ColorPt(1, 0, 0));
