@@ -69,16 +69,6 @@ namespace pdftron
 				return Wrap(Images.FromBitmap(doc.mp_doc, bitmap), doc.mp_keep_alive);
 			}
 
-			public static Image Create(SDF.SDFDoc doc, System.Windows.Media.Imaging.BitmapSource bitmapSource, SDF.Obj encoder_hints)
-			{
-				var enc = new System.Windows.Media.Imaging.PngBitmapEncoder();
-				enc.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource));
-				var ms = new MemoryStream();
-				enc.Save(ms);
-				ms.Position = 0;
-				return Create(doc, ms, encoder_hints);
-			}
-
 			/// <summary>An image of raw samples (rows of width * components * bpc bits).</summary>
 			public static unsafe Image Create(SDF.SDFDoc doc, byte[] image_data, int width, int height, int bpc, ColorSpace color_space, SDF.Obj encoder_hints)
 			{

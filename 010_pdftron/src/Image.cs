@@ -70,11 +70,6 @@ namespace pdftron
                 return Create(doc, image_data, width, height, bpc, color_space, null);
             }
 
-            public static Image Create(pdftron.SDF.SDFDoc doc, BitmapSource bitmapSource)
-            {
-                return Create(doc, bitmapSource, null);
-            }
-
             public static Image Create(pdftron.SDF.SDFDoc doc, System.Drawing.Bitmap bitmap)
             {
                 return Create(doc, bitmap, null);

@@ -92,6 +92,7 @@ namespace pdftron.SDF
 
 		public unsafe Obj PushBackNumber(double value) { return Child(Eng.PushBack(mp_imp, Eng.MakeNumber(value))); }
 		public unsafe Obj PushBackName(string name) { return Child(Eng.PushBack(mp_imp, Eng.Name(name))); }
+		public unsafe Obj PushBackText(string value) { return Child(Eng.PushBack(mp_imp, Eng.Str(value, true))); }
 		public unsafe Obj PushBack(Obj obj) { return Child(Eng.PushBack(mp_imp, Eng.Ref(obj.mp_imp))); }
 		public unsafe Obj PushBackArray() { return Child(Eng.PushBack(mp_imp, Eng.NewArray(mp_imp))); }
 

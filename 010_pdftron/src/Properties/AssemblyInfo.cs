@@ -1,0 +1,2 @@
+// The tests reach the internal number tree and security handler state.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DalveRio.Tests")]
