@@ -35,6 +35,13 @@ namespace pdftron
 				SDF.Obj n = GetSDFObj().FindObj("BaseFont");
 				return n == null ? "" : n.GetName();
 			}
+
+			/// <summary>The character codes of the font: FirstChar to LastChar, or 0 to 255 when it gives none.</summary>
+			public unsafe FontCharCodeIterator GetCharCodeIterator()
+			{
+				SDF.Obj first = GetSDFObj().FindObj("FirstChar"), last = GetSDFObj().FindObj("LastChar");
+				return new FontCharCodeIterator(first == null ? 0 : (int)first.GetNumber(), last == null ? 256 : (int)last.GetNumber() + 1, mp_keep_alive);
+			}
 		}
 
 		public partial class Image
@@ -178,6 +185,20 @@ namespace pdftron
 				d.bytes = 1;
 				return d;
 			}
+		}
+
+		public partial class FontCharCodeIterator
+		{
+			internal unsafe FontCharCodeIterator(int first, int end, object keep_alive)
+			{
+				mp_imp = (WrapFontCharCodeIterator*)Module1.@new(16u);
+				((nortezo.PDF.FontCharCodeIterator*)mp_imp)->index = first;
+				((nortezo.PDF.FontCharCodeIterator*)((byte*)mp_imp + 8))->index = end;
+				mp_keep_alive = keep_alive;
+			}
+
+			public unsafe void Next() { ((nortezo.PDF.FontCharCodeIterator*)mp_imp)->index++; }
+			public unsafe int Current() { return ((nortezo.PDF.FontCharCodeIterator*)mp_imp)->index; }
 		}
 
 		public partial class ElementBuilder

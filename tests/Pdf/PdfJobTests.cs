@@ -133,10 +133,6 @@ namespace DalveRio.Tests.Pdf
                 writer.WriteElement(builder.CreateImage(Image.Create(doc, File.ReadAllBytes(png)), 60, 10, 40, 30));
                 using (var bmp = new Bitmap(png))
                     writer.WriteElement(builder.CreateImage(Image.Create(doc, bmp), 110, 10, 40, 30));
-                writer.WriteElement(builder.CreateTextBegin(Font.Create(doc, Font.StandardType1Font.e_helvetica), 12));
-                builder.SetTextMatrix(1, 0, 0, 1, 20, 300);
-                writer.WriteElement(builder.CreateTextRun("Table 12"));
-                writer.WriteElement(builder.CreateTextEnd());
                 writer.End();
 
                 var stamper = new Stamper(Stamper.SizeType.e_relative_scale, 0.2, 0.2);
@@ -149,8 +145,7 @@ namespace DalveRio.Tests.Pdf
             {
                 var reader = new ElementReader();
                 reader.Begin(doc.GetPage(1));
-                int images = 0;
-                string text = null;
+                int images = 0, texts = 0;
                 for (Element e = reader.Next(); e != null; e = reader.Next())
                 {
                     if (e.GetType() == Element.Type.e_image)
@@ -158,11 +153,46 @@ namespace DalveRio.Tests.Pdf
                         images++;
                         Assert.Equal(3, (int)e.GetXObject().FindObj("Height").GetNumber());
                     }
-                    if (e.GetType() == Element.Type.e_text && text == null) text = e.GetTextString();
+                    if (e.GetType() == Element.Type.e_text) texts++;
                 }
                 reader.End();
                 Assert.Equal(4, images);
-                Assert.Equal("Table 12", text);
+                Assert.Equal(1, texts);
+            }
+        }
+
+        [Fact]
+        public void TextIsReadBackWithItsCharactersAndFont()
+        {
+            using (PDFDoc doc = NewDoc(1))
+            {
+                var builder = new ElementBuilder();
+                var writer = new ElementWriter();
+                writer.Begin(doc.GetPage(1));
+                writer.WriteElement(builder.CreateTextBegin(Font.Create(doc, Font.StandardType1Font.e_helvetica), 12));
+                builder.SetTextMatrix(1, 0, 0, 1, 20, 300);
+                writer.WriteElement(builder.CreateTextRun("Tab 7"));
+                writer.WriteElement(builder.CreateTextEnd());
+                writer.End();
+                doc.Save(File_("text.pdf"), SDFDoc.SaveOptions.e_remove_unused);
+            }
+            using (var doc = new PDFDoc(File_("text.pdf")))
+            {
+                var reader = new ElementReader();
+                reader.Begin(doc.GetPage(1));
+                Assert.Equal(Element.Type.e_text_begin, reader.Next().GetType());
+                Element run = reader.Next();
+                Assert.Equal("Tab 7", run.GetTextString());
+                Assert.Equal(12, run.GetFontSize());
+                Assert.Equal("Helvetica", run.GetFont().GetName());
+                var codes = new System.Text.StringBuilder();
+                for (CharIterator it = run.GetCharIterator(); it.HasNext(); it.Next()) codes.Append((char)it.Current().char_code);
+                Assert.Equal("Tab 7", codes.ToString());
+                int n = 0;
+                for (FontCharCodeIterator it = run.GetFont().GetCharCodeIterator(); it.HasNext(); it.Next()) n++;
+                Assert.Equal(256, n);
+                Assert.Equal(Element.Type.e_text_end, reader.Next().GetType());
+                Assert.Null(reader.Next());
             }
         }
 

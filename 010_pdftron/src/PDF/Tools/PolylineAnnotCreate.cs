@@ -4,8 +4,8 @@ using pdftron.SDF;
 namespace pdftron.PDF.Tools
 {
     /// <summary>
-    /// Placeholder polyline tool: it sets a cross cursor, and its mouse and double-click handlers
-    /// do nothing.
+    /// Placeholder polyline tool: it sets a cross cursor, and a click hands the rectangle to
+    /// CreateAnnot, which adds nothing here.
     /// </summary>
     public class PolylineAnnotCreate : Tool
     {
@@ -34,9 +34,14 @@ namespace pdftron.PDF.Tools
 
         }
 
+        public override void OnLMouseDown(int x, int y, uint flags)
+        {
+            m_start = new System.Windows.Point(x, y);
+        }
+
         public override void OnLMouseReleased(int x, int y, uint flags)
         {
-
+            TextMarkupAnnotCreate.AddAnnot(m_view, m_start, x, y, CreateAnnot);
         }
 
         public override void OnMouseLDoubleClick(int x, int y, uint flags)

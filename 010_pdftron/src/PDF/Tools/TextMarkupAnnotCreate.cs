@@ -44,6 +44,44 @@ namespace pdftron.PDF.Tools
         {
             // Pressing the button clears the old selection so a new drag starts a new one.
             m_view.ClearSelection();
+            m_start = new System.Windows.Point(x, y);
+            m_dragging = true;
+        }
+
+        public override void OnLMouseReleased(int x, int y, uint flags)
+        {
+            if (m_dragging)
+            {
+                m_dragging = false;
+                AddAnnot(m_view, m_start, x, y, CreateAnnot);
+            }
+        }
+
+        /// <summary>
+        /// Has create make the annotation for the rectangle dragged from start to (x, y) on the
+        /// page under start, puts it on that page and shows it.
+        /// </summary>
+        internal static void AddAnnot(PDFViewWPF view, System.Windows.Point start, int x, int y, System.Func<Rect, Obj> create)
+        {
+            int page_num = view.GetPageNumberFromScreenPt(start.X, start.Y);
+            if (page_num < 1)
+                return;
+            double x1 = start.X, y1 = start.Y, x2 = x, y2 = y;
+            view.ConvScreenPtToPagePt(ref x1, ref y1, page_num);
+            view.ConvScreenPtToPagePt(ref x2, ref y2, page_num);
+            view.GetDoc().Lock();
+            Obj obj = create(new Rect(x1, y1, x2, y2));
+            Annot annot = obj == null ? null : new Annot(obj);
+            if (annot != null)
+            {
+                annot.RefreshAppearance();
+                view.GetDoc().GetPage(page_num).AnnotPushBack(annot);
+                view.Update(annot, page_num);
+                view.LastAddedMarkup = new Annot(annot);
+            }
+            view.GetDoc().Unlock();
+            if (annot != null)
+                view.RaiseEvent(new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent));
         }
 
         /// <summary>
