@@ -24,9 +24,12 @@ namespace nortezo.PDF
             "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf",
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf") };
 
+        private static readonly object s_lock = new object();
+
         internal static void Install()
         {
-            if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new FontResolver();
+            lock (s_lock)
+                if (GlobalFontSettings.FontResolver == null) GlobalFontSettings.FontResolver = new FontResolver();
         }
 
         public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)

@@ -240,7 +240,7 @@ namespace nortezo.PDF
                         double qx1 = Math.Min(q[i + 4], q[i]), qx2 = Math.Max(q[i + 2], q[i + 6]);
                         double qy1 = Math.Min(q[i + 5], q[i + 7]), qy2 = Math.Max(q[i + 1], q[i + 3]);
                         if (sub == "/Highlight")
-                            s.Append(Color(d, "/C", "rg") + N(qx1) + " " + N(qy1) + " " + N(qx2 - qx1) + " " + N(qy2 - qy1) + " re f\n");
+                            s.Append("/GS0 gs " + (d.Elements.ContainsKey("/C") ? Color(d, "/C", "rg") : "1 1 0 rg\n") + N(qx1) + " " + N(qy1) + " " + N(qx2 - qx1) + " " + N(qy2 - qy1) + " re f\n");
                         else
                         {
                             double y = sub == "/StrikeOut" ? (qy1 + qy2) / 2 : qy1 + (qy2 - qy1) / 12;
@@ -257,6 +257,17 @@ namespace nortezo.PDF
             var bbox = new PdfArray(d.Owner);
             foreach (var v in new[] { x1, y1, x2, y2 }) bbox.Elements.Add(new PdfReal(v));
             form.Elements["/BBox"] = bbox;
+            if (sub == "/Highlight")
+            {
+                // The highlight colour multiplies with the page under it, so the text stays readable.
+                var gs = new PdfDictionary(d.Owner);
+                gs.Elements.SetName("/BM", "/Multiply");
+                var ext = new PdfDictionary(d.Owner);
+                ext.Elements["/GS0"] = gs;
+                var res = new PdfDictionary(d.Owner);
+                res.Elements["/ExtGState"] = ext;
+                form.Elements["/Resources"] = res;
+            }
             form.CreateStream(Encoding.ASCII.GetBytes(s.ToString()));
             d.Owner.Internals.AddObject(form);
             var ap = new PdfDictionary(d.Owner);

@@ -49,7 +49,7 @@ namespace nortezo.SDF
         internal static void CloseDoc(void* d)
         {
             if (d == null) return;
-            s_docs.Remove(Pdf(d));
+            lock (s_docs) s_docs.Remove(Pdf(d));
             Native.Free(d);
         }
 
@@ -59,13 +59,13 @@ namespace nortezo.SDF
             var po = Item(o) as PdfObject;
             if (po == null || po.Owner == null) return null;
             DocState st;
-            return s_docs.TryGetValue(po.Owner, out st) ? Native.Of<SDFDoc>(st) : null;
+            lock (s_docs) return s_docs.TryGetValue(po.Owner, out st) ? Native.Of<SDFDoc>(st) : null;
         }
         private static readonly Dictionary<PdfDocument, DocState> s_docs = new Dictionary<PdfDocument, DocState>();
         private static SDFDoc* Track(PdfDocument pdf)
         {
             var st = new DocState(pdf);
-            s_docs[pdf] = st;
+            lock (s_docs) s_docs[pdf] = st;
             return Native.Of<SDFDoc>(st);
         }
 

@@ -12,6 +12,7 @@ using Font = pdftron.PDF.Font;
 
 namespace DalveRio.Tests.Pdf
 {
+    [Collection("Pdf")]
     public class PdfJobTests : IDisposable
     {
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "pdfjobs_" + Guid.NewGuid().ToString("N"));

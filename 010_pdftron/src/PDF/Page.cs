@@ -43,16 +43,16 @@ namespace pdftron.PDF
 
 		public unsafe void AnnotRemove(Annot annot) { Pages.AnnotRemove(mp_imp, annot.mp_imp); }
 
-		/// <summary>Draws the appearances of the page's annotations (only widgets when forms_only) into its content.</summary>
+		/// <summary>Draws the appearances of the page's annotations (only widgets when forms_only) into its content and removes them (links stay, popups go undrawn).</summary>
 		internal unsafe void Flatten(bool forms_only)
 		{
 			for (int i = GetNumAnnots() - 1; i >= 0; i--)
 			{
 				Annot a = GetAnnot(i);
 				if (forms_only && a.GetType() != Annot.Type.e_Widget) continue;
-				if (a.GetType() == Annot.Type.e_Popup || a.GetType() == Annot.Type.e_Link) continue;
+				if (a.GetType() == Annot.Type.e_Link) continue;
 				SDF.Obj ap = a.GetAppearance();
-				if (ap != null && !a.GetFlag(Annot.Flag.e_hidden)) Content.DrawForm(mp_imp, ap.mp_imp);
+				if (ap != null && !a.GetFlag(Annot.Flag.e_hidden) && a.GetType() != Annot.Type.e_Popup) Content.DrawForm(mp_imp, ap.mp_imp);
 				AnnotRemove(a);
 			}
 		}
