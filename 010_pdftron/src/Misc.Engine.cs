@@ -51,14 +51,12 @@ namespace pdftron
 
 		public partial class PDFDC
 		{
-			private System.Drawing.Bitmap m_bitmap;
 			private System.Drawing.Graphics m_graphics;
 
-			/// <summary>A GDI+ surface of the page box; what is drawn is not turned into page content (stand-in engine).</summary>
-			public System.Drawing.Graphics Begin(Page in_page, Rect in_bbox, bool in_compress)
+			/// <summary>A GDI+ surface over the box of the page; End finishes the drawing.</summary>
+			public unsafe System.Drawing.Graphics Begin(Page in_page, Rect in_bbox, bool in_compress)
 			{
-				m_bitmap = new System.Drawing.Bitmap(Math.Max(1, (int)in_bbox.Width()), Math.Max(1, (int)in_bbox.Height()));
-				m_graphics = System.Drawing.Graphics.FromImage(m_bitmap);
+				m_graphics = nortezo.PDF.Render.BeginDC(in_page.mp_imp, in_bbox.Width(), in_bbox.Height());
 				return m_graphics;
 			}
 
@@ -69,10 +67,8 @@ namespace pdftron
 
 			public void End()
 			{
-				if (m_graphics != null) m_graphics.Dispose();
-				if (m_bitmap != null) m_bitmap.Dispose();
+				nortezo.PDF.Render.EndDC(m_graphics);
 				m_graphics = null;
-				m_bitmap = null;
 			}
 		}
 
@@ -123,10 +119,10 @@ namespace pdftron
 			/// <summary>The FDF dictionary (/Annots, /Fields).</summary>
 			public SDF.Obj GetFDF() { return m_root; }
 
-			/// <summary>XFDF command files are not read by the engine stand-in.</summary>
-			public void MergeAnnots(string command_file, string permitted_user)
+			/// <summary>Merges the annotation commands of an XFDF command file into this document.</summary>
+			public unsafe void MergeAnnots(string command_file, string permitted_user)
 			{
-				throw new NotSupportedException("XFDF command files are not read by this engine.");
+				nortezo.FDF.Xfdf.MergeAnnots(mp_doc, command_file, permitted_user);
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 // Stand-in for the native engine's page layer (nortezo::PDF): page sequence, page boxes, page
-// annotations, annotation appearances, images, content writing and stamping. The work is handed on
+// annotations, annotation appearances, and a plain renderer (blank pages). The work is handed on
 // to PDFsharp 6.2.4 (XGraphics for drawing). Compiled into the pdftron assembly.
 using System;
 using System.Collections.Generic;
@@ -276,9 +276,23 @@ namespace nortezo.PDF
         }
     }
 
-    /// <summary>The renderer (page to pixels) is not rebuilt: pages come out blank white.</summary>
+    /// <summary>
+    /// The renderer (page to pixels) is not rebuilt: pages come out blank white. Nor is GDI drawing
+    /// turned into page content (PDFDC): it goes to a bitmap that is dropped at the end.
+    /// </summary>
     internal static unsafe class Render
     {
+        internal static System.Drawing.Graphics BeginDC(Obj* page, double width, double height)
+        {
+            var bmp = new System.Drawing.Bitmap(Math.Max(1, (int)width), Math.Max(1, (int)height));
+            return System.Drawing.Graphics.FromImage(bmp);
+        }
+
+        internal static void EndDC(System.Drawing.Graphics g)
+        {
+            if (g != null) g.Dispose();
+        }
+
         internal static void Rasterize(Obj* page, byte[] buffer, int width, int height, int stride, int num_comps)
         {
             for (int i = 0; i < buffer.Length; i++) buffer[i] = 0xFF;

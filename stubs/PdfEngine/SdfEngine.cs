@@ -1,7 +1,7 @@
 // Stand-in for the native engine's document and object layer (nortezo::SDF, nortezo::PDF::PDFDoc).
 // Documents, pages and low-level objects are handed on to PDFsharp 6.2.4: an engine Obj* stands for
 // one PDFsharp PdfItem (a reference is followed to its object, so one dictionary keeps one address).
-// Compiled into the pdftron assembly.
+// XFDF command files (FDFDoc.MergeAnnots) are not read. Compiled into the pdftron assembly.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -247,6 +247,18 @@ namespace nortezo.SDF
             foreach (var po in Pdf(d).Internals.GetAllObjects())
                 if (po.Reference != null && PdfInternals.GetObjectNumber(po) == num) return Wrap(po);
             return null;
+        }
+    }
+}
+
+namespace nortezo.FDF
+{
+    /// <summary>XFDF command files: not read by this engine stand-in (no served package reads them).</summary>
+    internal static unsafe class Xfdf
+    {
+        internal static void MergeAnnots(FDFDoc* doc, string command_file, string permitted_user)
+        {
+            throw new NotSupportedException("XFDF command files are not read by this engine.");
         }
     }
 }
