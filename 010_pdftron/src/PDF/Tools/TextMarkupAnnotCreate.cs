@@ -19,7 +19,7 @@ namespace pdftron.PDF.Tools
         {
             try
             {
-                m_impl.Cursor = System.Windows.Input.Cursors.IBeam;
+                m_view.Cursor = System.Windows.Input.Cursors.IBeam;
             }
             catch
             {
@@ -30,20 +30,58 @@ namespace pdftron.PDF.Tools
 
         public override void OnMouseMove(int x, int y, uint flags)
         {
-            m_impl.Cursor = System.Windows.Input.Cursors.IBeam;
+            m_view.Cursor = System.Windows.Input.Cursors.IBeam;
 
             if (m_dragging)
             {
                 // The selection runs from the drag start to the current point; it updates only
                 // while dragging.
-                m_impl.Select(x, y, m_start.X, m_start.Y);
+                m_view.Select(x, y, m_start.X, m_start.Y);
             }
         }
 
         public override void OnLMouseDown(int x, int y, uint flags)
         {
             // Pressing the button clears the old selection so a new drag starts a new one.
-            m_impl.ClearSelection();
+            m_view.ClearSelection();
+            m_start = new System.Windows.Point(x, y);
+            m_dragging = true;
+        }
+
+        public override void OnLMouseReleased(int x, int y, uint flags)
+        {
+            if (m_dragging)
+            {
+                m_dragging = false;
+                AddAnnot(m_view, m_start, x, y, CreateAnnot);
+            }
+        }
+
+        /// <summary>
+        /// Has create make the annotation for the rectangle dragged from start to (x, y) on the
+        /// page under start, puts it on that page and shows it.
+        /// </summary>
+        internal static void AddAnnot(PDFViewWPF view, System.Windows.Point start, int x, int y, System.Func<Rect, Obj> create)
+        {
+            int page_num = view.GetPageNumberFromScreenPt(start.X, start.Y);
+            if (page_num < 1)
+                return;
+            double x1 = start.X, y1 = start.Y, x2 = x, y2 = y;
+            view.ConvScreenPtToPagePt(ref x1, ref y1, page_num);
+            view.ConvScreenPtToPagePt(ref x2, ref y2, page_num);
+            view.GetDoc().Lock();
+            Obj obj = create(new Rect(x1, y1, x2, y2));
+            Annot annot = obj == null ? null : new Annot(obj);
+            if (annot != null)
+            {
+                annot.RefreshAppearance();
+                view.GetDoc().GetPage(page_num).AnnotPushBack(annot);
+                view.Update(annot, page_num);
+                view.LastAddedMarkup = new Annot(annot);
+            }
+            view.GetDoc().Unlock();
+            if (annot != null)
+                view.RaiseEvent(new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent));
         }
 
         /// <summary>
@@ -75,7 +113,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            Highlight highlight = Highlight.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            Highlight highlight = Highlight.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
             return highlight.GetSDFObj();
         }
 
@@ -99,7 +137,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            Underline underline = Underline.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            Underline underline = Underline.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
 
             return underline.GetSDFObj();
         }
@@ -124,7 +162,7 @@ namespace pdftron.PDF.Tools
 
         protected override Obj CreateAnnot(Rect rectangle)
         {
-            StrikeOut strikeout = StrikeOut.Create((SDF.SDFDoc)m_impl.GetDoc(), rectangle);
+            StrikeOut strikeout = StrikeOut.Create((SDF.SDFDoc)m_view.GetDoc(), rectangle);
 
             // Colour is red, with ColorPt components from 0 to 1.
             strikeout.SetColor(new ColorPt(1, 0, 0));
