@@ -14,7 +14,8 @@ namespace DalveRio.Pos.Utilities.Configuration
     /// SETTINGS/ProfileType (a <see cref="ProfileType"/> name or number), SETTINGS/HardwareType
     /// (a <see cref="TerminalHardwareType"/> name or number), SETTINGS/SystemHosted (True/False),
     /// SETTINGS/UserAccountPassword (base64 of the seeded InfoCrypt cipher text) with
-    /// SETTINGS/UserAccountPasswordSeed. LaunchTerminalOnStartup reads SETTINGS/RunWinTermOnBoot.
+    /// SETTINGS/UserAccountPasswordSeed. LaunchTerminalOnStartup reads SETTINGS/RunWinTermOnBoot,
+    /// TpgTerminalId the [TPG SERVER] TPG_Terminal key that talronex.ini uses too.
     /// </remarks>
     public class ProfileIniFileParser : IniFileParser, IProfileIniFileParser
     {
