@@ -1,16 +1,10 @@
 namespace DalveRio.Pos.Utilities.Email
 {
     /// <summary>
-    /// Addressing and text of a mail sent with an attachment through <see cref="IMailClient"/>.
+    /// What a mail sent with an attachment through <see cref="IMailClient"/> carries besides the
+    /// attachment; no mail client exists yet, so no member is read.
     /// </summary>
     public class EmailInformation
     {
-        public string From { get; set; }
-
-        public string To { get; set; }
-
-        public string Subject { get; set; }
-
-        public string Body { get; set; }
     }
 }
