@@ -12,8 +12,6 @@ namespace DalveRio.Pos.Utilities.BarcodeLib
         private readonly List<string> _textLines = new List<string>();
         private string _barCodeText;
 
-        public IList<string> TextLines => _textLines;
-
         public string BarCodeText
         {
             get => _barCodeText ?? (_textLines.Count > 0 ? _textLines[0] : string.Empty);
