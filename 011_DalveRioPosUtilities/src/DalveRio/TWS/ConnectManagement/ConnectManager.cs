@@ -86,12 +86,9 @@ namespace DalveRio.TWS.ConnectManagement
 
         public string PlatformContextId { get => GetString(nameof(PlatformContextId)); set => SetString(nameof(PlatformContextId), value); }
 
-        /// <summary>
-        /// The id the device registered with; <see cref="Guid.Empty"/> when it has none yet.
-        /// </summary>
-        public Guid GetDeviceUniqueId()
+        public Guid? GetDeviceUniqueId()
         {
-            return Guid.TryParse(GetString(DeviceUniqueIdKey), out var id) ? id : Guid.Empty;
+            return Guid.TryParse(GetString(DeviceUniqueIdKey), out var id) ? id : (Guid?)null;
         }
 
         public void SetDeviceUniqueId(Guid deviceUniqueId)

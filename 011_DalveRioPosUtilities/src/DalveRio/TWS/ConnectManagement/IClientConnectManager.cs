@@ -77,7 +77,10 @@ namespace DalveRio.TWS.ConnectManagement
 
         string PlatformContextId { get; set; }
 
-        Guid GetDeviceUniqueId();
+        /// <summary>
+        /// The id the device registered with; null when it has none yet.
+        /// </summary>
+        Guid? GetDeviceUniqueId();
 
         void SetDeviceUniqueId(Guid deviceUniqueId);
 
