@@ -6,7 +6,7 @@ using System.Windows.Markup;
 
 namespace DalveRio.Pos.Terminal.UI.Buttons
 {
-    public partial class PtaButton : Button, IComponentConnector
+    public partial class PtaButton : System.Windows.Controls.Button, IComponentConnector
     {
         /// <summary>
         /// Assigning null, or any value that is not a PtaButtonBindable, throws from the change

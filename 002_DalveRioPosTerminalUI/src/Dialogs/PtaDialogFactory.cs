@@ -16,12 +16,12 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
         // showing an empty list.
         switch (boxType)
         {
-            case ButtonBoxType.ProfitCenter:
+            case ButtonBoxType.BB_TYPE_PROFIT_CENTER:
                 // Both lists are filtered by the current terminal attributes, so different
                 // terminals may see different entries.
                 items = TerminalProcessInfo.Instance.Configuration.GetProfitCenters(TerminalProcessInfo.Instance.Attributes);
                 break;
-            case ButtonBoxType.Screen:
+            case ButtonBoxType.BB_TYPE_MENU_SCREEN:
                 items = TerminalProcessInfo.Instance.Configuration.GetScreens(TerminalProcessInfo.Instance.Attributes);
                 break;
             default:
@@ -37,7 +37,7 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
     {
         // Select is lazy, so wrappers are created when the dialog constructor enumerates them; a
         // null items argument fails there, not here.
-        var buttonItems = items.Select(i => new PtaButtonBindable(ButtonType.MenuItemButton, i));
+        var buttonItems = items.Select(i => new PtaButtonBindable(ButtonType.CFG_BUTTON_TYPE_MITEM, i));
         var dialog = new PtaListBoxDialog(messageType, args, buttonItems, timeout);
         return dialog;
     }

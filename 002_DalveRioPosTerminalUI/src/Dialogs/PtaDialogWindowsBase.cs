@@ -67,12 +67,11 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
         {
             var button = (DialogActionButton)sender;
             SelectedDialogButtonId = button.ButtonId;
-            // Cancel and X close with a false result; every other button id counts as a confirm
-            // and closes with true.
+            // Cancel closes with a false result; every other button id counts as a confirm and
+            // closes with true.
             switch ((TerminalBadgeType)button.ButtonId)
             {
-                case TerminalBadgeType.Cancel:
-                case TerminalBadgeType.X:
+                case TerminalBadgeType.UIS_NLS_BADGE_CANCEL:
                     CloseDialog(false);
                     break;
                 default:

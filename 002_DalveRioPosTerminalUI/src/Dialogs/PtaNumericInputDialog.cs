@@ -55,13 +55,13 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             {
                 switch ((TerminalButtonType) button.ButtonId)
                 {
-                    case TerminalButtonType.Cancel:
+                    case TerminalButtonType.BUTTON_ID_CANCEL:
                         CloseDialog(false);
                         break;
-                    case TerminalButtonType.Clear:
+                    case TerminalButtonType.BUTTON_ID_CLEAR:
                         InputText.Text = string.Empty;
                         break;
-                    case TerminalButtonType.Delete:
+                    case TerminalButtonType.BUTTON_ID_BACKSPACE:
                         if (string.IsNullOrEmpty(InputText.Text)) return;
                         var remaining = InputText.Text.Remove(InputText.Text.Length - 1);
                         // After a backspace the trailing point is dropped too, so "12.5" becomes
@@ -69,7 +69,7 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                         if (_decimalPlaces != 0) remaining = remaining.TrimEnd('.');
                         InputText.Text = remaining;
                         break;
-                    case TerminalButtonType.EnterKey:
+                    case TerminalButtonType.BUTTON_ID_ENTER:
                         CloseDialog(true);
                         break;
                 }

@@ -54,20 +54,20 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                 // cases are ignored.
                 switch ((TerminalButtonType) button.ButtonId)
                 {
-                    case TerminalButtonType.Cancel:
+                    case TerminalButtonType.BUTTON_ID_CANCEL:
                         CloseDialog(false);
                         break;
-                    case TerminalButtonType.Clear:
+                    case TerminalButtonType.BUTTON_ID_CLEAR:
                         InputText.Text = string.Empty;
                         break;
-                    case TerminalButtonType.Delete:
+                    case TerminalButtonType.BUTTON_ID_BACKSPACE:
                         // Deleting on an empty field does nothing, so Substring never sees a
                         // negative length.
                         var currentValue = Value;
                         if (!string.IsNullOrEmpty(currentValue))
                             InputText.Text = currentValue.Substring(0, currentValue.Length - 1);
                         break;
-                    case TerminalButtonType.EnterKey:
+                    case TerminalButtonType.BUTTON_ID_ENTER:
                         CloseDialog(true);
                         break;
                 }
