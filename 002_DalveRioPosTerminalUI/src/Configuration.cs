@@ -18,28 +18,53 @@ namespace DalveRio.Pos.Terminal.UI
     public sealed class PtaColor
     {
         /// <summary>
-        /// Brushes are created once per process and shared by every binding that uses them.
+        /// Holds the WPF brushes apart from PtaColor, so that the System.Drawing colours load
+        /// where PresentationCore is missing (Windows Forms under Mono).
         /// </summary>
-        static PtaColor()
+        private static class WpfBrushes
         {
-            Blue1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(222, 231, 239));
-            Blue2Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(189, 211, 222));
-            Blue3Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(173, 190, 214));
-            Blue4Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(140, 162, 198));
-            Blue5Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 134, 156));
-            Blue6Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(99, 125, 173));
-            Blue7Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(16, 52, 107));
-            Blue8Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 0, 132));
-            Gray1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(231, 227, 231));
-            Gray2Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(198, 195, 198));
-            Gray3Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(181, 178, 181));
-            Gray4Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(66, 65, 66));
-            // The only brush taken from the WPF predefined set rather than built from RGB here.
-            BlackBrush = System.Windows.Media.Brushes.Black;
-            WhiteBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 255, 255));
-            White1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(247, 247, 247));
-            Yellow1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 255, 198));
-            GreenBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(50, 205, 50));
+            /// <summary>
+            /// Brushes are created once per process and shared by every binding that uses them.
+            /// </summary>
+            static WpfBrushes()
+            {
+                Blue1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(222, 231, 239));
+                Blue2Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(189, 211, 222));
+                Blue3Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(173, 190, 214));
+                Blue4Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(140, 162, 198));
+                Blue5Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(115, 134, 156));
+                Blue6Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(99, 125, 173));
+                Blue7Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(16, 52, 107));
+                Blue8Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 0, 132));
+                Gray1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(231, 227, 231));
+                Gray2Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(198, 195, 198));
+                Gray3Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(181, 178, 181));
+                Gray4Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(66, 65, 66));
+                // The only brush taken from the WPF predefined set rather than built from RGB here.
+                BlackBrush = System.Windows.Media.Brushes.Black;
+                WhiteBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 255, 255));
+                White1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(247, 247, 247));
+                Yellow1Brush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 255, 198));
+                GreenBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(50, 205, 50));
+            }
+
+            public static System.Windows.Media.SolidColorBrush Blue1Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue2Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue3Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue4Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue5Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue6Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue7Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Blue8Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Gray1Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Gray2Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Gray3Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Gray4Brush { get; }
+            public static System.Windows.Media.SolidColorBrush BlackBrush { get; }
+            public static System.Windows.Media.SolidColorBrush WhiteBrush { get; }
+            public static System.Windows.Media.SolidColorBrush White1Brush { get; }
+            public static System.Windows.Media.SolidColorBrush Yellow1Brush { get; }
+            public static System.Windows.Media.SolidColorBrush GreenBrush { get; }
         }
 
         /// <summary>
@@ -49,97 +74,97 @@ namespace DalveRio.Pos.Terminal.UI
         {
             get { return System.Drawing.Color.FromArgb(222, 231, 239); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue1Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue1Brush => WpfBrushes.Blue1Brush;
 
         public static System.Drawing.Color Blue2
         {
             get { return System.Drawing.Color.FromArgb(189, 211, 222); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue2Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue2Brush => WpfBrushes.Blue2Brush;
 
         public static System.Drawing.Color Blue3
         {
             get { return System.Drawing.Color.FromArgb(173, 190, 214); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue3Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue3Brush => WpfBrushes.Blue3Brush;
 
         public static System.Drawing.Color Blue4
         {
             get { return System.Drawing.Color.FromArgb(140, 162, 198); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue4Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue4Brush => WpfBrushes.Blue4Brush;
 
         public static System.Drawing.Color Blue5
         {
             get { return System.Drawing.Color.FromArgb(115, 134, 156); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue5Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue5Brush => WpfBrushes.Blue5Brush;
 
         public static System.Drawing.Color Blue6
         {
             get { return System.Drawing.Color.FromArgb(99, 125, 173); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue6Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue6Brush => WpfBrushes.Blue6Brush;
 
         public static System.Drawing.Color Blue7
         {
             get { return System.Drawing.Color.FromArgb(16, 52, 107); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue7Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue7Brush => WpfBrushes.Blue7Brush;
 
         public static System.Drawing.Color Blue8
         {
             get { return System.Drawing.Color.FromArgb(0, 0, 132); }
         }
-        public static System.Windows.Media.SolidColorBrush Blue8Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Blue8Brush => WpfBrushes.Blue8Brush;
 
         public static System.Drawing.Color Gray1
         {
             get { return System.Drawing.Color.FromArgb(231, 227, 231); }
         }
-        public static System.Windows.Media.SolidColorBrush Gray1Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Gray1Brush => WpfBrushes.Gray1Brush;
 
         public static System.Drawing.Color Gray2
         {
             get { return System.Drawing.Color.FromArgb(198, 195, 198); }
         }
-        public static System.Windows.Media.SolidColorBrush Gray2Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Gray2Brush => WpfBrushes.Gray2Brush;
 
         public static System.Drawing.Color Gray3
         {
             get { return System.Drawing.Color.FromArgb(181, 178, 181); }
         }
-        public static System.Windows.Media.SolidColorBrush Gray3Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Gray3Brush => WpfBrushes.Gray3Brush;
 
         public static System.Drawing.Color Gray4
         {
             get { return System.Drawing.Color.FromArgb(66, 65, 66); }
         }
-        public static System.Windows.Media.SolidColorBrush Gray4Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Gray4Brush => WpfBrushes.Gray4Brush;
 
         public static System.Drawing.Color Black
         {
             get { return System.Drawing.Color.Black; }
         }
-        public static System.Windows.Media.SolidColorBrush BlackBrush { get; }
+        public static System.Windows.Media.SolidColorBrush BlackBrush => WpfBrushes.BlackBrush;
 
         public static System.Drawing.Color White
         {
             get { return System.Drawing.Color.White; }
         }
-        public static System.Windows.Media.SolidColorBrush WhiteBrush { get; }
+        public static System.Windows.Media.SolidColorBrush WhiteBrush => WpfBrushes.WhiteBrush;
 
         public static System.Drawing.Color White1
         {
             get { return System.Drawing.Color.FromArgb(247, 247, 247); }
         }
-        public static System.Windows.Media.SolidColorBrush White1Brush { get; }
+        public static System.Windows.Media.SolidColorBrush White1Brush => WpfBrushes.White1Brush;
 
         public static System.Drawing.Color Yellow1
         {
             get { return System.Drawing.Color.FromArgb(255, 255, 198); }
         }
-        public static System.Windows.Media.SolidColorBrush Yellow1Brush { get; }
+        public static System.Windows.Media.SolidColorBrush Yellow1Brush => WpfBrushes.Yellow1Brush;
 
         /// <summary>
         /// LimeGreen is 50, 205, 50, which is the same value GreenBrush is built from.
@@ -148,7 +173,7 @@ namespace DalveRio.Pos.Terminal.UI
         {
             get { return System.Drawing.Color.LimeGreen; }
         }
-        public static System.Windows.Media.SolidColorBrush GreenBrush { get; }
+        public static System.Windows.Media.SolidColorBrush GreenBrush => WpfBrushes.GreenBrush;
     }
 
     /// <summary>
