@@ -94,7 +94,9 @@ namespace DalveRio.Pos.Terminal.UI.Controls
                 default: //Other characters
                     if (Text.Length < MaxTextLength)
                     {
-                        var c = MapVirtualKey((uint)e.KeyData, 2);
+                        int c;
+                        try { c = MapVirtualKey((uint)e.KeyData, 2); }
+                        catch (TypeLoadException) { c = KeyCharacter.Of(e.KeyData); }
                         string cc = Convert.ToChar(c).ToString();
                         Text = Text + cc;
                     }

@@ -103,7 +103,7 @@ namespace DalveRio.Pos.Terminal.UI.Controls
             shiftKeyPadButton.Keys = Keys.Shift;
             clearKeyPadButton.Keys = Keys.Delete;
             spaceKeyPadButton.Keys = Keys.Space;
-            enterKeyPadButton.Keys = Keys.Tab;
+            enterKeyPadButton.Keys = Keys.Enter;
         }
 
         public bool ShowMouseOverEffects

@@ -128,6 +128,7 @@ namespace DalveRio.Pos.Terminal.UI.Controls
             _atKeyPadButton.Keys = (Keys)263;
             _comKeyPadButton.Keys = (Keys)261;
             _dotKeyPadButton.Keys = Keys.OemPeriod;
+            _equalKeyPadButton.Keys = Keys.Oemplus;
             _hyphenKeyPadButton.Keys = Keys.OemMinus;
             _dollarKeyPadButton.Keys = (Keys)264;
             _plusKeyPadButton.Keys = (Keys)275;

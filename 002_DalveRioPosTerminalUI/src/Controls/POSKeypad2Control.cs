@@ -11,9 +11,8 @@ namespace DalveRio.Pos.Terminal.UI.Controls
         {
             InitializeComponent();
             _cancelKeyPadButton.Keys = Keys.Cancel;
-            // The double-zero key sends the same key code as the zero key, so a handler can only
-            // tell them apart by the sender.
-            _hundredsKeyPadButton.Keys = Keys.NumPad0;
+            // The double-zero key sends D0, as the keyboards do, apart from the zero key's NumPad0.
+            _hundredsKeyPadButton.Keys = Keys.D0;
             _enterKeyPadButton.Keys = Keys.Return;
             _backKeyPadButton.Keys = Keys.Back;
             // The clear key is reported as Delete and the cancel key as Cancel, so a host must map

@@ -10,9 +10,8 @@ namespace DalveRio.Pos.Terminal.UI.Controls
             InitializeComponent();
 
             _cancelKeyPadButton.Keys = Keys.Cancel;
-            // The "00" button has no key of its own, so a handler cannot tell it apart from other
-            // unmapped presses by key code alone.
-            _hundredsKeyPadButton.Keys = Keys.None;
+            // The "00" button sends D0, as the keyboards do.
+            _hundredsKeyPadButton.Keys = Keys.D0;
             _enterKeyPadButton.Keys = Keys.Enter;
             _backKeyPadButton.Keys = Keys.Back;
             // Clear reports Delete and Cancel reports Keys.Cancel, not Escape.

@@ -189,7 +189,9 @@ namespace DalveRio.Pos.Terminal.UI.Controls
                     {
                         // Map type 2 turns the virtual key into the character it produces; the
                         // result is appended as one char.
-                        int key = MapVirtualKey((uint)e.KeyData, 2);
+                        int key;
+                        try { key = MapVirtualKey((uint)e.KeyData, 2); }
+                        catch (TypeLoadException) { key = KeyCharacter.Of(e.KeyData); }
                         this.QueryText = this.QueryText + Convert.ToChar(key).ToString();
                     }
                     break;

@@ -29,15 +29,17 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             _lastLabelHeight = _messageLabel.Height;
         }
 
-        /// <summary>
-        /// This overload calls the base constructor with no arguments and does not hook up drag
-        /// scrolling or the resize handler, so the dialog keeps its designer height however long
-        /// the message is.
-        /// </summary>
         public MessageDialog(string message, string title, bool includeCancelButton, string[] buttonText)
+            : this(message, true, title, includeCancelButton, buttonText)
         {
-            InitializeComponent();
+        }
 
+        /// <summary>
+        /// Drag scrolling and the resize for long text are wired as in the other constructors.
+        /// </summary>
+        private MessageDialog(string message, bool showMousePointer, string title, bool includeCancelButton, string[] buttonText)
+            : this(showMousePointer)
+        {
             Title = title;
             Message = message;
             IncludeCancelButton = includeCancelButton;
@@ -105,13 +107,9 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
 
         #region Public Static Methods
 
-        /// <summary>
-        /// showMousePointer is not passed on; the dialog always uses the base constructor with no
-        /// arguments.
-        /// </summary>
         public static DialogResult Show(string message, bool showMousePointer, string title, bool includeCancelButton, string[] buttonText)
         {
-            MessageDialog dlg = new MessageDialog(message, title, includeCancelButton, buttonText);
+            MessageDialog dlg = new MessageDialog(message, showMousePointer, title, includeCancelButton, buttonText);
             return dlg.ShowDialog();
         }
 
