@@ -121,9 +121,11 @@ namespace SetupManager
 
             if (options.LaunchTerminal)
             {
-                // The terminal launch skips the profile and server checks, and the application
-                // exits straight after starting the terminal.
-                DoProfileAppDelay();
+                // The terminal launch skips the Connect settings and server checks; the profile is
+                // read only for its delay. The application exits straight after starting the
+                // terminal.
+                if (VerifyProfileIniExists())
+                    DoProfileAppDelay();
                 Log.Info(@"Setup Manager application starting to Launch PTA");
                 var task = new LaunchTerminalProcessTask(OperatingSystemUtility.Instance);
                 task.ProcessTask();

@@ -62,11 +62,11 @@ namespace SetupManager.Commands
 
         private void Task_OnProgressChange(TaskItem task, ProgressReport progressReport)
         {
-            // Dispatcher.CurrentDispatcher belongs to the calling thread, so this check and the
-            // queued call both use that thread's own dispatcher.
-            if (!Dispatcher.CurrentDispatcher.CheckAccess())
+            // Progress is reported on the process's worker thread and handed to the UI thread.
+            var dispatcher = Application.Current.Dispatcher;
+            if (!dispatcher.CheckAccess())
             {
-                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Render, new Action(delegate
+                dispatcher.BeginInvoke(DispatcherPriority.Render, new Action(delegate
                 {
                     // Progress is capped at the maximum, e.g. a report of 120 with a maximum of
                     // 100 shows 100.

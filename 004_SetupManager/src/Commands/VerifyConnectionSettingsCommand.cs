@@ -23,8 +23,14 @@ namespace SetupManager.Commands
             this._connectManager = connectManager;
         }
 
+        /// <summary>
+        /// True when the last run passed the check and saved the settings.
+        /// </summary>
+        protected bool IsSaved { get; private set; }
+
         protected override async Task ExecuteAsync(object parameter)
         {
+            IsSaved = false;
             // IsLoading is set before any work and cleared in the finally block, so a busy
             // indicator never stays on after a failure.
             _connectionSettingsViewModel.IsLoading = true;
@@ -53,6 +59,7 @@ namespace SetupManager.Commands
                     _connectManager.SetConnectSettings(_connectionSettingsViewModel.WebServer,
                         _connectionSettingsViewModel.UseSsl, _connectionSettingsViewModel.Username,
                         _connectionSettingsViewModel.Password);
+                    IsSaved = true;
                 }
             }
             catch (System.Exception ex)

@@ -47,6 +47,7 @@ namespace SetupManager.ViewModels
                 _connectManager.CredentialB);
 
             _profileIniParser = new ProfileIniFileParser();
+            _currentProfileId = _profileIniParser.ProfileId;
             // This must exist before CreateCancelCommand runs, because that method writes
             // ErrorMessage, which goes through this object.
             ErrorMessageViewModel = new MessageViewModel();
@@ -57,7 +58,7 @@ namespace SetupManager.ViewModels
             {
                 IsOkay = true,
                 NavigationBarLabel = App.FileVersion.ToString(),
-                OkCommand = CreateOkCommand(),
+                OkCommand = OkCommand,
                 OkayCaption = Resources.ResourceStrings.Ok,
                 CancelCommand = CreateCancelCommand()
             };

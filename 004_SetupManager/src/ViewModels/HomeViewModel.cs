@@ -121,7 +121,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance, 
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             return new ChangeProfileCommand(new ChangeProfileViewModel(this, _navigationStore, _connectManager),
                 _navigationStore,
@@ -198,14 +198,14 @@ namespace SetupManager.ViewModels
                 _connectManager.CredentialA,
                 _connectManager.CredentialB);
 
-            // Built the same way as the run-setup command, including isCommandCascade, and it
+            // Built the same way as the run-setup command, including forceLaunchPosTerminal, and it
             // reuses one process across navigations.
             var setupManagerProcess = new SetupManagerProcess(new DeviceSetupState()
                 , new ProfileIniFileParser(), 
                 profileConfigurationClient,
                 _connectManager, 
                 OperatingSystemUtility.Instance, 
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,
@@ -230,7 +230,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance,
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,
@@ -252,7 +252,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance,
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,

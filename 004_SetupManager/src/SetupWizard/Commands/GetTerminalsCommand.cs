@@ -26,7 +26,7 @@ namespace SetupManager.SetupWizard.Commands
 
             App.UILogInfo("Querying to get store profit centers.");
             // Both lists are stored before navigating so the next page can read them.
-            _setupInformationStore.CurrentSetupInformation.ProfitCenters = _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters();
+            _setupInformationStore.CurrentSetupInformation.ProfitCenters = _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters(null);
             
             _navigationService.Navigate();
         }

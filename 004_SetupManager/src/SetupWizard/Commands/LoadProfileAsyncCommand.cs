@@ -55,7 +55,7 @@ namespace SetupManager.SetupWizard.Commands
             // leaves _navigationService as it was before this call.
             switch (_setupInformationStore.CurrentSetupInformation.ProfileType)
             {
-                case ProfileTypeDto.DalverioPos:
+                case ProfileTypeDto.WtaTerminal:
                     try
                     {
                         // For POS profiles the terminal and profit center lists feed the terminal
@@ -118,7 +118,7 @@ namespace SetupManager.SetupWizard.Commands
                     _navigationService = new NavigationService<TerminalSelectionViewModel>(_navigationStore, () => new TerminalSelectionViewModel(_setupInformationStore, _navigationStore));
                     break;
 
-                case ProfileTypeDto.Tws:
+                case ProfileTypeDto.InterfaceServer:
                     // The TPG download only happens when the profile asks for it; otherwise the
                     // TWS profile goes straight to the summary.
                     if (_setupInformationStore.CurrentSetupInformation.ProfileIniParser.DoTpgInstall)
@@ -147,7 +147,7 @@ namespace SetupManager.SetupWizard.Commands
 
                     _navigationService = new NavigationService<SetupSummaryViewModel>(_navigationStore, () => new SetupSummaryViewModel(_setupInformationStore, _navigationStore));
                     break;
-                case ProfileTypeDto.VirtualKitchensIndia:
+                case ProfileTypeDto.GalleyDisplay:
                     // This profile type needs no further data and goes straight to the summary.
                     _navigationService = new NavigationService<SetupSummaryViewModel>(_navigationStore, () => new SetupSummaryViewModel(_setupInformationStore, _navigationStore));
                     break;
@@ -173,7 +173,7 @@ namespace SetupManager.SetupWizard.Commands
 
         private List<ProfitCenterDto> GetProfitCenters()
         {
-            return _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters();
+            return _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters(null);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace SetupManager.SetupWizard.Commands
          // First throws InvalidOperationException when the terminal has no primary profit center,
          // so that case reaches the same handler as the not-found cases.
          var primaryProfitCenter = terminal.ProfitCenters.First(p => p.IsPrimary);
-         var profitCenter = _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters().FirstOrDefault(p => p.Id == primaryProfitCenter.ProfitCenterId);
+         var profitCenter = _setupInformationStore.CurrentSetupInformation.TerminalConfigurationClient.GetProfitCenters(null).FirstOrDefault(p => p.Id == primaryProfitCenter.ProfitCenterId);
          if (profitCenter == null)
             throw new InvalidOperationException($"Profit center by ID {primaryProfitCenter.ProfitCenterId} not found in back end.");
          _setupInformationStore.CurrentSetupInformation.ProfitCenter = profitCenter;

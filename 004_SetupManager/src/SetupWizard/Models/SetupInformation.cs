@@ -26,8 +26,8 @@ namespace SetupManager.SetupWizard.Models
 
             if (IsRunningOnAppServer)
             {
-                ProfileType = ProfileTypeDto.IntefaceServer;
-                Profile = new ProfileDto {Id = 0, Name = "APPSERVER", Type = ProfileTypeDto.IntefaceServer};
+                ProfileType = ProfileTypeDto.InterfaceServer;
+                Profile = new ProfileDto {Id = 0, Name = "APPSERVER", Type = ProfileTypeDto.InterfaceServer};
                 ProfileIniParser = new ProfileIniFileParser();
             }
         }

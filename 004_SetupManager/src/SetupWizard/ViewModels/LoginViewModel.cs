@@ -30,6 +30,8 @@ namespace SetupManager.SetupWizard.ViewModels
             };
 
             EditFieldCommand = new EditFieldCommand<LoginViewModel>(this);
+            NavigateHomeCommand = new NavigateCommand(new NavigationService<HomeViewModel>(navigationStore,
+                () => new HomeViewModel(navigationStore, setupInformationStore.CurrentSetupInformation.ConnectManager, null)));
 
 
             UpdateLoginCommand();
@@ -66,7 +68,7 @@ namespace SetupManager.SetupWizard.ViewModels
                 ErrorMessage = string.Empty;
                 // Switching the login type changes where Next leads, so the command is rebuilt and
                 // any stale error message is cleared.
-                _setupInformationStore.CurrentSetupInformation.LoginType = value ? ContextLoginType.TwsCredentials : ContextLoginType.PosCredentials;
+                _setupInformationStore.CurrentSetupInformation.LoginType = value ? ContextLoginType.TwsCredentials : ContextLoginType.BackOffice;
                 OnPropertyChanged(nameof(UseTwsCredentials));
                 OnPropertyChanged(nameof(UsernameLabel));
                 OnPropertyChanged(nameof(PasswordLabel));
@@ -78,12 +80,12 @@ namespace SetupManager.SetupWizard.ViewModels
         {
             // For POS login the normal username and password labels are used. Otherwise the
             // generic credential labels are shown.
-            get => _setupInformationStore.CurrentSetupInformation.LoginType == ContextLoginType.PosCredentials ? ResourceStrings.Username : ResourceStrings.CredentialA;
+            get => _setupInformationStore.CurrentSetupInformation.LoginType == ContextLoginType.BackOffice ? ResourceStrings.Username : ResourceStrings.CredentialA;
         }
 
         public string PasswordLabel
         {
-            get => _setupInformationStore.CurrentSetupInformation.LoginType == ContextLoginType.PosCredentials ? ResourceStrings.Password : ResourceStrings.CredentialB;
+            get => _setupInformationStore.CurrentSetupInformation.LoginType == ContextLoginType.BackOffice ? ResourceStrings.Password : ResourceStrings.CredentialB;
         }
 
         public string Username
@@ -131,7 +133,10 @@ namespace SetupManager.SetupWizard.ViewModels
             set { ErrorMessageViewModel.Message = value; }
         }
 
-        public System.Windows.Input.ICommand LoginCommand { get; }
+        /// <summary>
+        /// The same login command as the navigation bar's Next.
+        /// </summary>
+        public System.Windows.Input.ICommand LoginCommand { get; private set; }
 
         public System.Windows.Input.ICommand NavigateHomeCommand { get; }
 
@@ -153,18 +158,21 @@ namespace SetupManager.SetupWizard.ViewModels
             {
                 if (_setupInformationStore.CurrentSetupInformation.IsRunningOnAppServer)
                 {
-                    NavigationBarViewModel.NavigateNextCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<SetupSummaryViewModel>(_navigationStore, () => new SetupSummaryViewModel(_setupInformationStore, _navigationStore)));
+                    LoginCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<SetupSummaryViewModel>(_navigationStore, () => new SetupSummaryViewModel(_setupInformationStore, _navigationStore)));
                 }
                 else
                 {
-                    NavigationBarViewModel.NavigateNextCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<VersionSelectionViewModel>(_navigationStore, () => new VersionSelectionViewModel(_setupInformationStore, _navigationStore)));
+                    LoginCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<VersionSelectionViewModel>(_navigationStore, () => new VersionSelectionViewModel(_setupInformationStore, _navigationStore)));
                 }
 
             }
             else
             {
-                NavigationBarViewModel.NavigateNextCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<ContextSelectionViewModel>(_navigationStore, () => new ContextSelectionViewModel(_setupInformationStore, _navigationStore)));
+                LoginCommand = new LoginAsyncCommand(this, _setupInformationStore, new NavigationService<ContextSelectionViewModel>(_navigationStore, () => new ContextSelectionViewModel(_setupInformationStore, _navigationStore)));
             }
+
+            NavigationBarViewModel.NavigateNextCommand = LoginCommand;
+            OnPropertyChanged(nameof(LoginCommand));
         }
     }
 

@@ -38,7 +38,7 @@ namespace SetupManager.SetupWizard.ViewModels
     {
         private readonly SetupInformationStore _setupInformationStore;
         private readonly NavigationStore _navigationStore;
-        private readonly ProfileDto _galleyProfile = new ProfileDto { Id = 0, Name = ResourceStrings.GalleyDisplay, Type = ProfileTypeDto.GalleyPrinter };
+        private readonly ProfileDto _galleyProfile = new ProfileDto { Id = 0, Name = ResourceStrings.GalleyDisplay, Type = ProfileTypeDto.GalleyDisplay };
         private readonly ICommand _ptaAndIntefaceServerNextCommand;
         private ProfileTypeListItem _selectedProfileType;
 
@@ -50,9 +50,9 @@ namespace SetupManager.SetupWizard.ViewModels
 
             ProfileTypes = new ObservableCollection<ProfileTypeListItem>
             {
-                new ProfileTypeListItem(ProfileTypeDto.Terminal, ResourceStrings.Terminal),
-                new ProfileTypeListItem(ProfileTypeDto.IntefaceServer, ResourceStrings.InterfaceServer),
-                new ProfileTypeListItem(ProfileTypeDto.GalleyPrinter, ResourceStrings.GalleyDisplay)
+                new ProfileTypeListItem(ProfileTypeDto.WtaTerminal, ResourceStrings.Terminal),
+                new ProfileTypeListItem(ProfileTypeDto.InterfaceServer, ResourceStrings.InterfaceServer),
+                new ProfileTypeListItem(ProfileTypeDto.GalleyDisplay, ResourceStrings.GalleyDisplay)
             };
 
             // The same load command is used for every profile type. It is kept in a field so each

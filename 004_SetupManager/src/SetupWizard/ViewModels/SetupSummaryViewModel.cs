@@ -26,13 +26,13 @@ namespace SetupManager.SetupWizard.ViewModels {
         public string DeviceType {
             get {
                 switch (_setupInformationStore.CurrentSetupInformation.ProfileType) {
-                    case ProfileTypeDto.Terminal:
+                    case ProfileTypeDto.WtaTerminal:
                         return ResourceStrings.PosTerminal;
                     case ProfileTypeDto.InterfaceServer:
                         return ResourceStrings.InterfaceServer;
-                    case ProfileTypeDto.KioskTerminal:
+                    case ProfileTypeDto.Kiosk:
                         return "Kiosk";
-                    case ProfileTypeDto.RemoteGalleyTerminal:
+                    case ProfileTypeDto.GalleyDisplay:
                         return ResourceStrings.GalleyDisplay;
                 }
                 return "Unknown";
@@ -47,7 +47,7 @@ namespace SetupManager.SetupWizard.ViewModels {
             get { 
                 // Galley displays are identified by their profile rather than a terminal, so the
                 // label changes with the profile type.
-                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.RemoteGalleyTerminal) return ResourceStrings.Galley;
+                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.GalleyDisplay) return ResourceStrings.Galley;
                 else return ResourceStrings.Terminal; 
             } 
         }
@@ -58,7 +58,7 @@ namespace SetupManager.SetupWizard.ViewModels {
         /// </summary>
         public string Terminal {
             get {
-                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.RemoteGalleyTerminal) {
+                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.GalleyDisplay) {
                     return _setupInformationStore.CurrentSetupInformation.Profile?.ToString() ?? "-";
                 }
                 else return _setupInformationStore.CurrentSetupInformation.Terminal?.ToString() ?? "-"; 
@@ -70,14 +70,14 @@ namespace SetupManager.SetupWizard.ViewModels {
         /// </summary>
         public string ProfitCenterLabel { 
             get {
-                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.RemoteGalleyTerminal) return "-";
+                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.GalleyDisplay) return "-";
                 else return ResourceStrings.ProfitCenter;
             } 
         }
 
         public string ProfitCenter { 
             get {
-                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.RemoteGalleyTerminal) {
+                if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.GalleyDisplay) {
                     return "-";
                 }
                 else return _setupInformationStore.CurrentSetupInformation.ProfitCenter?.ToString() ?? "-"; 
@@ -115,7 +115,7 @@ namespace SetupManager.SetupWizard.ViewModels {
             if (_setupInformationStore.CurrentSetupInformation.IsRunningOnAppServer) {
                 return new NavigateCommand(new NavigationService<ContextSelectionViewModel>(_navigationStore, () => new ContextSelectionViewModel(_setupInformationStore, _navigationStore)));
             }
-            else if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.Terminal) {
+            else if (_setupInformationStore.CurrentSetupInformation.ProfileType == ProfileTypeDto.WtaTerminal) {
                 return new NavigateCommand(new NavigationService<TerminalSelectionViewModel>(_navigationStore, () => new TerminalSelectionViewModel(_setupInformationStore, _navigationStore)));
             }
             return new NavigateCommand(new NavigationService<ProfileSelectionViewModel>(_navigationStore, () => new ProfileSelectionViewModel(_setupInformationStore, _navigationStore)));
