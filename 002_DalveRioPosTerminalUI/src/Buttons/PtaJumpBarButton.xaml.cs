@@ -16,8 +16,8 @@ namespace DalveRio.Pos.Terminal.UI.Buttons
             new PropertyMetadata(1, (o, args) =>
             {
                 var button = (PtaJumpBarButton)o;
-                // The callback runs only when the value changes, so a button left at the default
-                // of 1 never has its caption, image or command set.
+                // The callback runs only when the value changes; the constructor sets up the
+                // default of 1.
                 button.SetButtonProperties((PtaJumpBarButtonType)args.NewValue);
             }));
 
@@ -46,6 +46,7 @@ namespace DalveRio.Pos.Terminal.UI.Buttons
         public PtaJumpBarButton()
         {
             InitializeComponent();
+            SetButtonProperties((PtaJumpBarButtonType)JumpBarType);
         }
 
         protected void SetButtonProperties(PtaJumpBarButtonType buttonType)

@@ -29,12 +29,10 @@ namespace DalveRio.Pos.Terminal.UI.Controls
         public AlphaKeyboardControl()
         {
             InitializeComponent();
-            // The static property keeps only the most recently built instance's space button. The
-            // visibility callback below changes that button whichever keyboard's property was set.
             spaceBarBtn = btnSpace;
         }
 
-        public static Button spaceBarBtn { get; private set; }
+        public Button spaceBarBtn { get; private set; }
 
         public ICommand EnterCommand
         {
@@ -82,12 +80,13 @@ namespace DalveRio.Pos.Terminal.UI.Controls
 
         private static void OnSpacebarVisibilityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            var keyboard = (AlphaKeyboardControl)d;
             if ((bool)e.NewValue)
             {
- spaceBarBtn.Visibility= Visibility.Visible;
+ keyboard.spaceBarBtn.Visibility= Visibility.Visible;
             }
             else
- spaceBarBtn.Visibility=Visibility.Hidden;
+ keyboard.spaceBarBtn.Visibility=Visibility.Hidden;
         }
     }
 }

@@ -65,9 +65,7 @@ namespace DalveRio.Pos.Terminal.UI.Controls
             KeyboardButton spaceButton = new KeyboardButton(' ', false) { Width = 0.6 * width };
             spaceButton.ButtonPressed += this.CharacterButtonPressed;
 
-            // Row index Rows.Count + 1 is one past the last defined row; the Grid clamps it to the
-            // last row, which is the space bar row.
-            Grid.SetRow(spaceButton, this.Rows.Count + 1);
+            Grid.SetRow(spaceButton, this.Rows.Count);
 
             container.Children.Add(spaceButton);
 

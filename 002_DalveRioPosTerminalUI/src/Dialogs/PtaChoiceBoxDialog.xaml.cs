@@ -13,8 +13,8 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
     {
         /// <summary>
         /// Tracks selection when a button's bound value changes: a button that reports Selected is
-        /// added once, any other is removed, so the list holds no duplicates. A null new value
-        /// leaves the list untouched.
+        /// added once and kept, any other is removed, so the list holds no duplicates. A null new
+        /// value leaves the list untouched.
         /// </summary>
         public static readonly System.Windows.DependencyProperty SelectedButtonProperty = System.Windows.DependencyProperty.Register(
           "SelectedButton", typeof (PtaSingleTextButtonBindable), typeof (PtaChoiceBoxDialog), new System.Windows.PropertyMetadata(null,
@@ -24,8 +24,11 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
               var button = args.NewValue as PtaSingleTextButtonBindable;
               if (button == null)
                 return;
-              if (button.Selected && !dialog._selectedButtons.Contains(button))
-                dialog._selectedButtons.Add(button);
+              if (button.Selected)
+              {
+                if (!dialog._selectedButtons.Contains(button))
+                  dialog._selectedButtons.Add(button);
+              }
               else
                 dialog._selectedButtons.Remove(button);
             }));

@@ -76,47 +76,40 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             };
             tenkey.KeyPressed += character =>
             {
-                if (string.IsNullOrEmpty(InputText.Text))
+                // The first key press after a preset value replaces that value instead of
+                // appending to it; every key, the first included, is checked against maximum.
+                if (initialValue.HasValue)
                 {
-                    InputText.Text += character.ToString();
+                    InputText.Text = string.Empty;
+                    initialValue = null;
+                }
+
+                var newText = InputText.Text + character.ToString();
+
+                // The full formatted length of maximum is a hard cap on how many characters
+                // can be typed.
+                if (newText.Length > _maxDecimalStringLength) return;
+
+                if (_decimalPlaces == 0)
+                {
+                    var value = int.Parse(newText);
+                    // This accepts only values up to the maximum, for example 120 against a
+                    // maximum of 100 is refused. A value of 0 divides to infinity and so
+                    // passes.
+                    if (_maximum / value >= 1.0)
+                        InputText.Text = newText;
                 }
                 else
                 {
-                    // The first key press after a preset value replaces that value instead of
-                    // appending to it, but only when the field is not empty.
-                    if (initialValue.HasValue)
-                    {
-                        InputText.Text = string.Empty;
-                        initialValue = null;
-                    }
-
-                    var newText = InputText.Text + character.ToString();
-
-                    // The full formatted length of maximum is a hard cap on how many characters
-                    // can be typed.
-                    if (newText.Length > _maxDecimalStringLength) return;
-
-                    if (_decimalPlaces == 0)
-                    {
-                        var value = int.Parse(newText);
-                        // This accepts only values up to the maximum, for example 120 against a
-                        // maximum of 100 is refused. A value of 0 divides to infinity and so
-                        // passes.
-                        if (_maximum / value >= 1.0)
-                            InputText.Text = newText;
-                    }
+                    // The decimal point is inserted automatically: once the typed length
+                    // reaches the whole-digit width plus one, the point is added in front of
+                    // the new digit.
+                    if (newText.Length <= _maxIntegerLength)
+                        InputText.Text = newText;
+                    else if (newText.Length == _decimalPlacesStringLength)
+                        InputText.Text += $".{character}";
                     else
-                    {
-                        // The decimal point is inserted automatically: once the typed length
-                        // reaches the whole-digit width plus one, the point is added in front of
-                        // the new digit.
-                        if (newText.Length <= _maxIntegerLength)
-                            InputText.Text = newText;
-                        else if (newText.Length == _decimalPlacesStringLength)
-                            InputText.Text += $".{character}";
-                        else
-                            InputText.Text = newText;
-                    }
+                        InputText.Text = newText;
                 }
             };
             TenKeyControl.Content = tenkey.Create();

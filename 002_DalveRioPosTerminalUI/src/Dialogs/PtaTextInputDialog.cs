@@ -44,7 +44,8 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             var qwertyKeyboard = PtaKeyboardControlFactory.CreateKeyboard(PtaKeyboardType.Qwerty);
             qwertyKeyboard.KeyPressed += character =>
             {
-                InputText.Text += character.ToString();
+                if (InputText.Text.Length < maximum)
+                    InputText.Text += character.ToString();
             };
             KeyboardContent.Content = qwertyKeyboard.Create();
             var tenkey = new PtaTenKey();
@@ -72,7 +73,11 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                         break;
                 }
             };
-            tenkey.KeyPressed += character => InputText.Text += character.ToString();
+            tenkey.KeyPressed += character =>
+            {
+                if (InputText.Text.Length < maximum)
+                    InputText.Text += character.ToString();
+            };
             TenKeyControl.Content = tenkey.Create();
         }
 
