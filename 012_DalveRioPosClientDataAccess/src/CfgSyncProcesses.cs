@@ -31,7 +31,7 @@ namespace DalveRio.Pos.Client.DataAccess
 
 	public class CfgSyncProcesses
 	{
-        public ConnectManager ConnectManager { get; set; }
+        public IClientConnectManager ConnectManager { get; set; }
 		public TalroNexIniFileParser TalroNexIni { get; set; }
 		protected static readonly ILog Log = LogManager.GetLogger(typeof(CfgSyncProcesses));
 		private readonly ICfgRepository _cfgRepository = new CfgRepository();
@@ -65,7 +65,7 @@ namespace DalveRio.Pos.Client.DataAccess
 							case ConfigObjectType.Employee:
 								new EmployeeSqlUpdateProcess(_cfgRepository, c) { DoFullDownload = s.ForceReload }.Update();
 								break;
-							case ConfigObjectType.JobCodes:
+							case ConfigObjectType.JobCode:
 								new JobCodeSqlUpdateProcess(_cfgRepository, c) { DoFullDownload = s.ForceReload }.Update();
 								break;
 						}
