@@ -30,11 +30,14 @@ namespace DalveRio.Tests.TerminalUI
         [Fact]
         public void EveryKeyRaisesItsKey()
         {
+            string folder = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            var ascii = new POSKeyboardASCIIControl();
+            Environment.CurrentDirectory = folder;
             var keyboards = new Control[]
             {
                 new POSKeyboard1Control(), new POSKeyboard2Control(), new POSKeyboard3Control(), new POSKeyboard4Control(),
-                new POSKeyboard5Control(), new POSKeyboardASCIIControl(), new POSKeypad2Control(), new POSKeypad3Control(),
+                new POSKeyboard5Control(), ascii, new POSKeypad2Control(), new POSKeypad3Control(),
                 new POSKeypad4Control(), new POSKeypad1Control(),
             };
             foreach (Control keyboard in keyboards)
@@ -60,7 +63,7 @@ namespace DalveRio.Tests.TerminalUI
                 var all = Descendants(keyboard).OfType<KeypadButton>().Select(k => k.Keys).ToList();
                 Assert.Equal(all.Count, all.Distinct().Count());
             }
-            Assert.Equal("Q", Ui.Find<KeypadButton>(keyboards[5], "_qKeyPadButton").Text);
+            Assert.Equal("Q", Ui.Find<KeypadButton>(ascii, "_qKeyPadButton").Text);
         }
     }
 }
