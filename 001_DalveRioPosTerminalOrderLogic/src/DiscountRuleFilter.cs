@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
+using Discount = DalveRio.Pos.Terminal.Configuration.Discount;
 
 namespace DalveRio.Pos.Terminal.OrderLogic
 {

@@ -7,8 +7,6 @@ using System.Linq;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
-using DalveRio.Pos.Terminal.Transactions.Filters;
-using DalveRio.Pos.Terminal.Utilities;
 using DalveRio.Pos.Utilities;
 
 using Gratuity = DalveRio.Pos.Terminal.Transactions.Financial.Gratuity;

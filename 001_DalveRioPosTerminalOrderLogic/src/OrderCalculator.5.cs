@@ -1,4 +1,3 @@
-using DalveRio.Pos.Application;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 using DalveRio.Pos.Utilities;

@@ -5,7 +5,6 @@ using log4net;
 
 using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Terminal.Configuration;
-using DalveRio.Pos.Terminal.CustomClasses;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 

@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DalveRio.Pos.Terminal.CheckSubsystem;
 using DalveRio.Pos.Terminal.Configuration;
-using DalveRio.Pos.Terminal.ISLCode;
-using DalveRio.Pos.Terminal.Serializables;
-using DalveRio.Pos.Terminal.Tenders;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 using DalveRio.Pos.Terminal.Transactions;
-using DalveRio.Classes.ItemMaintenance;
 using DalveRio.Pos.Utilities;
-using DalveRio.Pos.Terminal.ConnQuickRestore.Classes;
 using log4net;
-using DalveRio.Classes.ClassValidation;
 
 namespace DalveRio.Pos.Terminal.OrderLogic
 {

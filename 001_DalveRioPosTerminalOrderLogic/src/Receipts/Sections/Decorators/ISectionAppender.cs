@@ -1,4 +1,3 @@
-using DalveRio.Pos.Terminal.OrderLogic.Receipts.Lines;
 
 namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections.Decorators
 {
