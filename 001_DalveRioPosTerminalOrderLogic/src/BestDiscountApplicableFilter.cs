@@ -45,7 +45,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
           var discount = _configurationProvider.GetDiscounts(_terminalAttributes).FirstOrDefault(d => d.Id == discountId);
           if (discount == null)
-              throw new DalveRio.Pos.Terminal.Configuration.ConfigurationNotFoundException(ConfigurationType.Discount, discountId, "Discount");
+              throw new DalveRio.Pos.Terminal.Configuration.ConfigurationNotFoundException(ConfigurationAttributeTypes.Discount, discountId, "Discount");
 
           //Can't determine eligibility on prompt for amount discounts since the amount is not know yet, exclude those
           if (discount.IsPromptForAmount)

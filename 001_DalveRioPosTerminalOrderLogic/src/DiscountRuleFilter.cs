@@ -115,9 +115,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         // master match of 1 wins over an item exclusion of -1.
         int iResult = 0;
         
-        int itemEligResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.MenuItem);
+        int itemEligResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.Item);
         if(itemEligResult<=0)
-            iResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.MasterMenuItem);
+            iResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.StoreItem);
 
         if(iResult>0) return iResult;
         return itemEligResult | iResult;

@@ -24,7 +24,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
     /// </summary>
     public async Task IterateItemsAnd86Async(int profitCenterId, IcdGroup icdGroup)
     {
-      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ItemCountdown86))
+      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_293_IcdAuto86))
         return;
 
       if (!icdGroup.IsTracking)
@@ -41,7 +41,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             ? 0
             : profitCenterId;
 
-      var isGalleyMode = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ICDGalleyMode);
+      var isGalleyMode = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_294_IcdGalleyModeEnabled);
 
       foreach (var icdItem in icdGroup.Items)
       {
@@ -89,7 +89,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
     /// </summary>
     public async Task ProcessQuantityOnHandAdjustments(Order order, int groupId, int galleyId = 1, bool isGalleyMode = false)
     {
-      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ItemCountdown))
+      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_290_IcdEnabled))
         return;
 
       if (order.IsClosedRefund)
@@ -98,7 +98,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       if (order.IsRefund)
         return;
 
-      isGalleyMode = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ICDGalleyMode);
+      isGalleyMode = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_294_IcdGalleyModeEnabled);
 
       var group = await ItemCountdownProvider.GetGroupListItemByIdAsync(galleyId, groupId, isGalleyMode);
       if (group == null || !group.IsTracking)
@@ -110,7 +110,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
       var adjustments = new List<IcdItemAdjustment>();
 
-      var isTermOptGalleyModifiers = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ICDGalleyModifiers);
+      var isTermOptGalleyModifiers = ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_298_IcdGalleyAssignItemModifiers);
 
       for (var itemIndex = 0; itemIndex < order.Items.Count; ++itemIndex)
       {
@@ -162,10 +162,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
           // With no order void, an unprinted void item is not counted back, because it never
           // reached the kitchen.
-          if (order.VoidId == 0 && item.KitchenPrintState != KitchenPrintState.Printed) // not printed, don't process ICD for voids (ie. just uncount)
+          if (order.VoidId == 0 && item.KitchenPrintState != KitchenPrintState.AlreadyFired) // not printed, don't process ICD for voids (ie. just uncount)
             continue;
 
-          if (order.VoidId > 0 && item.IsVoid && item.KitchenPrintState != KitchenPrintState.Printed)
+          if (order.VoidId > 0 && item.IsVoid && item.KitchenPrintState != KitchenPrintState.AlreadyFired)
             continue;
 
           // Voids returned to stock: quantity 2 gives +2, while a sent item of 2 gives -2.
@@ -193,7 +193,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
     /// </summary>
     public async Task ProcessQuantityAfterTenderAdjustments(Order order, int groupId, int galleyId = 1, bool isGalleyMode = false)
     {
-      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.ItemCountdown))
+      if (!ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.TO_290_IcdEnabled))
         return;
 
       if (order.IsClosedRefund)
@@ -237,10 +237,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           if (!bKpFlag)
             continue;
 
-          if (order.VoidId == 0 && item.KitchenPrintState != KitchenPrintState.Printed) // not printed, don't process ICD for voids (ie. just uncount)
+          if (order.VoidId == 0 && item.KitchenPrintState != KitchenPrintState.AlreadyFired) // not printed, don't process ICD for voids (ie. just uncount)
             continue;
 
-          if (order.VoidId > 0 && item.IsVoid && item.KitchenPrintState != KitchenPrintState.Printed)
+          if (order.VoidId > 0 && item.IsVoid && item.KitchenPrintState != KitchenPrintState.AlreadyFired)
             continue;
 
           iSign = 1;

@@ -210,7 +210,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             // calculator.
             if (cfgItem.IsItemNotActive)
             {
-                throw new InvalidCheckOrderOperation(OrderErrorCodes.ItemIs86D, "Item is 86ed.");
+                throw new InvalidCheckOrderOperation(OrderErrorCodes.ItemIs86Eed, "Item is 86ed.");
             }
 
             return cfgItem;
@@ -239,7 +239,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
             if (!cfgItem.IsWeighted)
             {
-                throw new InvalidConfigurationException(ConfigurationErrorCodes.WeightedItem, $"Item [{id}] is not weighted. Unable to add to order.");
+                throw new InvalidConfigurationException(ConfigurationAttributeTypes.Item, $"Item [{id}] is not weighted. Unable to add to order.");
             }
 
             return Calculator.AddWeightedItem(_order, cfgItem, weight, modifiers, instructions, employeeId, profitCenterId, mealPeriodId);
@@ -317,7 +317,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                         if (payment.ChangeAmount != 0 || payment.TipAmount != 0)
                         {
-                            throw new ConfigurationException(ConfigurationErrorCodes.TenderConfigurationFailure,
+                            throw new ConfigurationException(ConfigurationAttributeTypes.Tender,
                                 string.Format("Tender ID [{0}] [{1}] is only configured to over tender to breakage.",
                                 cfgTender.Id, cfgTender.Name));
                         }
@@ -328,7 +328,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                         if (payment.BreakageAmount != 0 || payment.TipAmount != 0)
                         {
-                            throw new ConfigurationException(ConfigurationErrorCodes.TenderConfigurationFailure,
+                            throw new ConfigurationException(ConfigurationAttributeTypes.Tender,
                                 string.Format("Tender ID [{0}] [{1}] is only configured to over tender to change.",
                                 cfgTender.Id, cfgTender.Name));
                         }
@@ -339,19 +339,19 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                         if (payment.ChangeAmount != 0 || payment.BreakageAmount != 0)
                         {
-                            throw new ConfigurationException(ConfigurationErrorCodes.TenderConfigurationFailure,
+                            throw new ConfigurationException(ConfigurationAttributeTypes.Tender,
                                 string.Format("Tender ID [{0}] [{1}] is only configured to over tender to tip.",
                                 cfgTender.Id, cfgTender.Name));
                         }
 
                         break;
 
-                    case OverTenderType.None:
+                    case OverTenderType.No:
                     default:
 
                         if (payment.ChangeAmount != 0 || payment.TipAmount != 0 || payment.BreakageAmount != 0)
                         {
-                            throw new ConfigurationException(ConfigurationErrorCodes.TenderConfigurationFailure,
+                            throw new ConfigurationException(ConfigurationAttributeTypes.Tender,
                                 string.Format("Tender ID [{0}] [{1}] is only configured to not have an over tender behavior.",
                                 cfgTender.Id, cfgTender.Name));
                         }

@@ -21,7 +21,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         /// <param name="order"></param>
         /// <param name="theDiscID"></param>
         /// <returns></returns>
-        private static int CALC_SUBTOT_disc_amt_net(Order order, long theDiscID)
+        private static int CALC_SUBTOT_disc_amt_net(Order order, long theDiscID = 0)
         {
             // Not supported in Mandarin VAT
 
@@ -93,11 +93,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             // total comes only from the summed tax received amounts converted to pennies. This
             // also replaces any open gratuity amount assigned above.
             if (order.IsVatMode) // VAT check order
-                total = (int)Math.Round(vatTotal.ToPennies(MoneyTools.CurrencyDigitsToDivisor(order.EnterpriseDecimalDigits)));
+                total = (int)Math.Round((decimal)vatTotal.ToPennies(MoneyTools.CurrencyDigitsToDivisor(order.EnterpriseDecimalDigits)));
 
             // Make sure this amount does not exceed the existing maximum or minimum range
             if (total > 2000000000 || total < -2000000000)
-                throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckAmountExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
+                throw new InvalidCheckOrderOperation(OrderErrorCodes.OrderMaxExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
 
             return total;
         }
@@ -141,11 +141,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             // In VAT mode the penny total from the service charge taxes replaces everything above,
             // including the open service charge and the tender gratuity amounts.
             if (order.IsVatMode) // VAT check order
-                total = (int)Math.Round(vatTotal.ToPennies(MoneyTools.CurrencyDigitsToDivisor(order.EnterpriseDecimalDigits)));
+                total = (int)Math.Round((decimal)vatTotal.ToPennies(MoneyTools.CurrencyDigitsToDivisor(order.EnterpriseDecimalDigits)));
 
             // Make sure this amount does not exceed the existing maximum or minimum range
             if (total > 2000000000 || total < -2000000000)
-                throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckAmountExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
+                throw new InvalidCheckOrderOperation(OrderErrorCodes.OrderMaxExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
 
             return total;
         }
@@ -163,7 +163,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
             // Make sure this amount does not exceed the existing maximum or minimum range
             if (total > 2000000000 || total < -2000000000)
-                throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckAmountExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
+                throw new InvalidCheckOrderOperation(OrderErrorCodes.OrderMaxExceeded, string.Format("Invalid maximum or minimum check amount [{0}]", total));
 
             return total;
         }
@@ -207,7 +207,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         /// </param>
         /// <param name="theSubtype"></param>
         /// <returns></returns>
-        public long GetSubtotAmount(Order order, int theType, int theSubtype)
+        public long GetSubtotAmount(Order order, int theType, int theSubtype = 0)
         {
             switch (theType)
             {
@@ -297,10 +297,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                 case 24: // 24: Non-restricted Total Tax amount
                     // Fix for Tracker Issue 6316.
-                    if (_configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptions.FutureIntegration_DCOLumbusLoyalty))
+                    if (_configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptionValue.FutureIntegration_DCOLumbusLoyalty))
                     {
-                        bool isHotelComp = _configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptions.HotelCompTaxExempt);
-                        bool isPensionerComp = _configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptions.PensionerCompTaxExempt);
+                        bool isHotelComp = _configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptionValue.HotelCompTaxExempt);
+                        bool isPensionerComp = _configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptionValue.PensionerCompTaxExempt);
                         // Only when the loyalty option is on and neither comp exemption is set is
                         // the tax on the gratuity source also taken out. Every other case
                         // subtracts only the restricted tax.
@@ -331,7 +331,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             }
                         }
 
-                        grat_non_incl_total = (order.set_SUBTOT_grat_amt - grat_incl_total); // BO 17675 - Subtotal value issue with multiple tip addition
+                        grat_non_incl_total = (int)(order.set_SUBTOT_grat_amt - grat_incl_total); // BO 17675 - Subtotal value issue with multiple tip addition
                     }
                     else
                     {
@@ -377,7 +377,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             }
                         }
 
-                        service_non_incl_total = (order.set_SUBTOT_service_amt - service_incl_total);
+                        service_non_incl_total = (int)(order.set_SUBTOT_service_amt - service_incl_total);
                     }
                     else
                     {

@@ -22,7 +22,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
         private void AddUpdateRevenue(Order order)
         {
-            if (order.Status == OrderStatus.CheckRecalling)
+            if (order.Status == OrderStatus.Recalling)
                 throw new ArgumentException("Check recalling");
 
             this.giGratInclAmt = new Dictionary<int, int>();
@@ -133,7 +133,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                         item.DiscountAmountTaxIncluded = iItemDiscountAmtTaxInclud;
                         item.DiscountAmountNet = item.DiscountAmountTaxIncluded;
                         item.DiscountAmount = iItemDiscountAmt;
-                        SetSeatRawData(item.SeatId, (int)OrderSubtotalType.ItemDiscount, iItemDiscountAmt, 0, 0);
+                        SetSeatRawData(item.SeatId, (int)eSeatDataAttributes.nSeatAttrDiscAmt, iItemDiscountAmt, 0, 0);
 
                         // Flags the item when the whole discount equals the unit price less the
                         // truncated unit discount.
@@ -166,7 +166,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                         item.DiscountAmount = iItemDiscountAmt;
                         item.DiscountAmountTaxIncluded = iItemDiscountAmt;
                         item.DiscountAmountNet = item.DiscountAmountTaxIncluded;
-                        SetSeatRawData(item.SeatId, (int)OrderSubtotalType.ItemDiscount, iItemDiscountAmt, 0, 0);
+                        SetSeatRawData(item.SeatId, (int)eSeatDataAttributes.nSeatAttrDiscAmt, iItemDiscountAmt, 0, 0);
                     }
 
                     // Gratuity logic
@@ -331,10 +331,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 // Item units are posted twice for each item: once here with the regular amount,
                 // and again below with the tax-included net plus tax. For any single item, one of
                 // the two is zero.
-                SetSeatRawData(item.SeatId, (int)OrderSubtotalType.ItemUnits, iItemTotalAmt, 0, 0);
+                SetSeatRawData(item.SeatId, (int)eSeatDataAttributes.nSeatAttrSalesAmt, iItemTotalAmt, 0, 0);
                 if (RestrictedItem(itemCfg))
                 {
-                    SetSeatRawData(RESTRICTED_SEAT_NUM, (int)OrderSubtotalType.ItemUnits, iItemTotalAmt, 0, 0);
+                    SetSeatRawData(RESTRICTED_SEAT_NUM, (int)eSeatDataAttributes.nSeatAttrSalesAmt, iItemTotalAmt, 0, 0);
                 }
 
                 newRevenue.DiscountTaxAmountTaxIncluded += bDiscountAllocated ? iTaxIncluedDiscount - iTaxIncluedTaxDiscount : 0;
@@ -353,10 +353,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 // signed value is then reused in the seat posting on the next line.
                 newRevenue.RevenueTaxAmountTaxIncluded += iTaxIncluedDiscount = iTaxIncluedDiscount * iChkAmtSign;
 
-                SetSeatRawData(item.SeatId, (int)OrderSubtotalType.ItemUnits, iTaxItemTotalAmt + iTaxIncluedDiscount, 0, 0);
+                SetSeatRawData(item.SeatId, (int)eSeatDataAttributes.nSeatAttrSalesAmt, iTaxItemTotalAmt + iTaxIncluedDiscount, 0, 0);
                 if (RestrictedItem(itemCfg))
                 {
-                    SetSeatRawData(RESTRICTED_SEAT_NUM, (int)OrderSubtotalType.ItemUnits, iTaxItemTotalAmt + iTaxIncluedDiscount, 0, 0);
+                    SetSeatRawData(RESTRICTED_SEAT_NUM, (int)eSeatDataAttributes.nSeatAttrSalesAmt, iTaxItemTotalAmt + iTaxIncluedDiscount, 0, 0);
                 }
             } //  for (int i = 0; i < order.Items.Count; i++)
 
@@ -403,9 +403,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         /// Adds or updates gratuities to the order based on the threshold
         /// </summary>
         /// <param name="order">The Order to add gratuity to</param>
-        private void AddUpdateGratuities(Order order, long theItemIndex)
+        private void AddUpdateGratuities(Order order, long theItemIndex = 0)
         {
-            if (order.Status == OrderStatus.CheckRecalling)
+            if (order.Status == OrderStatus.Recalling)
                 throw new ArgumentException("Order statis is recalling.");
 
             // Zero out the gratuity and servicecharge amounts
@@ -536,9 +536,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     foreach (Revenue revenue in order.Revenues)
                         revCatIds.Add(revenue.Id);
                 }
-                else if (ctGratRevCode.RevenueCategoryCode == CheckTypeGratuityRevenueCodeType.SpecificChoice)
+                else if (ctGratRevCode.RevenueCategoryCode == CheckTypeGratuityRevenueCodeType.Selected)
                 {
-                    IEnumerable<int> revCategoryIds = _configurationProvider.GetCheckTypeGratuityRevenues(_terminalAttributes).Where(r => r.CheckTypeId == order.CheckTypeId && r.GratuityId == ctGratRevCode.GratuityId).Select((CheckTypeGratuityRevenue r) => r.RevenueCategoryId);
+                    IEnumerable<int> revCategoryIds = _configurationProvider.GetCheckTypeGratuityRevenues(_terminalAttributes).Where(r => r.CheckTypeId == order.CheckTypeId && r.GratuityId == ctGratRevCode.GratuityId).Select((CheckTypeGratuityRevenue r) => (int)r.RevenueCategoryId);
 
                     revCatIds.AddRange(revCategoryIds);
                 }
@@ -605,7 +605,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     {
                         gratuity.BasisDiscountAmount = 0;
                         gratuity.Amount = 0;
-                        SetSeatRawData(0, (int)OrderSubtotalType.Gratuity, 0, 0, 0);
+                        SetSeatRawData(0, (int)eSeatDataAttributes.nSeatAttrGratDscAmt, 0, 0, 0);
                     }
                     else // Subtotal
                     {
@@ -663,7 +663,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             gratuity.Amount *= isRefund;
                         }
 
-                        SetSeatRawData(0, (int)OrderSubtotalType.Gratuity, gratuity.Amount, 0, 0);
+                        SetSeatRawData(0, (int)eSeatDataAttributes.nSeatAttrGratDscAmt, gratuity.Amount, 0, 0);
                     } // Check if the Gratuity has been removed from the order
 
                     gratuity.AllocateType = (GratuityAllocationType)gratuityCfg.AllocateType;

@@ -151,7 +151,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 CashierId = employeeId,
                 OpenTerminalId = _terminalAttributes.TerminalId,
                 UniqueId = Guid.NewGuid(),
-                Status = OrderStatus.Opened,
+                Status = OrderStatus.Open,
                 CashierName = employeePOSName,
                 OrderNumber = nOrderNumber,
                 SequenceOrderId = nOrderNumber,
@@ -159,8 +159,8 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             };
             
             // The opening employee is recorded as both server and cashier and is added as a
-            // clocked-in server.
-            order.Servers.Add(new Server(employeeId, employeePOSName, SchedulerTransaction.ServerTransactionType.ClockIn));
+            // server with no net revenue yet.
+            order.Servers.Add(new Server(employeeId, employeePOSName, 0));
 
             return order;
         }
@@ -224,7 +224,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             }
         }
 
-        private long TotalDiscAmt(Order order, int discountId, bool bInclVoids, bool bTIFlag)
+        private long TotalDiscAmt(Order order, int discountId, bool bInclVoids = false, bool bTIFlag = false)
         {
             // Always returns 0 when MandarinVat is on.
             if (MandarinVat())

@@ -7,6 +7,7 @@ using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
+using Gratuity = DalveRio.Pos.Terminal.Transactions.Financial.Gratuity;
 
 namespace DalveRio.Pos.Terminal.OrderLogic
 {
@@ -389,7 +390,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 						iEligPayments += payment.PaymentAmount;
 					// Change and breakage are only collected when ReduceDefAccruals is on. Change
 					// takes precedence when a payment has both.
-					if (!CFG_GetTermOptFlag(TermOptTypes.ReduceDefAccruals))
+					if (!CFG_GetTermOptFlag(TerminalOptionValue.ReduceDefAccruals))
 						continue; // loyalty MAR allows for Tier Point breakage deduction... get the amounts for later
 
 					if (payment.ChangeAmount != 0)
@@ -399,7 +400,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 				}
 
 				// if breakage is earned ensure it is not greater than the totla payment amount after change amount is removed.
-				if (CFG_GetTermOptFlag(TermOptTypes.ReduceDefAccruals))
+				if (CFG_GetTermOptFlag(TerminalOptionValue.ReduceDefAccruals))
 				{
 					
 					// Each deduction is only made when it leaves the total at zero or above, so
@@ -525,7 +526,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 				throw new ConfigurationNotFoundException(OrderCalculator.CHECK_SUBTOT_TYPE_PRIMARY_VAT, id, "Item");
 
 			if(item.IsItemNotActive)
-				throw new InvalidCheckOrderOperation(OrderErrorCodes.ItemNot86ed, string.Format("{0} is 86ed.", item.ItemName));
+				throw new InvalidCheckOrderOperation(OrderErrorCodes.ItemIs86Eed, string.Format("{0} is 86ed.", item.ItemName));
 
 			return item;
 		}

@@ -18,17 +18,17 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // Without multi-discount support, a second discount is refused unless option 11 is set. This
       // runs before anything else, so it wins over every later error.
       if (!order.IsMultiDiscountSupport && !this.CFG_GetTermOptFlag(11) && this.DiscountExists(order.Items))
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckMultipleDiscountsNotAllowed, "Multiple discounts not allowed based on terminal options 347 & 11");
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountOneOnly, "Multiple discounts not allowed based on terminal options 347 & 11");
       // With multi-discount support or option 345, a check-total discount is checked against
       // revenue groups rather than against the items, which lets it apply to a check that has no
       // items yet.
       bool applyToCheckTotal = (order.IsMultiDiscountSupport || this.CFG_GetTermOptFlag(345)) && cfgDisc.ApplyToTotal;
       if (order.Items.Count <= 0 && !applyToCheckTotal)
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckCannotApplyDiscount, string.Format("Need menu items OR terminal option 345 for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoMenuItems, string.Format("Need menu items OR terminal option 345 for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
       int centerId = order.ProfitCenterId;
       int profitCenterGroupId = cfgDisc.ProfitCenterGroupId;
       if (!ConfigurationHelper.IsProfitCenterAllowedInGroup(this._terminalAttributes, this._configurationProvider, centerId, profitCenterGroupId))
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.CheckDiscountInvalidProfitCenter, string.Format("Discount [{0} - {1}] not allowed in this profit center", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountInvalidProfitCenter, string.Format("Discount [{0} - {1}] not allowed in this profit center", (object) cfgDisc.Id, (object) cfgDisc.Name));
       if (order.IsMultiDiscountSupport)
       {
         if (cfgDisc.ApplyToTotal)
@@ -50,7 +50,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           // At most 8 check-level discounts are allowed, so the 8th existing one blocks a 9th.
           // Only existing discounts configured as ApplyToTotal count toward this limit.
           if (checkDiscountCount >= 8)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountInvalidCombination, string.Format("Exceeding {0} discounts", (object) 8));
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, string.Format("Exceeding {0} discounts", (object) 8));
           // Exclusivity only matters when another check discount already exists. An exclusive
           // discount is accepted as the first one on the check.
           if (checkDiscountCount > 0)
@@ -58,7 +58,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             if (cfgDisc.IsExclusive)
               throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountCannotApplyExclusive, string.Format("Cannot add exclusive discount [{0} - {1}] when check already has discounts", (object) cfgDisc.Id, (object) cfgDisc.Name));
             if (hasExclusiveDiscount)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountExclusiveAlreadyExists, "Check already has an exclusive discount");
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountAlreadyExclusive, "Check already has an exclusive discount");
           }
         }
         else if (itemToDiscount.PriceNet - itemToDiscount.DiscountAmount == 0)
@@ -66,19 +66,19 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           // An item whose net price has been fully offset by item discounts can still take another
           // discount only if a non-zero check-level amount is recorded on it.
           if (itemToDiscount.CheckLevelDiscountAmounts.FirstOrDefault<ItemDiscountData>((Func<ItemDiscountData, bool>) (d => d.Amount != 0)) == null)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountCannotApplyOnZeroedItem, string.Format("Cannot apply discount [{0} - {1}] when effect item price is zero.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemPriceZero, string.Format("Cannot apply discount [{0} - {1}] when effect item price is zero.", (object) cfgDisc.Id, (object) cfgDisc.Name));
           if (itemToDiscount.ItemLevelDiscountAmounts.Count >= 8)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountInvalidCombination, "Maximum item level discounts have been applied.");
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, "Maximum item level discounts have been applied.");
           if (itemToDiscount.ItemLevelDiscountAmounts.Count > 0)
           {
             if (cfgDisc.IsExclusive)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.ItemDiscountCannotApplyExclusive, string.Format("Cannot add an exclusive discount [{0} - {1}] to an item with discounts.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemCannotAddExclusive, string.Format("Cannot add an exclusive discount [{0} - {1}] to an item with discounts.", (object) cfgDisc.Id, (object) cfgDisc.Name));
             // Only the first item-level discount is checked for exclusivity. This holds because an
             // exclusive discount can only be added to an item that has no item discounts.
             ItemDiscountData discount = itemToDiscount.ItemLevelDiscountAmounts[0];
             DalveRio.Pos.Terminal.Configuration.Discount exitDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>((Func<DalveRio.Pos.Terminal.Configuration.Discount, bool>) (d => d.Id == discount.DiscountId));
             if (exitDisc.IsExclusive)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountAlreadyExclusiveExists, string.Format("The discount [{0} - {1}] cannot be applied to the item because an exclusive discount has already been applied to the item.", (object) exitDisc.Id, (object) exitDisc.Name));
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemAlreadyHasExclusive, string.Format("The discount [{0} - {1}] cannot be applied to the item because an exclusive discount has already been applied to the item.", (object) exitDisc.Id, (object) exitDisc.Name));
           }
         }
       }
@@ -91,7 +91,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         else
           all = (IList<RevenueGroup>) cfgDisc.RevenueGroupsAllowed;
         if (all.Count == 0)
-          throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoApplicableRevenueGroups, string.Format("No applicable revenue groups for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
+          throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoRevGroups, string.Format("No applicable revenue groups for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
         // In single-discount mode, a check discount is refused only when every one of its revenue
         // groups is already held by some existing check discount. Example: if it allows groups A
         // and B and an existing discount holds A, group B remains and the discount is allowed.
@@ -188,7 +188,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       int employeeId,
       decimal openAmount,
       string szExtraText,
-      LOYALTY_TENDER_DATA pLoyaltyData)
+      LOYALTY_TENDER_DATA pLoyaltyData = null)
     {
       this.InitializeOrderCalculationSettings(order);
       // Validation runs with bRemoveDisc set, so when multi-discount support is off and the same
@@ -482,7 +482,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // AssignItemToOrder then overwrites the level with the order's level.
       orderItem.PriceLevel = 1;
       orderItem.Quantity = quantity;
-      orderItem.Price = (long) price;
+      orderItem.Price = (int) price;
       this.AssignItemToOrder(order, cfgItem, orderItem, modifiers, instructions, employeeId, profitCenterId, mealPeriodId);
       return orderItem;
     }

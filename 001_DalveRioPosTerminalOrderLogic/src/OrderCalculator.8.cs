@@ -218,7 +218,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 if (itemArrayIndex > order.Items.Count - 1)
                 {
                     throw new InvalidCheckOrderOperation(
-                        OrderErrorCodes.ItemArrayIndexOutOfBounds,
+                        OrderErrorCodes.OrderArrayBounds,
                         "Item array index is out of bounds.");
                 }
                 // The item index is validated first, because this line indexes into order.Items
@@ -226,7 +226,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 if (discArrayIndex > order.Items[itemArrayIndex].Discounts.Count - 1)
                 {
                     throw new InvalidCheckOrderOperation(
-                        OrderErrorCodes.ItemArrayIndexOutOfBounds,
+                        OrderErrorCodes.OrderArrayBounds,
                         "Item level discount array index is out of bounds.");
                 }
 
@@ -428,9 +428,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             {
                 // Earnable flag is also set if any item exists configured as earn eligible
                 if (iEarnCount > 0)
-                    bValue |= (byte)GratuityAmountType.EarnableAndNonEarnable;
+                    bValue |= (byte)NONEARN_PARTIAL;
                 else
-                    bValue |= (byte)GratuityAmountType.Nonearnable;
+                    bValue |= (byte)NONEARN_ALL;
             }
 
             // Set NODIVERS flag if any item exists not configured as redeem eligible
@@ -438,9 +438,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             {
                 // Redeemable flag is also set if any item exists configured as redeem eligible
                 if (iRedeemCount > 0)
-                    bValue |= (byte)GratuityAmountType.RedeemableAndNonRedeemable;
+                    bValue |= (byte)NOREDEEM_PARTIAL;
                 else
-                    bValue |= (byte)GratuityAmountType.NonRedeemable;
+                    bValue |= (byte)NONREDEEM_ALL;
             }
             return bValue;
         }
@@ -700,7 +700,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
             if (_configurationProvider.GetTerminalOption(
                 _terminalAttributes,
-                TerminalOptionID.ClearPrintAtTimeOfVoid))
+                TerminalOptionValue.ClearPrintAtTimeOfVoid))
             {
                 orderItem.KitchenPrintState = KitchenPrintState.NA;
                 orderItem.KitchenVideoState = KitchenPrintState.NA;
@@ -726,7 +726,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             InitializeOrderCalculationSettings(order);
 
             // Removing dangling check discounts
-            if (!order.IsMultiDiscountSupport && !CFG_GetTermOptFlag(TerminalOptionID.AllowVoidBeforeTransferServer))
+            if (!order.IsMultiDiscountSupport && !CFG_GetTermOptFlag(TerminalOptionValue.AllowVoidBeforeTransferServer))
             {
                 // Runs only after recalculation. It is skipped when the order supports multiple
                 // discounts or when the void-before-transfer option is on.

@@ -7,6 +7,7 @@ using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 using DalveRio.Pos.Utilities;
 using Tax = DalveRio.Pos.Terminal.Transactions.Financial.Tax;
+using Gratuity = DalveRio.Pos.Terminal.Transactions.Financial.Gratuity;
 
 
 namespace DalveRio.Pos.Terminal.OrderLogic
@@ -217,10 +218,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     List<EntityTaxData> entityTaxes = new List<EntityTaxData>(order.Items.Count + 2);
                     order.Items.ForEach(i =>
                     {
-                        bool itemTaxFound = i.Taxes.Any(t => t.Id == tax.Id);
+                        bool itemTaxFound = i.Taxes.Any(t => t.TaxId == tax.Id);
                         if (!i.IsVoid && itemTaxFound)
                         {
-                            EntityTaxData entityTaxData = i.Taxes.First(t => t.Id == tax.Id);
+                            EntityTaxData entityTaxData = i.Taxes.First(t => t.TaxId == tax.Id);
                             if (entityTaxData != null)
                             {
                                 entityTaxes.Add(entityTaxData);
@@ -229,10 +230,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     });
                     order.ServiceCharges.ForEach(sc =>
                     {
-                        bool scTaxFound = sc.Taxes.Any(t => t.Id == tax.Id);
-                        if (!sc.IsVoid && scTaxFound)
+                        bool scTaxFound = sc.Taxes.Any(t => t.TaxId == tax.Id);
+                        if (!sc.IsRemoved && scTaxFound)
                         {
-                            EntityTaxData entityTaxData = sc.Taxes.First(t => t.Id == tax.Id);
+                            EntityTaxData entityTaxData = sc.Taxes.First(t => t.TaxId == tax.Id);
                             if (entityTaxData != null)
                             {
                                 entityTaxes.Add(entityTaxData);
@@ -241,10 +242,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     });
                     order.Gratuities.ForEach(g =>
                     {
-                        bool gratFound = g.Taxes.Any(t => t.Id == tax.Id);
-                        if (!g.IsVoid && gratFound)
+                        bool gratFound = g.Taxes.Any(t => t.TaxId == tax.Id);
+                        if (!g.IsRemoved && gratFound)
                         {
-                            EntityTaxData entityTaxData = g.Taxes.First(t => t.Id == tax.Id);
+                            EntityTaxData entityTaxData = g.Taxes.First(t => t.TaxId == tax.Id);
                             if (entityTaxData != null)
                             {
                                 entityTaxes.Add(entityTaxData);

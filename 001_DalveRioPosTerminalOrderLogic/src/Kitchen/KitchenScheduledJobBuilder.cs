@@ -4,6 +4,7 @@ using System.Linq;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 using DalveRio.Pos.Terminal.Transactions.Kitchen;
+using OrderDeliveryInfo = DalveRio.Pos.Terminal.Transactions.Kitchen.OrderDeliveryInfo;
 using DalveRio.Pos.Utilities;
 
 namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
@@ -35,7 +36,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
             // Option 152 turns on kitchen printer jobs.
             return _configurationProvider.GetTerminalOption(
                 terminalAttributes,
-                (int)TerminalOptions.SendOrdersToKitchenPrinters); // 152
+                (int)TerminalOptionValue.SendOrdersToKitchenPrinters); // 152
         }
 
 
@@ -49,7 +50,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
             // Despite its name, option 147 is what enables the video schedule here.
             return _configurationProvider.GetTerminalOption(
                 terminalAttributes,
-                (int)TerminalOptions.DoNotSendToVideo); // 147
+                (int)TerminalOptionValue.DoNotSendToVideo); // 147
         }
 
 
@@ -146,7 +147,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
             {
                 printSchedule.IsRunNow = true;
                 printSchedule.Retry = _configurationProvider.GetTerminalOption(terminalAttributes,
-                    (int)TerminalOptions.RetryFailedPrints);
+                    (int)TerminalOptionValue.RetryFailedPrints);
 
                 var printData = new PrintData();
                 printSchedule.Data = printData;
@@ -189,7 +190,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                 videoSchedule.IsRunNow = true;
                 // Video retry follows the same option as print retry.
                 videoSchedule.Retry = _configurationProvider
-                    .GetTerminalOption(terminalAttributes, (Int32)TerminalOptions.RetryFailedPrints);
+                    .GetTerminalOption(terminalAttributes, (Int32)TerminalOptionValue.RetryFailedPrints);
 
                 VideoData videoData = new VideoData();
                 videoSchedule.Data = videoData;
@@ -205,9 +206,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                 videoData.ProfitCenterId = order.ProfitCenterId;
                 // Refund orders are sent as not new.
                 videoData.IsNew = !order.IsRefund;
-                videoData.IsClosed = order.Status == OrderStatus.ORDER_STATUS_CLOSED;
+                videoData.IsClosed = order.Status == OrderStatus.Closed;
                 videoData.IsVoided = order.IsVoid;
-                videoData.IsCheckVoided = order.Status == OrderStatus.ORDER_STATUS_VOIDED;
+                videoData.IsCheckVoided = order.Status == OrderStatus.Void;
                 videoData.IsTraining = order.IsTrainingMode;
                 videoData.IsKioskRegRequest = false;
                 videoData.Packages = new List<VideoPackage>(0);
@@ -278,7 +279,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                     {
                         // The item is in a package so print the start package item first.
                         var startPackageItem = new PrintItem(
-                            KpItemType.KP_ITEM_TYPE_START_PACKAGE,
+                            KpItemType.Package,
                             orderItem.Package.Id,
                             itemCfg.KitchenPrinterLabel
                         )
@@ -300,7 +301,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
 
                     // Add the item to the printSchedule
                     var printItem = new PrintItem(
-                        KpItemType.KP_ITEM_TYPE_MENU_ITEM,
+                        KpItemType.Item,
                         orderItem.Id,
                         itemCfg.KitchenPrinterLabel
                     )
@@ -345,7 +346,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                     {
                         // Add the modifier to the printSchedule
                         var printModItem = new PrintItem(
-                            KpItemType.KP_ITEM_TYPE_MODIFIER,
+                            KpItemType.Modifier,
                             modifier.Id,
                             modCfg.KitchentPrinterText
                         )
@@ -373,7 +374,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
 
                     // Add the detail
                     videoModDetail = new VideoItemDetail(
-                        VideoItemDetailType.VideoItemDetailTypeModifier,
+                        VideoItemDetailType.Modifier,
                         modifier.Id,
                         modCfg.KitchenVideoText)
                     {
@@ -395,7 +396,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                     {
                         // Add the item to the carousel ticket
                         var printSIItem = new PrintItem(
-                            KpItemType.KP_ITEM_TYPE_SPECIAL_INSTRUCTION,
+                            KpItemType.SpecialInstruction,
                             specialInstruction.Id,
                             specialInstruction.Text
                         )
@@ -414,7 +415,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                         continue;
 
                     videoModDetail = new VideoItemDetail(
-                        VideoItemDetailType.VideoItemDetailTypeSpecialInstruction,
+                        VideoItemDetailType.SpecialInstruction,
                         specialInstruction.Id,
                         specialInstruction.Text)
                     {
@@ -439,7 +440,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
         {
            return _configurationProvider.GetTerminalOption(
                 terminalAttributes,
-                (int)TerminalOptions.UseDetailedWeightUnits) /* Use detailed weight units. */
+                (int)TerminalOptionValue.UseDetailedWeightUnits) /* Use detailed weight units. */
                 ? orderItem.CalculateWeight().ToString("F3")
                 : orderItem.CalculateWeight().ToString("F2");
         }

@@ -12,6 +12,7 @@ namespace DalveRio.Pos.Terminal.Configuration
         public short CheckTypeId { get; set; }
         public short GratuityId { get; set; }
         public short TaxId { get; set; }
+        public bool IsSalesTaxBasisFromGrat { get; set; }
         #endregion
     }
 }

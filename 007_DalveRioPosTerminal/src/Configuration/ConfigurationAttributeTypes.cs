@@ -7,5 +7,8 @@ namespace DalveRio.Pos.Terminal.Configuration
     public static class ConfigurationAttributeTypes
     {
         public const int MealPeriod = 16;
+        public const int Item = 19;
+        public const int Tender = 33;
+        public const int Discount = 58;
     }
 }

@@ -12,6 +12,8 @@ namespace DalveRio.Pos.Terminal.Configuration
         /// Each member name carries the option number, so a lookup reads as the option; the numeric
         /// value is what is stored, and it does not always match the number in the name.
         /// </summary>
+        DoNotSendToVideo = 147,
+        SendOrdersToKitchenPrinters = 152,
         TO_185_Calc_Tax_On_Gross_Subtot = 185,
         TO_191_Tax_On_Gratuity = 191,
         TO_192_Tax_On_ServiceCharge = 192,
@@ -35,6 +37,31 @@ namespace DalveRio.Pos.Terminal.Configuration
         TO_1313_OrderApiIcdUse_Warn = 1313,
         TO_1314_IcdUseTrackedGroupTo86 = 1314,
         TO_1494_PrintOnlineClosedOrder = 1494,
+        _1220_SVCCG_PAYABLE_API = 1220,
+        /// <summary>
+        /// Options that 001 reads whose numbers are not known here take the free block from 1900.
+        /// </summary>
+        GratuityCalcContrarySubtotal = 1900,
+        ServiceChargeCalcContrarySubtotal = 1901,
+        GratuityCalcIncludeDiscount = 1902,
+        ICDProcessLvl1 = 1903,
+        ICDDisableLvl2x9 = 1904,
+        OrderReceiptSupportQuickPayTerminal = 1905,
+        OrderReceiptShowTableBeforeServer = 1906,
+        OrderReceiptPrintBarCodeOrderOpen = 1907,
+        OrderReceiptPrintBarCodeOrderClose = 1908,
+        OrdLargePrnOrdN = 1909,
+        TerminalShowEmployeeId = 1910,
+        TerminalUseMultipleReceiptLanguages = 1911,
+        TerminalEnableReceiptPrintingDiscountCustomData = 1912,
+        RetryFailedPrints = 1913,
+        UseDetailedWeightUnits = 1914,
+        FutureIntegration_DCOLumbusLoyalty = 1915,
+        HotelCompTaxExempt = 1916,
+        PensionerCompTaxExempt = 1917,
+        ClearPrintAtTimeOfVoid = 1918,
+        AllowVoidBeforeTransferServer = 1919,
+        ReduceDefAccruals = 1920,
     }
 
     /// <summary>

@@ -34,6 +34,18 @@ namespace DalveRio.Pos.Terminal.Transactions
         OrderMaxExceeded = 148,
         OrderArrayBounds = 149,
         OrderContainsPreAuths = 152,
+        CheckLevelDiscountMisuse = 153,
+        MenuItemOutsideListBounds = 154,
+        DiscountCannotApplyExclusive = 156,
+        DiscountMatchNotFound = 157,
+        DiscountConfigurationNotFound = 158,
+        NotSupportedFunctionality = 159,
+        NumberExceedsMaximumAcceptedAmount = 160,
+        TotalOutOfBounds = 161,
+        IncorrectOrderOpenTipAmount = 162,
+        ItemNonWeightedException = 163,
+        InvalidItemTareWeight = 164,
+        VatRateNotFoundForItem = 165,
         Item86Error = 166,
         /// <summary>
         /// Highest code in the enum.

@@ -21,9 +21,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
         /// </summary>
         void WriteRcptData(
             string data,
-            Justification iJustify,
-            int iLeadLineFeeds,
-            int iTrailLineFeeds,
+            Justification iJustify = Justification.Left,
+            int iLeadLineFeeds = 0,
+            int iTrailLineFeeds = 1,
             int iCheckStatus = 0 /*NO_CHECK_STATUS*/);
 
         void AppendLine();

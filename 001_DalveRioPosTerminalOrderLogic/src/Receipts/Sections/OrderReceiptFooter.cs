@@ -28,13 +28,13 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
                 // Starts a fresh line so the break is not joined to whatever the previous section
                 // left unfinished.
                 Receipt.AppendLine();
-                WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Centered, 0, 1);
+                WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Center, 0, 1);
                 // Fills a 33 column row with terminal and cashier on the left and close date and
                 // time on the right, for example "T4 C12" against the date and time.
                 AddRowWith2ItemsLeftAndRight(string.Format("T{0} C{1}", Order.ClosedTerminalId, Order.CashierId),
                                              string.Format("{0} {1:HH:mm}", Order.ClosedDateTime.ToShortDateString(), Order.ClosedDateTime), 1);
 
-                WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Centered, 0, 1);
+                WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Center, 0, 1);
             }
         }
     }

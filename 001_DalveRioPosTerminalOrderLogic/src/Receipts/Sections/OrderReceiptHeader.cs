@@ -29,15 +29,15 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
                 // one printing the receipt.
                 var quickPayTerminal = ConfigurationProvider.GetTerminalById(TerminalAttributes, Order.ClosedTerminalId);
                 if (quickPayTerminal != null && quickPayTerminal.IsQuickPayTerminal)
-                    WriteRcptData(string.Format("{0}", IntlText.GetText(IntlTextValue.ORDER_RCPT_QUICK_PAY_RECEIPT, Language)), Justification.Centered, 0, 1);
+                    WriteRcptData(string.Format("{0}", IntlText.GetText(IntlTextValue.ORDER_RCPT_QUICK_PAY_RECEIPT, Language)), Justification.Center, 0, 1);
             }
 
             // The Profit Center section is table driven, create the sections
-            WriteRcptData(Order.ProfitCenter.HeaderLine1, Justification.Centered, 0, 1);
-            WriteRcptData(Order.ProfitCenter.HeaderLine2, Justification.Centered, 0, 1);
-            WriteRcptData(Order.ProfitCenter.HeaderLine3, Justification.Centered, 0, 1);
-            WriteRcptData(Order.ProfitCenter.HeaderLine4, Justification.Centered, 0, 1);
-            WriteRcptData(Order.ProfitCenter.HeaderLine5, Justification.Centered, 0, 1);
+            WriteRcptData(Order.ProfitCenter.HeaderLine1, Justification.Center, 0, 1);
+            WriteRcptData(Order.ProfitCenter.HeaderLine2, Justification.Center, 0, 1);
+            WriteRcptData(Order.ProfitCenter.HeaderLine3, Justification.Center, 0, 1);
+            WriteRcptData(Order.ProfitCenter.HeaderLine4, Justification.Center, 0, 1);
+            WriteRcptData(Order.ProfitCenter.HeaderLine5, Justification.Center, 0, 1);
 
             string server = null;
             // The team number replaces the server name only when employee ids are not shown on the
@@ -71,9 +71,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             }
 
             AddOpenDateTimeRow(Order);
-            WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Centered, 0, 1);
+            WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Center, 0, 1);
             if (!string.IsNullOrEmpty(Order.ProfitCenter.Name))
-                WriteRcptData(Order.ProfitCenter.Name, Justification.Centered, 0, 1);
+                WriteRcptData(Order.ProfitCenter.Name, Justification.Center, 0, 1);
 
             //swap server and table if in quick service mode
             var orderLabel = IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_NO, Language);
@@ -174,11 +174,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             if (ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.OrdLargePrnOrdN))
             {
                 line = string.Format("**  {0} {1}  **", IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_TEXT_FOR_BIG_PRINT, Language), Order.OrderNumber);
-                WriteRcptData(line, Justification.Centered, 1, 1);
+                WriteRcptData(line, Justification.Center, 1, 1);
             }
 
 
-            WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Centered, 0, 1);
+            WriteRcptData(IntlText.GetText(IntlTextValue.ORDER_RCPT_ORDER_SECTION_BREAK, Language), Justification.Center, 0, 1);
         }
     }
 }

@@ -193,7 +193,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
         /// Writes one field with optional line feeds on each side; null data writes nothing, not
         /// even the line feeds.
         /// </summary>
-        public void WriteRcptData(string data, Justification iJustify, int iLeadLineFeeds, int iTrailLineFeeds, int iCheckStatus = 0)
+        public void WriteRcptData(string data, Justification iJustify = Justification.Left, int iLeadLineFeeds = 0, int iTrailLineFeeds = 1, int iCheckStatus = 0)
         {
             if (data == null)
                 return;
@@ -229,7 +229,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             {
                 Receipt.AppendFormat("{0,33}", data);
             }
-            else if (iJustify == Justification.Centered && iStringLen <= 31)
+            else if (iJustify == Justification.Center && iStringLen <= 31)
             {
                 Receipt.AppendFormat("{0,-33}",
                     string.Format("{0," + ((33 + data.Length) / 2) + "}", data));

@@ -41,7 +41,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             {
                 switch (payment.PaymentType)
                 {
-                    case TenderClass.GiftCards:
+                    case TenderClass.GiftCard:
                         AddRowWith2ItemsLeftAndRight(payment.Name, MoneyTools.ToMoney(payment.PaymentAmount, TerminalAttributes.CurrencyDivisor), 1);
 
                         if (!string.IsNullOrEmpty(payment.GiftCardData.MaskedCardNumber))
@@ -51,7 +51,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
                         Receipt.AppendLine($" Remaining Balance: {MoneyTools.ToMoney(payment.RemainingBalance, TerminalAttributes.CurrencyDivisor)}");
                         break;
 
-                    case TenderClass.Resort:
+                    case TenderClass.ResortCard:
                         AddRowWith2ItemsLeftAndRight(payment.Name, MoneyTools.ToMoney(payment.PaymentAmount, TerminalAttributes.CurrencyDivisor), 1);
                         Receipt.AppendLine($"  ID: {payment.ResortCardData.CustomerId.Mask(MaskType.Id)}");
                         Receipt.AppendLine($"  Ref #: {payment.ResortCardData.TransactionId}");
@@ -59,7 +59,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
                         Receipt.AppendLine();
                         break;
 
-                    case TenderClass.Other:
+                    case TenderClass.Room:
                         AddRowWith2ItemsLeftAndRight(payment.Name, MoneyTools.ToMoney(payment.PaymentAmount, TerminalAttributes.CurrencyDivisor), 1);
                         Receipt.AppendLine($"  {payment.RoomNumber} {payment.AccountName}");
                         break;

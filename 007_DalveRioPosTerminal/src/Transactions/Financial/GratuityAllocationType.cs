@@ -27,6 +27,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         /// <summary>
         /// House gratuity.
         /// </summary>
-        House = 3
+        House = 3,
+        Clearing = 4
     }
 }

@@ -19,6 +19,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 
         Pending = (byte) 10,
 
-        DoNotPrintOrCombo = (byte) 11
+        DoNotPrintOrCombo = (byte) 11,
+        NA = (byte) 12,
+        NewCanceled = (byte) 13
     }
 }

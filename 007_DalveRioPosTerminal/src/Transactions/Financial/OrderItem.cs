@@ -470,6 +470,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         }
 
         public bool IsWeightedItem { get; set; }
+        public bool IsSale { get; set; }
 
         public bool IsMaxItemPrice { get; set; }
 
