@@ -192,7 +192,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         {
             if (iIdOrIndex > rules.Count)
                 return 0;
-            _discountRule = rules[iIdOrIndex];
+            _discountRule = rules[iIdOrIndex - 1];
             return _discountRule.RuleId;
         }
 
@@ -220,7 +220,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         if(iIdOrIndex>discounts.Count)
           return 0;
-        _discount = discounts[iIdOrIndex];
+        _discount = discounts[iIdOrIndex - 1];
         return _discount.Id;
       }
 
@@ -254,7 +254,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         if(iIdOrIndex > discountRuleConstraints.Count )
           return 0;
-        _ruleConstraint = discountRuleConstraints[iIdOrIndex];
+        _ruleConstraint = discountRuleConstraints[iIdOrIndex - 1];
         // Records where the constraint scans in the match methods should start.
         _currIndex = iIdOrIndex - 1;
         return _ruleConstraint.RuleId;

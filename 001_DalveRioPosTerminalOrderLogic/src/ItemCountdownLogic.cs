@@ -252,7 +252,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
       if (adjustments.Count > 0)
       {
-        var ret = await ItemCountdownProvider.AdjustQuantityOnHandAsync(galleyId, groupId, adjustments, isGalleyMode);
+        var ret = await ItemCountdownProvider.AdjustQuantityAfterTenderAsync(galleyId, groupId, adjustments, isGalleyMode);
         await IterateItemsAnd86Async(order.ProfitCenterId, ret);
       }
     }

@@ -544,7 +544,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             if (tender.IsAutoRemoveTax)
             {
                 result.HasReduction = true;
-                result.Remaining = Calculator.GetSubtotAmount(this._order, tender.Id, 18);
+                result.Remaining = Calculator.GetSubtotAmount(this._order, 18, tender.Id);
             }
 
             if (result.HasReduction)

@@ -490,6 +490,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 case 106:
                     return order.SubtotalRoundAmount;
 
+                case (int)SubtotalsList.POINT_REDEMPTIONS:
+                    return order.Payments.Where(p => CFG_GetTenderVerifyCodeId(p.TenderId) == TENDER_VC_CASINO_POINTS).Sum(p => (long)p.PaymentAmount);
+
                 default:
                     // Any type that does not match a case above throws instead of returning 0.
                     throw new InvalidOperationException("Requested check subtotal type is not valid.");

@@ -533,7 +533,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             {
                 Configuration.Tax configTax = _configurationProvider.Taxes(_terminalAttributes).First(t => t.Id == tax.Id);
 
-                if (configTax.TaxCategoryId == PRIMARY_TAX_CAT_ID)
+                if (configTax.TaxCategoryId != PRIMARY_TAX_CAT_ID)
                 {
                     amm += tax.TaxAmount;
                 }

@@ -33,7 +33,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             long taxes = _orderCalculator.GetSubtotAmount(Order, 5);
             long gratuities = _orderCalculator.GetSubtotAmount(Order, 6);
             long serviceCharges = _orderCalculator.GetSubtotAmount(Order, 7);
-            long roundings = _orderCalculator.GetSubtotAmount(Order, 8);
+            long roundings = _orderCalculator.GetSubtotAmount(Order, 25);
             long totalAmount = _orderCalculator.GetSubtotAmount(Order, 1);
 
             WriteRcptData(IntlText.GetText(5032, Language), Justification.Center);
