@@ -75,6 +75,9 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             _reading = reading;
         }
 
+        /// <summary>The position after the last field read or written.</summary>
+        public int Position => _position;
+
         private long Number(long value, int size)
         {
             _bit = 8;
