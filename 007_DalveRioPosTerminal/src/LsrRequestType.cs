@@ -213,6 +213,7 @@ namespace DalveRio.Pos.Terminal
         CLOCKOUT = 43,
         GETCHKNBR = 44,
         SAVECHK = 45,
+        UpdateCheck = SAVECHK,
         RECALLOPEN = 46,
         RECALLOPENX = 47,
         LOCATECHECK = 544,

@@ -53,7 +53,7 @@ namespace DalveRio.Pos.ClientInstall
                 var versionCleanUpEnd = new Version("4.5.2.6467");
                 var versionCleanUpEndAfter = new Version("4.5.2.6496");
                 var versionCleanUpEndAfterAfter = new Version("4.5.3.60");
-                if (!(versionCleanUpStart.CompareTo(versionCleanUpEnd) < 0 && versionCleanUpStart.CompareTo(versionCleanUpEndAfter) > 0) || versionCleanUpStart.CompareTo(versionCleanUpEndAfterAfter) == 0)
+                if (!(versionCleanUpStart.CompareTo(versionCleanUpEnd) < 0 || versionCleanUpStart.CompareTo(versionCleanUpEndAfter) > 0) || versionCleanUpStart.CompareTo(versionCleanUpEndAfterAfter) == 0)
                 {
                     var oldId = WindowsEnvironmentTool.GetDeviceUniqueId();
                     Log.Info($"Removing old device ID [{oldId}] based on hardware UUID and calling API to remove duplicate device entry from backend.");
@@ -141,7 +141,7 @@ namespace DalveRio.Pos.ClientInstall
             request.ProfileId = profileId;
             request.OperatingSystemProductName = operatingSystemUtility.OperatingSystemProductName;
             request.OperatingSystemServicePack = Environment.OSVersion.ServicePack;
-            request.DeviceType = deviceType;
+            request.DeviceType = (SoftwareManagementInterfacesDto)deviceType;
             request.ProcessorChipName = WindowsEnvironmentTool.GetChipProcessName();
 
             var motherboardSerialNumber = WindowsEnvironmentTool.GetMotherBoardSerialNumber();

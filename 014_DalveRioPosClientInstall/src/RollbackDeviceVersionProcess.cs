@@ -129,7 +129,7 @@ namespace DalveRio.Pos.ClientInstall
             }
             else
             {
-                _tasks.Add(new InstallSetupManagerTask(killSetupManagerExe: false, _setupState.IsQuietMode, fromPatchedSetupManagerMSI: true, fromUpdateProcess));
+                _tasks.Add(new InstallSetupManagerTask(installBootstrapper: false, _setupState.IsQuietMode, suppressRestart: true, fromUpdateProcess));
             }
 
             //output a list of tasks to be performed

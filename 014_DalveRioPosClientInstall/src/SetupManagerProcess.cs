@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Microsoft.Win32;
 using log4net;
 using Newtonsoft.Json;
 using DalveRio.Pos.Client.DataAccess;
@@ -95,7 +96,7 @@ namespace DalveRio.Pos.ClientInstall
                 PrepareTaskForUIDisplay(unpackClientZipTask);
                 unpackClientZipTask.ProcessTask();
 
-                InstallSetupManagerTask installSetupManagerTask = new InstallSetupManagerTask(killSetupManagerExe: false, _setupState.IsQuietMode, fromPatchedSetupManagerMSI: true, !Environment.UserInteractive);
+                InstallSetupManagerTask installSetupManagerTask = new InstallSetupManagerTask(installBootstrapper: false, _setupState.IsQuietMode, suppressRestart: true, !Environment.UserInteractive);
                 PrepareTaskForUIDisplay(installSetupManagerTask);
                 installSetupManagerTask.ProcessTask();
 
@@ -166,7 +167,7 @@ namespace DalveRio.Pos.ClientInstall
             var dalveRioPath = _profileParser.GetValue("SETTINGS", "Win32Destination");
 
             Log.Info($"Setting DalveRioPath in registry to [{dalveRioPath}]");
-            _operatingSystemUtility.SetDalveRioRegistryKeyValue("DalveRioPath", dalveRioPath);
+            _operatingSystemUtility.SetDalveRioRegistryKeyValue("DalveRioPath", dalveRioPath, RegistryValueKind.String);
 
             bool isSqlRequired;
             if (_setupState.IsOffline)
@@ -219,7 +220,7 @@ namespace DalveRio.Pos.ClientInstall
             _tasks.Add(new UninstallObsoleteServicesTasks());
 
             if (_deviceType != ProfileType.GalleyDisplay)
-                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, preinstall: true)); 
+                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, unRegister: true)); 
 
             //copy install files needed for setup completion.
             _tasks.Add(new CopyInstallFilesTask(_operatingSystemUtility));
@@ -242,7 +243,7 @@ namespace DalveRio.Pos.ClientInstall
                 _profileParser.SaveToWindowsDirectory();
 
                 _tasks.Add(new pelreToPaySetupTask(_profileConfigurationClient, _profileParser));
-                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, preinstall: false)); 
+                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, unRegister: false)); 
             }
 
             //in the case of the POS Terminal, install terminal firewall rule.

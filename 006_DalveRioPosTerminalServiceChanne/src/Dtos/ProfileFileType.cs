@@ -227,6 +227,16 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
         /// No Access
         /// </summary>
         [Description("ServiceManagerProxy")]
-        ServiceManagerProxyIni = 505
+        ServiceManagerProxyIni = 505,
+
+        /// <summary>
+        /// A binary package of the profile (pay agent TGZ/PALPKG files)
+        /// </summary>
+        Binary = 508,
+
+        /// <summary>
+        /// The device install settings of the profile (setup wizard)
+        /// </summary>
+        GalaxyPosDeviceInstall = 509
     }
 }

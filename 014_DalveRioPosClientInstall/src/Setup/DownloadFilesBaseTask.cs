@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Xml.Serialization;
 using DalveRio.Pos.Utilities;
-using DalveRio.Pos.Utilities.Netowrking;
 using DalveRio.Pos.Utilities.Security;
 using DalveRio.TWS.ConnectManagement;
 

@@ -71,22 +71,22 @@ namespace DalveRio.Pos.ClientInstall.Setup
             else
             {
                 // 1. Profile.ini
-                DownloadFile(ProfileFileType.Profile, "profile.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.ProfileIni, "profile.ini", "C:\\Windows");
                 CallOnProgressChange();
                 // 2. Talronex.ini
-                DownloadFile(ProfileFileType.InfoGenConfiguration, "talronex.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.TalronexIni, "talronex.ini", "C:\\Windows");
                 CallOnProgressChange();
                 // 3. Pos2Pms.ini
-                DownloadFile(ProfileFileType.Pos2PmsConfiguration, "pos2pms.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.Pos2PmsIni, "pos2pms.ini", "C:\\Windows");
                 CallOnProgressChange();
                 // 4. PmsBinMap.ini
-                DownloadFile(ProfileFileType.PmsBinMap, "pmsbinmap.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.PmsBinMapIni, "pmsbinmap.ini", "C:\\Windows");
                 CallOnProgressChange();
                 // 4.5 FiscalConfig.ini
-                DownloadFile(ProfileFileType.FiscalConfig, "fiscalconfig.ini", dalveRioPosExePath);
+                DownloadFile(ProfileFileType.FiscalConfigIni, "fiscalconfig.ini", dalveRioPosExePath);
                 CallOnProgressChange();
                 // 5. ServiceManagerProxy.ini
-                DownloadFile(ProfileFileType.ServiceManager, "servicemanagerproxy.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.ServiceManagerProxyIni, "servicemanagerproxy.ini", "C:\\Windows");
                 CallOnProgressChange();
                 // 6. HOSTS
                 DownloadWinsowsHostsFile();
@@ -170,7 +170,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
 
             // Custom files keep their server name and are resolved inside POS_EXE; other types use
             // the CPF naming built from type and ids.
-            if (file.Type == ProfileFileType.CustomTerminalFile)
+            if (file.Type == ProfileFileType.CUSTOM)
             {
                 fileLocation = GetFilePathInFolder(Path.Combine(_dalveRioPath, "POS_EXE"), file.Name);
                 if (fileLocation == null)
@@ -231,7 +231,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
 
                 // Feeds the fresh profile bytes to the parser even when the disk write was skipped
                 // for read-only.
-                if (profileFileType == ProfileFileType.Profile)
+                if (profileFileType == ProfileFileType.ProfileIni)
                     _profileIniFileParser.Load(bytes);
             }
             catch (Exception ex)
@@ -265,7 +265,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
             Log.Info("Downloading Windows HOSTS file.");
             try
             {
-                var bytes = _profileConfigurationClient.GetProfileFile(_profileId, ProfileFileType.Hosts);
+                var bytes = _profileConfigurationClient.GetProfileFile(_profileId, ProfileFileType.WindowsHosts);
 
                 if (bytes == null)
                 {
@@ -318,7 +318,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
             // equals the stored time is skipped.
             foreach (var file in profileFiles.Where(f => f.LastUpdatedDateTime > lastConfigurationLoadTime))
             {
-                if (file.Type <= ProfileFileType.CustomTerminalFile) continue;
+                if (file.Type <= ProfileFileType.CUSTOM) continue;
                 if ((int)file.Type > 300) continue;
                 var bytes = _profileConfigurationClient.GetFile(file.Id);
                 var completePath = Path.Combine(_dalveRioPath, "POS_EXE", GetCpfTerminalFileName(file.Type, file.CheckTypeId, file.TenderId));
@@ -338,7 +338,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
             // plain clock time against LastUpdatedDateTime.
             foreach (var file in profileFiles.Where(f => f.LastUpdatedDateTime > lastConfigurationLoadTime.DateTime))
             {
-                if (file.Type != ProfileFileType.CustomTerminalFile) continue;
+                if (file.Type != ProfileFileType.CUSTOM) continue;
                 // Server-supplied names can hold "..\" or rooted paths; anything resolving outside
                 // POS_EXE returns null and is skipped.
                 var completePath = GetFilePathInFolder(Path.Combine(_dalveRioPath, "POS_EXE"), file.Name);
@@ -384,7 +384,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
             Log.Info("Dowloading Windows SERVICES file.");
             try
             {
-                var bytes = _profileConfigurationClient.GetProfileFile(_profileId, ProfileFileType.Services);
+                var bytes = _profileConfigurationClient.GetProfileFile(_profileId, ProfileFileType.WindowsServices);
 
                 if (bytes == null)
                 {
