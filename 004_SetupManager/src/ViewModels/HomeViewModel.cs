@@ -49,6 +49,11 @@ namespace SetupManager.ViewModels
 
         public ICommand RunSetupManagerCommand { get; }
 
+        /// <summary>
+        /// Runs the device setup with the pay agent update; offered while upgrades are allowed.
+        /// </summary>
+        public ICommand UpdatePayCommand { get; }
+
         public bool IsUpgradeAvailable
         {
             get
@@ -93,6 +98,7 @@ namespace SetupManager.ViewModels
 
             ChangeProfileCommand = CreateChangeProfileCommand();
             ChangeConnectionSettingsCommand = CreateChangeConnectionSettingsCommand();
+            UpdatePayCommand = CreateUpdateGalnolioPayCommand();
         }
 
         /// <summary>
