@@ -19,6 +19,7 @@ namespace DalveRio.Pos.ClientInstall
 
     public override void Run()
     {
+      _tasks.Clear();
       _tasks.Add(new StopAllRevelationServicesTask());
       _tasks.Add(new DeleteClientFilesTask(_connectManager));
 

@@ -173,16 +173,16 @@ namespace DalveRio.Pos.ClientInstall
       }
       else
       {
-        DeleteFile(Path.Combine(new [] { Path.Combine("C:\\Windows", "profile.ini") }));
-        DeleteFile(Path.Combine(new [] { Path.Combine("C:\\Windows", "talronex.ini") }));
-        DeleteFile(Path.Combine(new [] { Path.Combine("C:\\Windows", "pos2pms.ini") }));
-        DeleteFile(Path.Combine(new [] { Path.Combine("C:\\Windows", "pmsBinMap.ini") }));
-        DeleteFile(Path.Combine(new [] { Path.Combine("C:\\Windows", "FiscalConfig.ini") }));
+        DeleteFile(Path.Combine(new [] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "profile.ini") }));
+        DeleteFile(Path.Combine(new [] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "talronex.ini") }));
+        DeleteFile(Path.Combine(new [] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "pos2pms.ini") }));
+        DeleteFile(Path.Combine(new [] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "pmsBinMap.ini") }));
+        DeleteFile(Path.Combine(new [] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "FiscalConfig.ini") }));
       }
 
       // These files are deleted on every device type, including application servers.
-      DeleteFile(@"C:\WINDOWS\profiletemp.ini");
-      DeleteFile(@"C:\WINDOWS\ServiceManagerProxy.ini");
+      DeleteFile(Path.Combine(OperatingSystemUtility.WindowsDirectory, "profiletemp.ini"));
+      DeleteFile(Path.Combine(OperatingSystemUtility.WindowsDirectory, "ServiceManagerProxy.ini"));
       DeleteFile(Path.Combine(_igPath, @"Programs\PDSConfig.ini"));
       DeleteFile(Path.Combine(_igPath, @"Programs\APGDeviceInfo.ini"));
       DeleteFile(Path.Combine(_igPath,@"POS_DB","cmos.dat"));
@@ -200,7 +200,7 @@ namespace DalveRio.Pos.ClientInstall
       if (!OperatingSystemUtility.Instance.IsPosApplicatonServer)
       {
         Log.Info("Deleting machines HOSTS file.");
-        DeleteFile(@"C:\Windows\System32\drivers\etc\hosts");
+        DeleteFile(Path.Combine(OperatingSystemUtility.WindowsDirectory, "System32", "drivers", "etc", "hosts"));
       }
     }
 

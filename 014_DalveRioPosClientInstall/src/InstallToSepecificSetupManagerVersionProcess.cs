@@ -20,10 +20,12 @@ namespace DalveRio.Pos.ClientInstall
     {
       _version = version;
       _setupState = setupState;
+      SetupState = setupState;
     }
 
     public override void Run()
     {
+      _tasks.Clear();
       _tasks.Add(new DownloadClientZipTask(_version, _connectManager, OperatingSystemUtility.Instance));
       _tasks.Add(new UnpackClientZipTask(_version));
 

@@ -25,6 +25,7 @@ namespace DalveRio.Pos.ClientInstall
             base( profileConfigurationClient, connectManager, operatingSystemUtility )
         {
             _setupState = setupState;
+            SetupState = setupState;
             _profileParser = profileParser;
             int profileId = profileParser.ProfileId;
             _deviceType = profileParser.ProfileSetupType;
@@ -46,6 +47,8 @@ namespace DalveRio.Pos.ClientInstall
             //##################################################
             //Setup the unique key for the client upgrade file
             //##################################################
+
+            _tasks.Clear();
 
             //get the previous version to roll back to.
             string version = _connectManager.PreviousVersion;

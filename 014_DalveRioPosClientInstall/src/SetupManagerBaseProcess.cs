@@ -36,7 +36,12 @@ namespace DalveRio.Pos.ClientInstall
         /// </summary>
         public int TotalProgressBarLength { get; protected set; }
         
-        public bool RequiresReboot { get; protected set; }
+        public bool RequiresReboot { get => SetupState.RequiresReboot; protected set => SetupState.RequiresReboot = value; }
+
+        /// <summary>
+        /// The state that the process's tasks share; a task's reboot request shows in <see cref="RequiresReboot"/>.
+        /// </summary>
+        protected DeviceSetupState SetupState { get; set; } = new DeviceSetupState();
 
         public abstract void Run();
 
@@ -61,8 +66,7 @@ namespace DalveRio.Pos.ClientInstall
             //setup event on progress change IF listening for task.
             task.OnProgressChange += InvokeTaskProgressChanged;
 
-            //temp hack
-            task.SetupState = new DeviceSetupState();
+            task.SetupState = SetupState;
         }
 
 

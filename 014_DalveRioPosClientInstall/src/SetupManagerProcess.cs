@@ -36,9 +36,9 @@ namespace DalveRio.Pos.ClientInstall
             base( profileConfigurationClient, connectManager, operatingSystemUtility )
         {
             _setupState = setupState;
+            SetupState = setupState;
             _profileParser = profileParser;
             _forceLaunchPosTerminal = forceLaunchPosTerminal;
-            RequiresReboot = _setupState.RequiresReboot;
             _profileId = profileParser.ProfileId;
             _deviceType = profileParser.ProfileSetupType;
             if( _profileId == 0)
@@ -145,6 +145,7 @@ namespace DalveRio.Pos.ClientInstall
         private void SetupTasks()
         {
             #region SetupTasks
+            _tasks.Clear();
 
             //##################################################
             //Prepare all tasks
@@ -186,8 +187,8 @@ namespace DalveRio.Pos.ClientInstall
                 //Common server, cluster, number-of-cluster node servers.
                 //Will use this update DB Server registry entries in offline mode.
                 var updateAgentInfoTask = new UpdateTwsConnectInformationTask(_profileConfigurationClient, _connectManager);
-                updateAgentInfoTask.ProcessTask();
-                _tasks.Add(updateAgentInfoTask);
+                PrepareTaskForUIDisplay(updateAgentInfoTask);
+                RunTask(updateAgentInfoTask);
 
                 //Register the device if it is not already registered.
                 //Complete any assignment to the device. 
@@ -237,10 +238,12 @@ namespace DalveRio.Pos.ClientInstall
                 //################################################
                 //Setup / update the pelreTo Pay Agent
                 //################################################
-                if (_setupState.InstallPayAgent) 
+                if (_setupState.InstallPayAgent)
+                {
                     Log.Info("Setting profile.ini Allow_Upgrade to TRUE to allow pelreTo Pay Setup to configure pay agent.");
-                _profileParser.WriteValue("OPTIONS", "Allow_Upgrade", "True");
-                _profileParser.SaveToWindowsDirectory();
+                    _profileParser.WriteValue("OPTIONS", "Allow_Upgrade", "True");
+                    _profileParser.SaveToWindowsDirectory();
+                }
 
                 _tasks.Add(new pelreToPaySetupTask(_profileConfigurationClient, _profileParser));
                 _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, unRegister: false)); 

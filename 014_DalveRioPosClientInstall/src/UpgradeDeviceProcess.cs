@@ -20,11 +20,13 @@ namespace DalveRio.Pos.ClientInstall
             base(profileConfigurationClient, connectManager, operatingSystemUtility)
         {
             _setupState = setupState;
+            SetupState = setupState;
             _profileParser = profileParser;
         }
 
         public override void Run()
         {
+            _tasks.Clear();
             // Quiet mode has no user to close running client apps, so they are killed to avoid
             // file conflicts.
             if (_setupState.IsQuietMode)
@@ -45,7 +47,6 @@ namespace DalveRio.Pos.ClientInstall
             // Must be set before the pay download task runs so the pay setup can configure the
             // agent.
             _profileParser.WriteValue("OPTIONS", "Allow_Upgrade", "True");
-            _profileParser.SaveToWindowsDirectory();
             _profileParser.SaveToWindowsDirectory();
 
             var configParser = new PelreToPayConfigIniFileParser();

@@ -203,9 +203,9 @@ namespace DalveRio.Pos.ClientInstall
 
         private void CollectIniFiles()
         {
-            // Fixed configuration files under C:\Windows and the install path; any that are
+            // Fixed configuration files under the Windows folder and the install path; any that are
             // missing are skipped with a log line.
-            var applicationFiles = new[] { @"C:\Windows\profile.ini", @"C:\Windows\talronex.ini", @"C:\Windows\Pos2Pms.ini", @"C:\Windows\PmsBinMap.ini", Path.Combine(_igPath, "POS_EXE", "pelreToPayConfig.ini"), Path.Combine(_igPath, "Programs", "PDSConfig.ini") };
+            var applicationFiles = new[] { Path.Combine(OperatingSystemUtility.WindowsDirectory, "profile.ini"), Path.Combine(OperatingSystemUtility.WindowsDirectory, "talronex.ini"), Path.Combine(OperatingSystemUtility.WindowsDirectory, "Pos2Pms.ini"), Path.Combine(OperatingSystemUtility.WindowsDirectory, "PmsBinMap.ini"), Path.Combine(_igPath, "POS_EXE", "pelreToPayConfig.ini"), Path.Combine(_igPath, "Programs", "PDSConfig.ini") };
             foreach (var applicationFile in applicationFiles) CopyToTempFolder(applicationFile);
         }
 

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using log4net;
 using DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients;
 using DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos;
+using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Utilities.Configuration;
 using DalveRio.TWS.ConnectManagement;
 
@@ -63,7 +64,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
             // maximum.
             if (_profileId == 0)
             {
-                Log.Info($@">>> Skipping downloading profile and saving to [{"C:\\Windows"}].  This device has profile ID 0, reserved profile ID for POS application server.");
+                Log.Info($@">>> Skipping downloading profile and saving to [{OperatingSystemUtility.WindowsDirectory}].  This device has profile ID 0, reserved profile ID for POS application server.");
                 CurrentProgressValue = MaximumProgressValue;
                 CallOnProgressChange();
                 IsSuccess = true;
@@ -71,22 +72,22 @@ namespace DalveRio.Pos.ClientInstall.Setup
             else
             {
                 // 1. Profile.ini
-                DownloadFile(ProfileFileType.ProfileIni, "profile.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.ProfileIni, "profile.ini", OperatingSystemUtility.WindowsDirectory);
                 CallOnProgressChange();
                 // 2. Talronex.ini
-                DownloadFile(ProfileFileType.TalronexIni, "talronex.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.TalronexIni, "talronex.ini", OperatingSystemUtility.WindowsDirectory);
                 CallOnProgressChange();
                 // 3. Pos2Pms.ini
-                DownloadFile(ProfileFileType.Pos2PmsIni, "pos2pms.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.Pos2PmsIni, "pos2pms.ini", OperatingSystemUtility.WindowsDirectory);
                 CallOnProgressChange();
                 // 4. PmsBinMap.ini
-                DownloadFile(ProfileFileType.PmsBinMapIni, "pmsbinmap.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.PmsBinMapIni, "pmsbinmap.ini", OperatingSystemUtility.WindowsDirectory);
                 CallOnProgressChange();
                 // 4.5 FiscalConfig.ini
                 DownloadFile(ProfileFileType.FiscalConfigIni, "fiscalconfig.ini", dalveRioPosExePath);
                 CallOnProgressChange();
                 // 5. ServiceManagerProxy.ini
-                DownloadFile(ProfileFileType.ServiceManagerProxyIni, "servicemanagerproxy.ini", "C:\\Windows");
+                DownloadFile(ProfileFileType.ServiceManagerProxyIni, "servicemanagerproxy.ini", OperatingSystemUtility.WindowsDirectory);
                 CallOnProgressChange();
                 // 6. HOSTS
                 DownloadWinsowsHostsFile();

@@ -32,7 +32,6 @@ namespace DalveRio.Pos.ClientInstall.Setup
             {
                 DownloadSetupManagerBootstrapper();
                 DownloadClientZip();
-                DownloadPelreToPay();
             }
 
             catch (Exception ex)
@@ -183,26 +182,6 @@ namespace DalveRio.Pos.ClientInstall.Setup
                     throw new InvalidDataException($"Downloaded client zip from [{url}] does not match the manifest hash.");
                 }
             }
-        }
-
-        private void DownloadPelreToPay()
-        {
-            var config = new PelreToPayConfigIniFileParser();
-
-            var agentType = config.PayAgentType;
-
-            if (agentType == PayAgentType.Unknown)
-            {
-                TaskItem.Log.Warn("pelreTo Pay configuragion does not exist or agent type is invalid.  Skipping pelreTo Pay download task.");
-                return;
-            }
-
-            _taskName = $"Downloading pelreTo Pay Agent for {agentType}";
-            CallOnProgressChange();
-            TaskItem.Log.Info(_taskName);
-
-            var downloadTask = new DownloadPelreToPayAgentTask(ConnectManager, OperatingSystemUtility.Instance, new List<PayAgentType> {agentType}, "latest");
-            downloadTask.ProcessTask();
         }
     }
 }
