@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.Transactions.Financial;
+using Discount = DalveRio.Pos.Terminal.Configuration.Discount;
 
 namespace DalveRio.Pos.Terminal.OrderLogic
 {
@@ -114,9 +115,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         // master match of 1 wins over an item exclusion of -1.
         int iResult = 0;
         
-        int itemEligResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.MenuItem);
+        int itemEligResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.Item);
         if(itemEligResult<=0)
-            iResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.MasterMenuItem);
+            iResult = this.GetConstraintEligibilityMatch(iDiscountId, iMenuItemId, DiscountRuleConstraintType.StoreItem);
 
         if(iResult>0) return iResult;
         return itemEligResult | iResult;
@@ -191,7 +192,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         {
             if (iIdOrIndex > rules.Count)
                 return 0;
-            _discountRule = rules[iIdOrIndex];
+            _discountRule = rules[iIdOrIndex - 1];
             return _discountRule.RuleId;
         }
 
@@ -219,7 +220,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         if(iIdOrIndex>discounts.Count)
           return 0;
-        _discount = discounts[iIdOrIndex];
+        _discount = discounts[iIdOrIndex - 1];
         return _discount.Id;
       }
 
@@ -253,7 +254,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         if(iIdOrIndex > discountRuleConstraints.Count )
           return 0;
-        _ruleConstraint = discountRuleConstraints[iIdOrIndex];
+        _ruleConstraint = discountRuleConstraints[iIdOrIndex - 1];
         // Records where the constraint scans in the match methods should start.
         _currIndex = iIdOrIndex - 1;
         return _ruleConstraint.RuleId;
