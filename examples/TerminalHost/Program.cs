@@ -15,6 +15,7 @@ using DalveRio.Pos.Terminal.OrderLogic.Kitchen;
 using DalveRio.Pos.Terminal.OrderLogic.Receipts;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
+using DalveRio.Pos.Terminal.UI.Buttons;
 using DalveRio.Pos.Terminal.UI.Controls;
 using DalveRio.Pos.Terminal.UI.Dialogs;
 using DalveRio.Pos.Utilities;
@@ -48,7 +49,7 @@ namespace TerminalHost
                 .SelectMany(l => l.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
                 .Select(t => t.Split(new[] { ':', '=' }, 2))
                 .ToList();
-            string Value(string key, string fallback) => tokens.LastOrDefault(t => t[0] == key)?[1] ?? fallback;
+            string Value(string key, string fallback) => tokens.LastOrDefault(t => t[0] == key)?.Skip(1).FirstOrDefault() ?? fallback;
 
             // 1. The terminal's configuration: the cook files under <DalveRioPath>/POS_DB, and its attributes.
             OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", Path.GetFullPath(args[0]), RegistryValueKind.String);
@@ -174,36 +175,33 @@ namespace TerminalHost
         }
 
         /// <summary>
-        /// Shows POSKeyboard2Control in a form until Enter or Cancel is pressed; returns what was
-        /// typed. With keys to press, presses them on the keyboard itself and then Enter.
+        /// Shows POSKeyboard2Control with the search box it types into, in a form, until Enter or
+        /// Cancel is pressed; returns what was typed. With keys to press, presses them on the
+        /// keyboard itself and then Enter.
         /// </summary>
         private static string ShowKeyboard(string press)
         {
-            var typed = new StringBuilder();
-            using (var form = new Form { Text = "TerminalHost keyboard", ClientSize = new System.Drawing.Size(760, 300) })
+            using (var form = new Form { Text = "TerminalHost keyboard", ClientSize = new System.Drawing.Size(760, 340) })
             {
                 var keyboard = new POSKeyboard2Control { Dock = DockStyle.Fill };
+                var box = new SearchTextBox(keyboard) { Dock = DockStyle.Top, MaxQueryLength = 20, Active = true };
                 keyboard.KeyClick += (s, e) =>
                 {
                     Console.WriteLine($"  pressed {e.KeyCode}");
                     if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Cancel) form.Close();
-                    else if (e.KeyCode == Keys.Back && typed.Length > 0) typed.Length--;
-                    else if (e.KeyCode == Keys.Space) typed.Append(' ');
-                    else if (e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) typed.Append((char)e.KeyCode);
-                    else if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) typed.Append((char)('0' + e.KeyCode - Keys.D0));
-                    else if (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) typed.Append((char)('0' + e.KeyCode - Keys.NumPad0));
                 };
                 form.Controls.Add(keyboard);
+                form.Controls.Add(box);
                 if (press != null)
                     form.Shown += (s, e) =>
                     {
-                        var buttons = Descendants(keyboard).OfType<DalveRio.Pos.Terminal.UI.Buttons.KeypadButton>().ToList();
+                        var buttons = Descendants(keyboard).OfType<KeypadButton>().ToList();
                         foreach (var c in press.ToUpperInvariant() + "\r")
-                            Press(buttons.FirstOrDefault(b => b.Text == c.ToString() || (c == '\r' && b.Keys == Keys.Enter) || (c == ' ' && b.Keys == Keys.Space)));
+                            Press(buttons.FirstOrDefault(b => b.Text == c.ToString() || (c == '\r' && b.Keys == Keys.Enter)));
                     };
                 Application.Run(form);
+                return box.QueryText;
             }
-            return typed.ToString();
         }
 
         /// <summary>
