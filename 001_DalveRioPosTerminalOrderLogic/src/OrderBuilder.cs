@@ -206,7 +206,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 throw new ConfigurationNotFoundException(16, id, "Item");
             }
 
-            // Inactive items are refused with the ItemIs86D code, before any add reaches the
+            // Inactive items are refused with the ItemIs86Eed code, before any add reaches the
             // calculator.
             if (cfgItem.IsItemNotActive)
             {
