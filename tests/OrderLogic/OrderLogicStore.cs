@@ -30,7 +30,7 @@ namespace DalveRio.Tests.OrderLogic
             SampleCookFiles.Write(PosDb);
             Write("TO.CFG", new TO_Config_Type(), options.Select(o => new TerminalOption { Id = o }).ToArray());
             Write("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, Name = "Mesa", PriceLevelId = 1, RoundBasis = 1, RoundType = RoundingType.Nearest });
-            Write("TX1.CFG", new TX1_Config_Type(), new Tax { Id = 1, Name = "IVA", Percentage = 10000, TaxCategoryId = 1, RoundBasis = 1, RoundType = RoundingType.Nearest, ReceiptCode = "A" });
+            Write("TX1.CFG", new TX1_Config_Type(), new Tax { Id = 1, Name = "IVA", Percentage = 10000, TaxCategoryId = 1, RoundBasis = 1, RoundType = RoundingType.Nearest, ReceiptCode = "A", IsRemovable = true });
             // Burger 12.50, cola 3.00, fish 20.00 a kilo (weighed, tare 0.25), wine 11.00 with its tax included.
             Write("MI1.B.CFG", new MI1_B_Config_Type(),
                 new Item { Id = 101, ItemName = "BURGER", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsVoidable = true, IsDiscountabled = true },
@@ -49,6 +49,12 @@ namespace DalveRio.Tests.OrderLogic
             Write("GSC.CFG", new GSC_Config_Type(),
                 new Gratuity { Id = 1, Description = "Servicio", CategoryId = 2, Rate = 50000, RoundBasis = 1 },
                 new Gratuity { Id = 101, Description = "Propina", CategoryId = 1, AllocateType = (byte)DalveRio.Pos.Terminal.Transactions.Financial.GratuityAllocationType.Employee, AllocateEmployeeId = 11, RoundBasis = 1 });
+            // Cash gives change, the card takes tips, the comp removes tax and the coupon applies discount 2.
+            Write("TN2.B.CFG", new TN2_B_Config_Type(),
+                new Tender { Id = 1, Name = "Cash", OverTenderCode = OverTenderType.Change },
+                new Tender { Id = 2, Name = "Card", OverTenderCode = OverTenderType.Tip },
+                new Tender { Id = 3, Name = "Comp", OverTenderCode = OverTenderType.No, IsAutoRemoveTax = true, IsComp = true },
+                new Tender { Id = 4, Name = "Coupon", OverTenderCode = OverTenderType.No, DiscountId = 2 });
             Write("GSC1.CFG", new GSC1_Config_Type(), new GratuityCategory { Id = 1, Name = "Propina" }, new GratuityCategory { Id = 2, Name = "Servicio", IsServicesCharge = true });
             Provider = new TerminalCookFileConfigurationProvider(PosDb);
             Attributes = Provider.GetTerminalInstanceAttributes(1, 1, SampleCookFiles.TerminalId);
