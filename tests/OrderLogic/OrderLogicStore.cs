@@ -39,10 +39,11 @@ namespace DalveRio.Tests.OrderLogic
                 new Item { Id = 104, ItemName = "WINE", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsTaxIncluded = true });
             Write("MI3.L.002.CFG", new MI3_L_Config_Type(), new[] { 101, 102, 103, 104 }.Select(i => new Item { Id = i, ItemName = "Item " + i, ReceiptLabel = "Item " + i }).ToArray());
             Write("MP1.CFG", new MP1_Config_Type(), new[] { (101, 1250), (102, 300), (103, 2000), (104, 1100) }.Select(p => new ItemPriceLevel { ItemId = p.Item1, PriceLevelId = 1, Price = p.Item2 }).ToArray());
-            // Item discount 1 (10 %, its rule allows the burger only) and check discount 2 (5.00 off); both rules cover every revenue group.
+            // Item discount 1 (10 %, its rule allows the burger only), check discounts 2 (5.00 off) and 3 (10 %); both rules cover every revenue group.
             Write("DISC1.CFG", new DISC1_Config_Type(),
                 new Discount { Id = 1, Name = "Personal", Amount = 1000, IsPercentBased = true, RuleId = 1 },
-                new Discount { Id = 2, Name = "Promo", Amount = 500, ApplyToTotal = true, RuleId = 2 });
+                new Discount { Id = 2, Name = "Promo", Amount = 500, ApplyToTotal = true, RuleId = 2 },
+                new Discount { Id = 3, Name = "Happy hour", Amount = 1000, IsPercentBased = true, ApplyToTotal = true, RuleId = 2 });
             Write("DISCRULE.CFG", new DISCRULE_Config_Type(), new[] { 1, 2 }.Select(r => new DiscountRule { RuleId = r, RuleDateFrom = new DateTime(2024, 1, 1), RuleDateTo = new DateTime(2090, 1, 1), RuleRevenueGroup = 15 }).ToArray());
             Write("RULE.CFG", new RULE_Config_Type(), new DiscountRuleConstraint { RuleId = 1, RuleConstraintId = (int)DiscountRuleConstraintType.Item, RCTableValueId = 101, IsItemLevel = true });
             // The check type adds service charge 1 (5 %) on all revenue; the open gratuity (101) goes to employee 11.
