@@ -50,12 +50,13 @@ namespace DalveRio.Tests.OrderLogic
             Write("GSC.CFG", new GSC_Config_Type(),
                 new Gratuity { Id = 1, Description = "Servicio", CategoryId = 2, Rate = 50000, RoundBasis = 1 },
                 new Gratuity { Id = 101, Description = "Propina", CategoryId = 1, AllocateType = (byte)DalveRio.Pos.Terminal.Transactions.Financial.GratuityAllocationType.Employee, AllocateEmployeeId = 11, RoundBasis = 1 });
-            // Cash gives change, the card takes tips, the comp removes tax and the coupon applies discount 2.
+            // Cash gives change, the card takes tips, the comp removes tax, the coupon applies discount 2, points pay from a casino account.
             Write("TN2.B.CFG", new TN2_B_Config_Type(),
                 new Tender { Id = 1, Name = "Cash", OverTenderCode = OverTenderType.Change },
                 new Tender { Id = 2, Name = "Card", OverTenderCode = OverTenderType.Tip },
                 new Tender { Id = 3, Name = "Comp", OverTenderCode = OverTenderType.No, IsAutoRemoveTax = true, IsComp = true },
-                new Tender { Id = 4, Name = "Coupon", OverTenderCode = OverTenderType.No, DiscountId = 2 });
+                new Tender { Id = 4, Name = "Coupon", OverTenderCode = OverTenderType.No, DiscountId = 2 },
+                new Tender { Id = 5, Name = "Points", OverTenderCode = OverTenderType.No, VerificationCode = 98 /* casino points */ });
             Write("GSC1.CFG", new GSC1_Config_Type(), new GratuityCategory { Id = 1, Name = "Propina" }, new GratuityCategory { Id = 2, Name = "Servicio", IsServicesCharge = true });
             Provider = new TerminalCookFileConfigurationProvider(PosDb);
             Attributes = Provider.GetTerminalInstanceAttributes(1, 1, SampleCookFiles.TerminalId);
