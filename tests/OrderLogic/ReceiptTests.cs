@@ -1,0 +1,28 @@
+using System.Text;
+using DalveRio.Pos.Terminal.OrderLogic.Receipts;
+using Xunit;
+
+namespace DalveRio.Tests.OrderLogic
+{
+    public class ReceiptTests
+    {
+        [Fact]
+        public void CustomerRawAndKitchenReceiptsShowTheCheck()
+        {
+            var store = new OrderLogicStore(347, 505 /* fiscal printing */);
+            store.Attributes.CurrentEmployeeLanguage = "fr-fr";
+            var (_, order) = OrderTotalsTests.FullCheck(store);
+
+            var text = new StringBuilder();
+            new TerminalOrderReceipt { ConfigurationProvider = store.Provider, IntlText = new TerminalIntlText(), TerminalAttributes = store.Attributes }
+                .GenerateReceipt(order, text);
+            var receipt = text.ToString();
+            foreach (var line in new[] { "Bienvenidos", "Server Ana L", "Provisional note", "2 Item 101            26.00", "Sin sal",
+                "*D Personal                 -2.60", "R 1 Item 102            -3.00", "Total      63.40", "Number of lines: 8", "10%  53.00   5.04  58.04    A" })
+                Assert.Contains(line, receipt);
+
+            Assert.Contains("Item 101 2600", RawOrderReceipt.Create(order, store.Attributes));
+            Assert.StartsWith("MI 101\r\n   Mod 301\r\nMI 103".Replace("\r\n", System.Environment.NewLine), new KitchenChit().Generate(order));
+        }
+    }
+}
