@@ -12,8 +12,6 @@ namespace pdftron
 		public partial class ColorSpace
 		{
 			public static unsafe ColorSpace CreateDeviceGray() { return new ColorSpace(Eng.Wrap(Images.ColorSpaceName("DeviceGray")), null); }
-			public static unsafe ColorSpace CreateDeviceRGB() { return new ColorSpace(Eng.Wrap(Images.ColorSpaceName("DeviceRGB")), null); }
-			public static unsafe ColorSpace CreateDeviceCMYK() { return new ColorSpace(Eng.Wrap(Images.ColorSpaceName("DeviceCMYK")), null); }
 		}
 
 		public partial class Font
@@ -150,13 +148,6 @@ namespace pdftron
 
 			public unsafe Font GetFont() { return m_state.Font == null ? null : new Font(Eng.Wrap(m_state.Font), mp_keep_alive); }
 
-			/// <summary>The current transformation matrix of the element.</summary>
-			public Matrix2D GetCTM()
-			{
-				double[] m = m_state.Ctm;
-				return new Matrix2D(m[0], m[1], m[2], m[3], m[4], m[5]);
-			}
-
 			/// <summary>The character codes of a text element, each with its index.</summary>
 			public unsafe CharIterator GetCharIterator() { return new CharIterator(m_state.Text ?? "", this); }
 		}
@@ -219,12 +210,6 @@ namespace pdftron
 				var e = new ElemState { Type = 6, XObject = Eng.Item(img.mp_imp) };
 				e.Ctm = new[] { mtx.m_a, mtx.m_b, mtx.m_c, mtx.m_d, mtx.m_h, mtx.m_v };
 				return new Element(e, img.mp_keep_alive);
-			}
-
-			/// <summary>A filled rectangle path.</summary>
-			public Element CreateRect(double x, double y, double width, double height)
-			{
-				return new Element(new ElemState { Type = 1, Rect = new[] { x, y, width, height } }, null);
 			}
 
 			public unsafe Element CreateTextBegin(Font font, double font_size)

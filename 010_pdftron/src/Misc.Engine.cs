@@ -116,9 +116,6 @@ namespace pdftron
 
 			public SDF.SDFDoc GetSDFDoc() { return m_sdf; }
 
-			/// <summary>The FDF dictionary (/Annots, /Fields).</summary>
-			public SDF.Obj GetFDF() { return m_root; }
-
 			/// <summary>Merges the annotation commands of an XFDF command file into this document.</summary>
 			public unsafe void MergeAnnots(string command_file, string permitted_user)
 			{

@@ -100,11 +100,6 @@ namespace pdftron
 				Pages.Insert(mp_doc, ((nortezo.PDF.PageIterator*)where.mp_imp)->index - 1, page.mp_imp);
 			}
 
-			public unsafe void PageRemove(PageIterator page_itr)
-			{
-				Pages.Remove(mp_doc, page_itr.Current().mp_imp);
-			}
-
 			/// <summary>Copies pages of other documents into this one (at its end); returns the copies.</summary>
 			public unsafe ArrayList ImportPages(ArrayList pages, bool import_bookmarks)
 			{
@@ -124,9 +119,6 @@ namespace pdftron
 			/// <summary>Takes the write lock (nested calls count).</summary>
 			public void Lock() { System.Threading.Monitor.Enter(this); m_lock_count++; }
 			public void Unlock() { m_lock_count--; System.Threading.Monitor.Exit(this); }
-			public void LockRead() { Lock(); }
-			public void UnlockRead() { Unlock(); }
-			public bool TryLock() { if (!System.Threading.Monitor.TryEnter(this)) return false; m_lock_count++; return true; }
 
 			private unsafe void evo()
 			{
@@ -155,8 +147,6 @@ namespace pdftron
 				var cur = (nortezo.PDF.PageIterator*)mp_imp;
 				return new Page(Pages.Get((nortezo.PDF.PDFDoc*)cur->doc, cur->index), mp_keep_alive);
 			}
-
-			public unsafe int GetPageNumber() { return ((nortezo.PDF.PageIterator*)mp_imp)->index; }
 
 			public override unsafe bool Equals(object o)
 			{

@@ -56,8 +56,6 @@ namespace pdftron.PDF
 		}
 
 		public void SetFontColor(ColorPt font_color) { m_color = new[] { font_color.Get(0), font_color.Get(1), font_color.Get(2) }; }
-		public void SetOpacity(double opacity) { m_opacity = opacity; }
-		public void SetAsBackground(bool background) { m_as_background = background; }
 
 		/// <summary>Where a stamp of width w and height h goes on page: its lower left corner.</summary>
 		private void Place(Page page, double w, double h, out double x, out double y)

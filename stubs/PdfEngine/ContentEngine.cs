@@ -53,7 +53,6 @@ namespace nortezo.PDF
         internal PdfItem Font;
         internal double FontSize;
         internal string Text;
-        internal double[] Rect;
     }
 
     /// <summary>A content stream under construction for a page or a form.</summary>
@@ -175,9 +174,6 @@ namespace nortezo.PDF
             string cm = N(m[0]) + " " + N(m[1]) + " " + N(m[2]) + " " + N(m[3]) + " " + N(m[4]) + " " + N(m[5]) + " cm ";
             switch (e.Type)
             {
-                case 1:
-                    w.Ops.Append("q " + cm + N(e.Rect[0]) + " " + N(e.Rect[1]) + " " + N(e.Rect[2]) + " " + N(e.Rect[3]) + " re f Q\n");
-                    break;
                 case 2:
                     w.Ops.Append("BT\n");
                     if (e.Font != null) w.Ops.Append(ResourceName(w.Resources, "/Font", "F", e.Font) + " " + N(e.FontSize) + " Tf\n");

@@ -43,13 +43,6 @@ namespace pdftron.PDF
 			return i < 0 ? Type.e_Unknown : (Type)i;
 		}
 
-		public bool IsMarkup()
-		{
-			Type t = GetType();
-			return t != Type.e_Link && t != Type.e_Popup && t != Type.e_Widget && t != Type.e_Screen && t != Type.e_Movie
-				&& t != Type.e_PrinterMark && t != Type.e_TrapNet && t != Type.e_Watermark && t != Type.e_3D && t != Type.e_Unknown;
-		}
-
 		/// <summary>The annotation rectangle, in page space.</summary>
 		public Rect GetRect()
 		{
@@ -133,12 +126,6 @@ namespace pdftron.PDF
 			}
 			Obj a = GetSDFObj().PutArray("C");
 			for (int i = 0; i < comp_num; i++) a.PushBackNumber(c.Get(i));
-		}
-
-		public int GetColorCompNum()
-		{
-			Obj c = GetSDFObj().FindObj("C");
-			return c == null ? 0 : c.Size();
 		}
 
 		/// <summary>/C as RGB (grey and CMYK are converted); black when there is none.</summary>

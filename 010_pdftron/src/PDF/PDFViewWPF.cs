@@ -131,7 +131,6 @@ namespace pdftron.PDF
 		}
 
 		public PagePresentationMode GetPagePresentationMode() { return m_presentation; }
-		public void SetPagePresentationMode(PagePresentationMode mode) { m_presentation = mode; Layout(); }
 
 		public double GetZoom() { return m_zoom; }
 
@@ -318,7 +317,6 @@ namespace pdftron.PDF
 			m_tool = CreateTool(mode);
 		}
 
-		public ToolMode GetToolMode() { return m_tool.GetType(); }
 
 		private Tool CreateTool(ToolMode mode)
 		{

@@ -22,11 +22,7 @@ namespace pdftron.PDF
 
 		public Rect GetMediaBox() { return GetBox(Box.e_media); }
 		public Rect GetCropBox() { return GetBox(Box.e_crop); }
-		public void SetMediaBox(Rect box) { SetBox(Box.e_media, box); }
-		public void SetCropBox(Rect box) { SetBox(Box.e_crop, box); }
 
-		public double GetPageWidth() { return GetCropBox().Width(); }
-		public double GetPageHeight() { return GetCropBox().Height(); }
 
 		public unsafe Rotate GetRotation() { return (Rotate)Pages.Rotation(mp_imp); }
 		public unsafe void SetRotation(Rotate angle) { Pages.SetRotation(mp_imp, (int)angle); }

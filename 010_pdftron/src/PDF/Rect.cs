@@ -14,8 +14,6 @@ namespace pdftron.PDF
 			this.x1 = x1; this.y1 = y1; this.x2 = x2; this.y2 = y2;
 		}
 
-		public double GetX1() { return x1; }
-		public double GetY1() { return y1; }
 		public double GetX2() { return x2; }
 		public double GetY2() { return y2; }
 		public void SetX1(double v) { x1 = v; }

@@ -36,12 +36,6 @@ namespace pdftron.SDF
 		}
 
 		public new unsafe ObjType GetType() { return (ObjType)Eng.TypeOf(mp_imp); }
-		public bool IsBool() { return GetType() == ObjType.e_bool; }
-		public bool IsNumber() { return GetType() == ObjType.e_number; }
-		public bool IsName() { return GetType() == ObjType.e_name; }
-		public bool IsString() { return GetType() == ObjType.e_string; }
-		public bool IsDict() { return GetType() == ObjType.e_dict || GetType() == ObjType.e_stream; }
-		public bool IsArray() { return GetType() == ObjType.e_array; }
 		public bool IsStream() { return GetType() == ObjType.e_stream; }
 		public unsafe bool IsIndirect() { return Eng.IsIndirect(mp_imp); }
 		public unsafe int GetObjNum() { return Eng.ObjNum(mp_imp); }

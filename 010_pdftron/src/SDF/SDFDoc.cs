@@ -34,7 +34,6 @@ namespace pdftron.SDF
 		internal unsafe Obj Wrap(nortezo.SDF.Obj* o) { return o != null ? new Obj(o, mp_keep_alive) : null; }
 
 		public unsafe Obj CreateIndirectDict() { return Wrap(Eng.NewObj(mp_doc, false, true)); }
-		public unsafe Obj CreateIndirectArray() { return Wrap(Eng.NewObj(mp_doc, true, true)); }
 
 		public unsafe Obj CreateIndirectStream(byte[] buf) { return Wrap(Eng.NewIndirectStream(mp_doc, buf)); }
 
@@ -73,7 +72,6 @@ namespace pdftron.SDF
 		public unsafe ObjSet() { mp_set = Eng.NewDoc(); }
 
 		public unsafe Obj CreateDict() { return new Obj(Eng.NewObj(mp_set, false, false), this); }
-		public unsafe Obj CreateArray() { return new Obj(Eng.NewObj(mp_set, true, false), this); }
 
 		public unsafe void Dispose()
 		{

@@ -5,11 +5,6 @@ namespace pdftron.SDF
 	/// <summary>Shared work of name and number trees: a sorted array of key/value pairs (/Names or /Nums), with /Kids followed when reading.</summary>
 	internal static class TreeOps
 	{
-		internal static int Compare(Obj a, Obj b)
-		{
-			return a.IsNumber() ? a.GetNumber().CompareTo(b.GetNumber()) : string.CompareOrdinal(a.GetAsPDFText(), b.GetAsPDFText());
-		}
-
 		/// <summary>The value under key in node or its kids, or null.</summary>
 		internal static Obj Find(Obj node, string pairs, Func<Obj, int> cmp)
 		{

@@ -20,15 +20,6 @@ namespace pdftron.PDF.Annots
 			Obj t = GetSDFObj().FindObj("T");
 			return t == null ? "" : t.GetAsPDFText();
 		}
-
-		public void SetTitle(string title) { GetSDFObj().PutText("T", title); }
-
-		/// <summary>Sets the interior colour /IC with comp_num components.</summary>
-		public void SetInteriorColor(ColorPt c, int comp_num)
-		{
-			Obj a = GetSDFObj().PutArray("IC");
-			for (int i = 0; i < comp_num; i++) a.PushBackNumber(c.Get(i));
-		}
 	}
 
 	public partial class Popup
@@ -79,7 +70,6 @@ namespace pdftron.PDF.Annots
 
 		private static readonly string[] s_endings = { "Square", "Circle", "Diamond", "OpenArrow", "ClosedArrow", "Butt", "ROpenArrow", "RClosedArrow", "Slash", "None" };
 
-		public void SetStartStyle(EndingStyle style) { SetEnding(0, style); }
 		public void SetEndStyle(EndingStyle style) { SetEnding(1, style); }
 
 		public EndingStyle GetEndStyle()
@@ -159,12 +149,6 @@ namespace pdftron.PDF.Annots
 			Obj q = d.PutArray("QuadPoints");
 			foreach (double v in new[] { r.x1, r.y2, r.x2, r.y2, r.x1, r.y1, r.x2, r.y1 }) q.PushBackNumber(v);
 			return d;
-		}
-
-		public int GetQuadPointCount()
-		{
-			Obj q = GetSDFObj().FindObj("QuadPoints");
-			return q == null ? 0 : q.Size() / 8;
 		}
 	}
 

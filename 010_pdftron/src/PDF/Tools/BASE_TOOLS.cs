@@ -533,8 +533,8 @@ public class ArrowCreate : LineCreate
 public class RectCreate : pdftron.PDF.Tools.Tool
 {
     /// <summary>
-    /// While true, mouse releases create nothing. Tools that set it in CreateAnnot block every
-    /// later release until it is cleared.
+    /// While true, mouse releases create nothing. Tools set it in CreateAnnot while their dialog
+    /// is up; the release clears it after CreateAnnot returns.
     /// </summary>
     protected bool m_dialog_up;
     private System.Windows.Shapes.Rectangle rectangle;
