@@ -46,7 +46,7 @@ namespace pdftron.SDF
 		}
 
 		/// <summary>The security handler registered under handler_name, or null.</summary>
-		public static unsafe SecurityHandler CreateSecurityHandler(string handler_name, int key_len, int enc_code)
+		internal static unsafe SecurityHandler CreateSecurityHandler(string handler_name, int key_len, int enc_code)
 		{
 			return new SecurityManager(null).GetSecurityHandler(handler_name, key_len, enc_code);
 		}
