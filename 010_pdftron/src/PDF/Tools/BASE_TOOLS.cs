@@ -479,8 +479,8 @@ public class LineCreate : pdftron.PDF.Tools.Tool
                 // LastAddedMarkup is given a new Annot wrapper rather than the local annot.
                 m_view.LastAddedMarkup = new Annot((Annot)annot);
 
-                if (annot != null)
-                    m_view.RaiseEvent(new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent));
+                RoutedEventArgs newEventArgs = new RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
+                m_view.RaiseEvent(newEventArgs);
 		    } else {
 			    m_view.GetDoc().Unlock();
 		    }
