@@ -163,7 +163,7 @@ namespace nortezo.SDF
 
         internal static PdfItem Name(string n) { return new PdfName(Key(n)); }
         internal static PdfItem Bool(bool b) { return new PdfBoolean(b); }
-        internal static PdfItem Str(string s, bool text) { return text ? new PdfString(s, PdfStringEncoding.Unicode) : new PdfString(s); }
+        internal static PdfItem Str(string s) { return new PdfString(s, PdfStringEncoding.Unicode); }
         internal static bool BoolOf(Obj* o) { var b = Item(o) as PdfBoolean; return b != null && b.Value; }
 
         internal static Obj* NewObj(SDFDoc* d, bool array, bool indirect)

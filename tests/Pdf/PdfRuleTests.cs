@@ -30,13 +30,11 @@ namespace DalveRio.Tests.Pdf
                 Assert.Equal(new[] { 100.0, 140, 120, 100 }, new[] { l.GetAt(0).GetNumber(), l.GetAt(1).GetNumber(), l.GetAt(2).GetNumber(), l.GetAt(3).GetNumber() });
                 Assert.Equal(40, line.GetRect().Height());
 
-                line.SetFlag(Annot.Flag.e_print, true);
-                line.SetFlag(Annot.Flag.e_hidden, true);
-                line.SetFlag(Annot.Flag.e_print, false);
+                line.GetSDFObj().PutNumber("F", 2);
                 Assert.True(line.GetFlag(Annot.Flag.e_hidden));
-                Assert.Equal(2, line.GetSDFObj().FindObj("F").GetNumber());
+                Assert.False(line.GetFlag(Annot.Flag.e_print));
 
-                line.GetSDFObj().PutString("M", "D:20240131235958+05'30");
+                line.GetSDFObj().PutText("M", "D:20240131235958+05'30");
                 Date d = line.GetDate();
                 Assert.Equal(new[] { 2024, 1, 31, 23, 59, 58, '+', 5, 30 }, new int[] { d.year, d.month, d.day, d.hour, d.minute, d.second, d.UT, d.UT_hour, d.UT_minutes });
             }

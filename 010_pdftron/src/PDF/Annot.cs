@@ -91,14 +91,6 @@ namespace pdftron.PDF
 			return f != null && (((int)f.GetNumber() >> (int)flag) & 1) != 0;
 		}
 
-		public void SetFlag(Flag flag, bool value)
-		{
-			Obj f = GetSDFObj().FindObj("F");
-			int bits = f == null ? 0 : (int)f.GetNumber();
-			bits = value ? bits | (1 << (int)flag) : bits & ~(1 << (int)flag);
-			GetSDFObj().PutNumber("F", bits);
-		}
-
 		public string GetContents()
 		{
 			Obj c = GetSDFObj().FindObj("Contents");

@@ -60,12 +60,11 @@ namespace pdftron.SDF
 		public unsafe Obj PutName(string key, string name) { return Child(Eng.Put(mp_imp, key, Eng.Name(name))); }
 		public unsafe Obj PutNumber(string key, double value) { return Child(Eng.Put(mp_imp, key, Eng.MakeNumber(value))); }
 		public unsafe Obj PutBool(string key, bool value) { return Child(Eng.Put(mp_imp, key, Eng.Bool(value))); }
-		public unsafe Obj PutString(string key, string value) { return Child(Eng.Put(mp_imp, key, Eng.Str(value, false))); }
 
-		/// <summary>Puts a text string (Unicode when it needs to be).</summary>
+		/// <summary>Puts a text string (stored as Unicode).</summary>
 		public unsafe Obj PutText(string key, string value)
 		{
-			return Child(Eng.Put(mp_imp, key, Eng.Str(value, true)));
+			return Child(Eng.Put(mp_imp, key, Eng.Str(value)));
 		}
 
 		public unsafe Obj PutDict(string key) { return Child(Eng.PutNew(mp_imp, key, false)); }
@@ -86,7 +85,7 @@ namespace pdftron.SDF
 
 		public unsafe Obj PushBackNumber(double value) { return Child(Eng.PushBack(mp_imp, Eng.MakeNumber(value))); }
 		public unsafe Obj PushBackName(string name) { return Child(Eng.PushBack(mp_imp, Eng.Name(name))); }
-		public unsafe Obj PushBackText(string value) { return Child(Eng.PushBack(mp_imp, Eng.Str(value, true))); }
+		public unsafe Obj PushBackText(string value) { return Child(Eng.PushBack(mp_imp, Eng.Str(value))); }
 		public unsafe Obj PushBack(Obj obj) { return Child(Eng.PushBack(mp_imp, Eng.Ref(obj.mp_imp))); }
 		public unsafe Obj PushBackArray() { return Child(Eng.PushBack(mp_imp, Eng.NewArray(mp_imp))); }
 
