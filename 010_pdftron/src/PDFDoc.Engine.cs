@@ -26,8 +26,6 @@ namespace pdftron
 	{
 		public partial class PDFDoc
 		{
-			private int m_lock_count;
-
 			/// <summary>Creates an empty document.</summary>
 			public unsafe PDFDoc()
 			{
@@ -38,12 +36,6 @@ namespace pdftron
 			public unsafe PDFDoc(string filepath)
 			{
 				mp_doc = (nortezo.PDF.PDFDoc*)Eng.OpenDoc(filepath);
-			}
-
-			/// <summary>Opens the document held in buf.</summary>
-			public unsafe PDFDoc(byte[] buf)
-			{
-				mp_doc = (nortezo.PDF.PDFDoc*)Eng.OpenDoc(buf);
 			}
 
 			/// <summary>The PDF document seen as its SDF document (they share one native document).</summary>
@@ -60,11 +52,6 @@ namespace pdftron
 			public unsafe void Save(string path, SDF.SDFDoc.SaveOptions flags)
 			{
 				Eng.SaveDoc(mp_doc, path);
-			}
-
-			public unsafe byte[] Save(SDF.SDFDoc.SaveOptions flags)
-			{
-				return Eng.SaveDoc(mp_doc);
 			}
 
 			public unsafe int GetPageCount() { return Pages.Count(mp_doc); }
@@ -116,9 +103,9 @@ namespace pdftron
 				for (int i = 1; i <= GetPageCount(); i++) GetPage(i).Flatten(forms_only);
 			}
 
-			/// <summary>Takes the write lock (nested calls count).</summary>
-			public void Lock() { System.Threading.Monitor.Enter(this); m_lock_count++; }
-			public void Unlock() { m_lock_count--; System.Threading.Monitor.Exit(this); }
+			/// <summary>Takes the write lock (nested calls from one thread are allowed).</summary>
+			public void Lock() { System.Threading.Monitor.Enter(this); }
+			public void Unlock() { System.Threading.Monitor.Exit(this); }
 
 			private unsafe void evo()
 			{

@@ -7,16 +7,9 @@ namespace pdftron.PDF
 	{
 		internal readonly List<int> m_pages = new List<int>();
 
-		public PageSet() { }
 		public PageSet(int one_page) { AddPage(one_page); }
-		public PageSet(int range_start, int range_end) { AddRange(range_start, range_end); }
 
 		public void AddPage(int one_page) { m_pages.Add(one_page); }
-
-		public void AddRange(int range_start, int range_end)
-		{
-			for (int i = range_start; i <= range_end; i++) m_pages.Add(i);
-		}
 	}
 
 	public partial class Stamper

@@ -11,11 +11,10 @@ using PdfSharp.Pdf.IO;
 
 namespace nortezo.SDF
 {
-    /// <summary>An open document: the PDFsharp document and its lock count.</summary>
+    /// <summary>An open document: the PDFsharp document.</summary>
     internal sealed class DocState
     {
         internal PdfDocument Pdf;
-        internal int Locks;
         internal DocState(PdfDocument pdf) { Pdf = pdf; }
     }
 
@@ -27,11 +26,6 @@ namespace nortezo.SDF
         internal static SDFDoc* OpenDoc(string path)
         {
             return Track(PdfReader.Open(path, PdfDocumentOpenMode.Modify));
-        }
-
-        internal static SDFDoc* OpenDoc(byte[] buf)
-        {
-            return Track(PdfReader.Open(new MemoryStream(buf), PdfDocumentOpenMode.Modify));
         }
 
         internal static DocState Doc(void* d) { return Native.Get<DocState>(d); }

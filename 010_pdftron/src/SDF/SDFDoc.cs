@@ -24,13 +24,6 @@ namespace pdftron.SDF
 			m_owner = true;
 		}
 
-		public unsafe SDFDoc(string filepath)
-		{
-			mp_doc = Eng.OpenDoc(filepath);
-			mp_keep_alive = this;
-			m_owner = true;
-		}
-
 		internal unsafe Obj Wrap(nortezo.SDF.Obj* o) { return o != null ? new Obj(o, mp_keep_alive) : null; }
 
 		public unsafe Obj CreateIndirectDict() { return Wrap(Eng.NewObj(mp_doc, false, true)); }
@@ -54,7 +47,6 @@ namespace pdftron.SDF
 		/// <summary>The document catalog.</summary>
 		public unsafe Obj GetRoot() { return Wrap(Eng.Root(mp_doc)); }
 
-		public unsafe void Save(string path) { Eng.SaveDoc(mp_doc, path); }
 
 		public unsafe void Dispose()
 		{
