@@ -234,10 +234,12 @@ namespace DalveRio.Tests.Pdf
             }
 
             SecurityManager.RegisterSecurityHandler("Test", new SecurityDescriptor("Test handler", (name, len, enc) => new SecurityHandler(name)));
-            SecurityHandler handler = SecurityManager.CreateSecurityHandler("Test", 128, 4);
+            // The engine's side of the registry: the lookup by the name a document gives.
+            var manager = (SecurityManager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SecurityManager));
+            SecurityHandler handler = manager.GetSecurityHandler("Test", 128, 4);
             Assert.Equal("Test", handler.GetHandlerDocName());
             Assert.False(handler.m_owner);
-            Assert.Null(SecurityManager.CreateSecurityHandler("Missing", 128, 4));
+            Assert.Null(manager.GetSecurityHandler("Missing", 128, 4));
         }
     }
 }

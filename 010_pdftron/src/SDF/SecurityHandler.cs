@@ -44,11 +44,5 @@ namespace pdftron.SDF
 		{
 			m_handlers[handler_name] = factory.m_factory_method;
 		}
-
-		/// <summary>The security handler registered under handler_name, or null.</summary>
-		internal static unsafe SecurityHandler CreateSecurityHandler(string handler_name, int key_len, int enc_code)
-		{
-			return new SecurityManager(null).GetSecurityHandler(handler_name, key_len, enc_code);
-		}
 	}
 }
