@@ -24,8 +24,13 @@ namespace DalveRio.Tests.ClientInstall
         public InstallSite(string profileType = "PosTerminal")
         {
             UtilitiesEnvironment.Ensure();
+            // A new device: no files and no Connect values from an earlier test.
+            foreach (var folder in new[] { DalveRioPath, OperatingSystemUtility.WindowsDirectory })
+            {
+                Directory.Delete(folder, true);
+                Directory.CreateDirectory(folder);
+            }
             Directory.CreateDirectory(WindowsFile("System32", "drivers", "etc"));
-            // A new device: no Connect values from an earlier run.
             OperatingSystemUtility.Instance.DeleteDalveRioClientConnectRegistryKey();
             Connect = new ConnectManager();
             Connect.SetConnectSettings(Server.Host, false, StandIn.User, StandIn.Password);
@@ -53,6 +58,15 @@ namespace DalveRio.Tests.ClientInstall
                 writer.Write(content);
             return Md5(File.ReadAllBytes(zip));
         }
+
+        /// <summary>Puts a file in the download folder; returns its MD5.</summary>
+        public string PutDownload(string path, string content)
+        {
+            Server.Put("Install/Clients/" + path, content);
+            return Md5(System.Text.Encoding.UTF8.GetBytes(content));
+        }
+
+        public string Updates(params string[] parts) => Path.Combine(DalveRioPath, "Updates", Path.Combine(parts));
 
         public static string Md5(byte[] bytes)
         {
