@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using DalveRio.Pos.ClientInstall;
+using DalveRio.Pos.Utilities;
+using DalveRio.Pos.Utilities.Configuration;
+using DalveRio.TWS.ConnectManagement;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DalveRio.Tests.ClientInstall
+{
+    public class DeviceTaskTests
+    {
+        [Fact]
+        public void Client_configuration_is_wiped()
+        {
+            using (var site = new InstallSite())
+            {
+                site.Connect.EnterpriseId = 12;
+                site.Connect.StoreId = 3;
+                Directory.CreateDirectory(Path.Combine(site.DalveRioPath, "Data", "Day"));
+                File.WriteAllText(Path.Combine(site.DalveRioPath, "Data", "Day", "sales.dat"), "S");
+                Directory.CreateDirectory(Path.Combine(site.DalveRioPath, "LSS_DB"));
+                File.WriteAllText(Path.Combine(site.DalveRioPath, "LSS_DB", "check.idx"), "C");
+                File.WriteAllText(InstallSite.WindowsFile("talronex.ini"), "[LSS]\r\nSQL=false\r\n");
+                File.WriteAllText(InstallSite.WindowsFile("System32", "drivers", "etc", "hosts"), "10.1.2.3 possrv\r\n");
+
+                var task = new DeleteClientFilesTask(site.Connect);
+                task.ProcessTask();
+
+                var archive = Path.Combine(site.DalveRioPath, "Archive", "E_12_S_3");
+                Assert.Equal("S", File.ReadAllText(Path.Combine(archive, "Day", "sales.dat")));
+                Assert.Equal("C", File.ReadAllText(Path.Combine(archive, "check.idx")));
+                Assert.False(Directory.Exists(Path.Combine(site.DalveRioPath, "Data")));
+                Assert.False(Directory.Exists(Path.Combine(site.DalveRioPath, "LSS_DB")));
+                Assert.False(File.Exists(InstallSite.WindowsFile("profile.ini")));
+                Assert.False(File.Exists(InstallSite.WindowsFile("talronex.ini")));
+                Assert.False(File.Exists(InstallSite.WindowsFile("System32", "drivers", "etc", "hosts")));
+                Assert.Null(new ConnectManager().WebServer);
+            }
+        }
+
+        [Fact]
+        public void Diagnostics_are_zipped_and_posted()
+        {
+            using (var site = new InstallSite())
+            {
+                var id = Guid.NewGuid();
+                site.Connect.SetDeviceUniqueId(id);
+                var day = DateTime.Today;
+                Directory.CreateDirectory(Path.Combine(site.DalveRioPath, "log_dir"));
+                File.WriteAllText(Path.Combine(site.DalveRioPath, "log_dir", $"{day:yyyyMMdd}.log"), "LOG");
+
+                var task = new UploadDiagnosticDataTask(site.Connect, OperatingSystemUtility.Instance, day);
+                task.ProcessTask();
+
+                Assert.True(task.IsSuccess);
+                var posted = JArray.Parse(File.ReadAllText(Path.Combine(site.Server.Data, "Devices", id.ToString(), "DiagnosticsZip", "Manual.json")));
+                using (var zip = new ZipArchive(new MemoryStream(posted.Single()["ZipFile"].ToObject<byte[]>())))
+                {
+                    var names = zip.Entries.Select(e => e.FullName).ToList();
+                    Assert.Contains("profile.ini", names);
+                    Assert.Contains($"{day:yyyyMMdd}.log", names);
+                }
+                Assert.False(File.Exists(site.Updates($"Diagnostics_{day:yyyy-MM-dd}.zip")));
+            }
+        }
+
+        [Fact]
+        public void Old_registration_is_removed_only_after_an_upgrade_from_the_affected_versions()
+        {
+            using (var site = new InstallSite())
+            {
+                var task = new RegisterDeviceTask(new ProfileIniFileParser(), OperatingSystemUtility.Instance, site.Connect, site.Client);
+                // From an affected version the old id is read from the hardware (WMI, which Mono lacks).
+                site.Connect.PreviousVersion = "4.5.2.6470";
+                Assert.Throws<NotImplementedException>(() => task.ProcessTask());
+                Assert.Null(site.Connect.GetDeviceUniqueId());
+
+                // From any other version registration goes ahead: the device gets its id (the hardware
+                // part of the request is WMI again).
+                site.Connect.PreviousVersion = "4.5.2.6500";
+                task.ProcessTask();
+                Assert.NotNull(site.Connect.GetDeviceUniqueId());
+            }
+        }
+
+        [Fact]
+        public void Command_mode_runs_a_process()
+        {
+            using (var site = new InstallSite("InterfaceServer"))
+            {
+                site.Connect.CurrentVersion = "4.5.0.1";
+                site.Connect.SetCurrentVersion("4.5.1.0");
+                site.PutClientZip("4.5.0.1", "app.txt", "OLD");
+                Directory.CreateDirectory(site.Updates());
+                var process = new RollbackDeviceVersionProcess(new DeviceSetupState { IsQuietMode = true }, new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
+
+                new CommandModeProcess(new ProfileIniFileParser()).Execute(process);
+
+                Assert.True(process.IsSucces);
+                Assert.Equal("4.5.0.1", site.Connect.CurrentVersion);
+            }
+        }
+    }
+}
