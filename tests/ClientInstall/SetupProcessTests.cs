@@ -21,6 +21,7 @@ namespace DalveRio.Tests.ClientInstall
                 s.Put("Profiles/7/Files/ProfileIni", site.Profile + "[SERVICES]\r\nLSS=0\r\n");
                 s.Put("Profiles/7/Files/TalronexIni", "[LSS]\r\nSQL=false\r\n");
                 s.Put("Profiles/7/Files/WindowsHosts", "10.1.2.3 possrv\r\n");
+                s.Put("Profiles/7/Files/WindowsServices", "posdb 5001/tcp\r\n");
                 s.Put("Profiles/7/Files.json", "[{'Id':9,'Name':'hdr','Type':3,'CheckTypeId':-1,'TenderId':-1,'LastUpdatedDateTime':'2020-01-01T00:00:00'}]");
                 s.Put("Files/9", "HEADER");
                 s.Put("Install/Clients/static/logo.txt", "LOGO");
@@ -33,6 +34,7 @@ namespace DalveRio.Tests.ClientInstall
                 File.WriteAllText(Path.Combine(updates, "Client-5.2.0.0.zip"), "damaged");
                 File.WriteAllText(Path.Combine(updates, "Client-4.0.0.0.zip"), "old");
                 File.WriteAllText(InstallSite.WindowsFile("System32", "drivers", "etc", "hosts"), "127.0.0.1 localhost\r\n");
+                File.WriteAllText(InstallSite.WindowsFile("System32", "drivers", "etc", "services"), "posdb 5000/tcp\r\n");
 
                 var process = new SetupManagerProcess(new DeviceSetupState(), new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
                 var started = new StartedTasks();
@@ -46,8 +48,10 @@ namespace DalveRio.Tests.ClientInstall
                 Assert.Equal("twsuser", site.Connect.CredentialA);
                 Assert.Equal(3, site.Connect.CurrencyDecimalDigits);
                 Assert.Contains("LSS=0", File.ReadAllText(InstallSite.WindowsFile("profile.ini")));
+                Assert.False(new ProfileIniFileParser().AllowUpgrade);
                 Assert.Contains("SQL=false", File.ReadAllText(InstallSite.WindowsFile("talronex.ini")));
                 Assert.Contains("possrv", File.ReadAllText(InstallSite.WindowsFile("System32", "drivers", "etc", "hosts")));
+                Assert.Contains("5001/tcp", File.ReadAllText(InstallSite.WindowsFile("System32", "drivers", "etc", "services")));
                 Assert.Equal("HEADER", File.ReadAllText(Path.Combine(site.DalveRioPath, "POS_EXE", "CPFHDR.dat")));
                 Assert.Equal("APP", File.ReadAllText(Path.Combine(updates, "CurrentVersion", "DalveRio", "Programs", "app.txt")));
                 Assert.Equal("LOGO", File.ReadAllText(Path.Combine(updates, "CurrentVersion", "Static", "logo.txt")));

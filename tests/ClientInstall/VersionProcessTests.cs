@@ -26,6 +26,8 @@ namespace DalveRio.Tests.ClientInstall
                 File.WriteAllText(Path.Combine(site.DalveRioPath, "POS_EXE", "pelreToPayConfig.ini"), "[PayAgent]\r\nAgentType=FreedomPay\r\n");
 
                 var process = new UpgradeDeviceProcess(new DeviceSetupState(), new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
+                var started = new StartedTasks();
+                process.TaskInvoker = started;
                 process.Run();
 
                 Assert.True(process.IsSucces);
@@ -35,6 +37,10 @@ namespace DalveRio.Tests.ClientInstall
                 Assert.Equal("NEW", File.ReadAllText(site.Updates("CurrentVersion", "DalveRio", "Programs", "app.txt")));
                 Assert.Equal("AGENT", File.ReadAllText(Path.Combine(site.DalveRioPath, "Updates\\CurrentVersion\\DalveRio\\POS_LOAD\\pelreToPay", "pelreToPay-FreedomPay-1.0.exe")));
                 Assert.True(new ProfileIniFileParser().AllowUpgrade);
+
+                // The home screen keeps one upgrade process: a second run has the same two tasks.
+                process.Run();
+                Assert.Equal(4, started.Tasks.Count);
             }
         }
 
