@@ -49,6 +49,11 @@ namespace SetupManager.ViewModels
 
         public ICommand RunSetupManagerCommand { get; }
 
+        /// <summary>
+        /// Runs the device setup with the pay agent update; offered while upgrades are allowed.
+        /// </summary>
+        public ICommand UpdatePayCommand { get; }
+
         public bool IsUpgradeAvailable
         {
             get
@@ -93,6 +98,7 @@ namespace SetupManager.ViewModels
 
             ChangeProfileCommand = CreateChangeProfileCommand();
             ChangeConnectionSettingsCommand = CreateChangeConnectionSettingsCommand();
+            UpdatePayCommand = CreateUpdateGalnolioPayCommand();
         }
 
         /// <summary>
@@ -121,7 +127,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance, 
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             return new ChangeProfileCommand(new ChangeProfileViewModel(this, _navigationStore, _connectManager),
                 _navigationStore,
@@ -198,14 +204,14 @@ namespace SetupManager.ViewModels
                 _connectManager.CredentialA,
                 _connectManager.CredentialB);
 
-            // Built the same way as the run-setup command, including isCommandCascade, and it
+            // Built the same way as the run-setup command, including forceLaunchPosTerminal, and it
             // reuses one process across navigations.
             var setupManagerProcess = new SetupManagerProcess(new DeviceSetupState()
                 , new ProfileIniFileParser(), 
                 profileConfigurationClient,
                 _connectManager, 
                 OperatingSystemUtility.Instance, 
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,
@@ -230,7 +236,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance,
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,
@@ -252,7 +258,7 @@ namespace SetupManager.ViewModels
                 profileConfigurationClient,
                 _connectManager,
                 OperatingSystemUtility.Instance,
-                isCommandCascade: true);
+                forceLaunchPosTerminal: true);
 
             var navigationService =
                 new NavigationService<SetupProcessViewModel>(_navigationStore,
