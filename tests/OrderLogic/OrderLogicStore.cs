@@ -37,7 +37,7 @@ namespace DalveRio.Tests.OrderLogic
                 new Item { Id = 102, ItemName = "COLA", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsVoidable = true, IsDiscountabled = true },
                 new Item { Id = 103, ItemName = "FISH", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsWeighted = true, TareWeight = 0.25m, IsDiscountabled = true },
                 new Item { Id = 104, ItemName = "WINE", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsTaxIncluded = true });
-            Write("MI3.L.002.CFG", new MI3_L_Config_Type(), new[] { 101, 102, 103, 104 }.Select(i => new Item { Id = i, ItemName = "Item " + i, ReceiptLabel = "Item " + i }).ToArray());
+            Write("MI3.L.002.CFG", new MI3_L_Config_Type(), new[] { 101, 102, 103, 104 }.Select(i => new Item { Id = i, ItemName = "Item " + i, ReceiptLabel = "Item " + i, KitchenPrinterLabel = "KP " + i, VideoLabel = "KV " + i }).ToArray());
             Write("MP1.CFG", new MP1_Config_Type(), new[] { (101, 1250), (102, 300), (103, 2000), (104, 1100) }.Select(p => new ItemPriceLevel { ItemId = p.Item1, PriceLevelId = 1, Price = p.Item2 }).ToArray());
             // Item discount 1 (10 %, its rule allows the burger only), check discounts 2 (5.00 off) and 3 (10 %); both rules cover every revenue group.
             Write("DISC1.CFG", new DISC1_Config_Type(),

@@ -420,7 +420,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Kitchen
                         specialInstruction.Text)
                     {
                         Index = displayOrder++,
-                        IsVoided = orderItem.IsVoid,
+                        IsVoided = specialInstruction.IsVoid,
                         Quantity = specialInstruction.Quantity
                     };
 
