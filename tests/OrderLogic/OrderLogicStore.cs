@@ -6,7 +6,7 @@ using DalveRio.Pos.Terminal;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Utilities;
 using DalveRio.Tests.CookFiles;
-using Microsoft.Win32;
+using DalveRio.Tests.Utilities;
 
 namespace DalveRio.Tests.OrderLogic
 {
@@ -16,17 +16,15 @@ namespace DalveRio.Tests.OrderLogic
     /// </summary>
     public class OrderLogicStore
     {
-        public readonly string PosDb = Path.Combine(Path.GetTempPath(), "dalverio-order-" + Guid.NewGuid().ToString("N"));
+        public readonly string PosDb;
         public readonly TerminalCookFileConfigurationProvider Provider;
         public readonly TerminalInstanceAttributes Attributes;
 
         public OrderLogicStore(params int[] options)
         {
-            // The provider reads DalveRioPath even for an absolute folder; the run may not have set it yet.
-            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(PosDb, "registry"));
-            if (OperatingSystemUtility.Instance.DalveRioRegistryKeyValue("DalveRioPath") == null)
-                OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", PosDb, RegistryValueKind.String);
+            // The provider reads DalveRioPath from the run's registry even for a folder of its own.
+            UtilitiesEnvironment.Ensure();
+            PosDb = UtilitiesEnvironment.NewFolder();
             SampleCookFiles.Write(PosDb);
             Write("TO.CFG", new TO_Config_Type(), options.Select(o => new TerminalOption { Id = o }).ToArray());
             Write("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, Name = "Mesa", PriceLevelId = 1, RoundBasis = 1, RoundType = RoundingType.Nearest });
