@@ -8,6 +8,7 @@ using DalveRio.Pos.Utilities.Configuration;
 using DalveRio.Tests.ServiceChannels;
 using DalveRio.Tests.Utilities;
 using DalveRio.TWS.ConnectManagement;
+using Microsoft.Win32;
 
 namespace DalveRio.Tests.ClientInstall
 {
@@ -32,6 +33,7 @@ namespace DalveRio.Tests.ClientInstall
             }
             Directory.CreateDirectory(WindowsFile("System32", "drivers", "etc"));
             OperatingSystemUtility.Instance.DeleteDalveRioClientConnectRegistryKey();
+            OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue(OperatingSystemUtility.DalveRioRegKeyNameIsAppServer, 0, RegistryValueKind.DWord);
             Connect = new ConnectManager();
             Connect.SetConnectSettings(Server.Host, false, StandIn.User, StandIn.Password);
             Connect.CdnUrl = Server.Url + "/DalveRio/Install/Clients";
