@@ -1,5 +1,8 @@
 using System.Text;
+using DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles;
+using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Terminal.OrderLogic.Receipts;
+using DalveRio.Pos.Utilities;
 using Xunit;
 
 namespace DalveRio.Tests.OrderLogic
@@ -11,6 +14,7 @@ namespace DalveRio.Tests.OrderLogic
         {
             var store = new OrderLogicStore(347, 505 /* fiscal printing */);
             store.Attributes.CurrentEmployeeLanguage = "fr-fr";
+            store.Write("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, PriceLevelId = 1, RoundBasis = 100, RoundType = RoundingType.Nearest });
             var (_, order) = OrderTotalsTests.FullCheck(store);
 
             var text = new StringBuilder();
@@ -18,7 +22,7 @@ namespace DalveRio.Tests.OrderLogic
                 .GenerateReceipt(order, text);
             var receipt = text.ToString();
             foreach (var line in new[] { "Bienvenidos", "Server Ana L", "Provisional note", "2 Item 101            26.00", "Sin sal",
-                "*D Personal                 -2.60", "R 1 Item 102            -3.00", "Total      63.40", "Number of lines: 8", "10%  53.00   5.04  58.04    A" })
+                "*D Personal                 -2.60", "R 1 Item 102            -3.00", "Rounding      -0.40", "Total      63.00", "Number of lines: 8", "10%  53.00   5.04  58.04    A" })
                 Assert.Contains(line, receipt);
 
             Assert.Contains("Item 101 2600", RawOrderReceipt.Create(order, store.Attributes));
