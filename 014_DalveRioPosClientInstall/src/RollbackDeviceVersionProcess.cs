@@ -25,6 +25,7 @@ namespace DalveRio.Pos.ClientInstall
             base( profileConfigurationClient, connectManager, operatingSystemUtility )
         {
             _setupState = setupState;
+            SetupState = setupState;
             _profileParser = profileParser;
             int profileId = profileParser.ProfileId;
             _deviceType = profileParser.ProfileSetupType;
@@ -46,6 +47,8 @@ namespace DalveRio.Pos.ClientInstall
             //##################################################
             //Setup the unique key for the client upgrade file
             //##################################################
+
+            _tasks.Clear();
 
             //get the previous version to roll back to.
             string version = _connectManager.PreviousVersion;
@@ -129,7 +132,7 @@ namespace DalveRio.Pos.ClientInstall
             }
             else
             {
-                _tasks.Add(new InstallSetupManagerTask(killSetupManagerExe: false, _setupState.IsQuietMode, fromPatchedSetupManagerMSI: true, fromUpdateProcess));
+                _tasks.Add(new InstallSetupManagerTask(installBootstrapper: false, _setupState.IsQuietMode, suppressRestart: true, fromUpdateProcess));
             }
 
             //output a list of tasks to be performed

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
 using log4net;
 using Newtonsoft.Json;
+using DalveRio.Pos.Client.DataAccess;
 using DalveRio.Pos.ClientInstall.Database;
 using DalveRio.Pos.ClientInstall.Setup;
 using DalveRio.Pos.ClientInstall.SqlInstall;
@@ -33,9 +36,9 @@ namespace DalveRio.Pos.ClientInstall
             base( profileConfigurationClient, connectManager, operatingSystemUtility )
         {
             _setupState = setupState;
+            SetupState = setupState;
             _profileParser = profileParser;
             _forceLaunchPosTerminal = forceLaunchPosTerminal;
-            RequiresReboot = _setupState.RequiresReboot;
             _profileId = profileParser.ProfileId;
             _deviceType = profileParser.ProfileSetupType;
             if( _profileId == 0)
@@ -93,7 +96,7 @@ namespace DalveRio.Pos.ClientInstall
                 PrepareTaskForUIDisplay(unpackClientZipTask);
                 unpackClientZipTask.ProcessTask();
 
-                InstallSetupManagerTask installSetupManagerTask = new InstallSetupManagerTask(killSetupManagerExe: false, _setupState.IsQuietMode, fromPatchedSetupManagerMSI: true, !Environment.UserInteractive);
+                InstallSetupManagerTask installSetupManagerTask = new InstallSetupManagerTask(installBootstrapper: false, _setupState.IsQuietMode, suppressRestart: true, !Environment.UserInteractive);
                 PrepareTaskForUIDisplay(installSetupManagerTask);
                 installSetupManagerTask.ProcessTask();
 
@@ -125,6 +128,14 @@ namespace DalveRio.Pos.ClientInstall
             foreach (TaskItem task in _tasks)
                 RunTask(task);
 
+            //copy employees and job codes from the configuration services into it_cfg once its scripts have run.
+            if (!_setupState.IsOffline && _tasks.Exists(t => t is RunDatabaseScriptsTask && t.IsSuccess))
+            {
+                CfgSyncProcesses.Instance.ConnectManager = _connectManager;
+                CfgSyncProcesses.Instance.TalroNexIni = new TalroNexIniFileParser();
+                CfgSyncProcesses.Instance.Run(new CfgSyncProcessRunState { Types = new List<ConfigObjectType> { ConfigObjectType.Employee, ConfigObjectType.JobCode } });
+            }
+
             TimeSpan durationTimeSpan = new TimeSpan(DateTime.Now.Ticks - startTimeStamp.Ticks);
             Log.Info($">>> Device setup total time: {durationTimeSpan:g}");
 
@@ -134,6 +145,7 @@ namespace DalveRio.Pos.ClientInstall
         private void SetupTasks()
         {
             #region SetupTasks
+            _tasks.Clear();
 
             //##################################################
             //Prepare all tasks
@@ -156,7 +168,7 @@ namespace DalveRio.Pos.ClientInstall
             var dalveRioPath = _profileParser.GetValue("SETTINGS", "Win32Destination");
 
             Log.Info($"Setting DalveRioPath in registry to [{dalveRioPath}]");
-            _operatingSystemUtility.SetDalveRioRegistryKeyValue("DalveRioPath", dalveRioPath);
+            _operatingSystemUtility.SetDalveRioRegistryKeyValue("DalveRioPath", dalveRioPath, RegistryValueKind.String);
 
             bool isSqlRequired;
             if (_setupState.IsOffline)
@@ -175,8 +187,8 @@ namespace DalveRio.Pos.ClientInstall
                 //Common server, cluster, number-of-cluster node servers.
                 //Will use this update DB Server registry entries in offline mode.
                 var updateAgentInfoTask = new UpdateTwsConnectInformationTask(_profileConfigurationClient, _connectManager);
-                updateAgentInfoTask.ProcessTask();
-                _tasks.Add(updateAgentInfoTask);
+                PrepareTaskForUIDisplay(updateAgentInfoTask);
+                RunTask(updateAgentInfoTask);
 
                 //Register the device if it is not already registered.
                 //Complete any assignment to the device. 
@@ -209,7 +221,7 @@ namespace DalveRio.Pos.ClientInstall
             _tasks.Add(new UninstallObsoleteServicesTasks());
 
             if (_deviceType != ProfileType.GalleyDisplay)
-                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, preinstall: true)); 
+                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, unRegister: true)); 
 
             //copy install files needed for setup completion.
             _tasks.Add(new CopyInstallFilesTask(_operatingSystemUtility));
@@ -226,13 +238,15 @@ namespace DalveRio.Pos.ClientInstall
                 //################################################
                 //Setup / update the pelreTo Pay Agent
                 //################################################
-                if (_setupState.InstallPayAgent) 
+                if (_setupState.InstallPayAgent)
+                {
                     Log.Info("Setting profile.ini Allow_Upgrade to TRUE to allow pelreTo Pay Setup to configure pay agent.");
-                _profileParser.WriteValue("OPTIONS", "Allow_Upgrade", "True");
-                _profileParser.SaveToWindowsDirectory();
+                    _profileParser.WriteValue("OPTIONS", "Allow_Upgrade", "True");
+                    _profileParser.SaveToWindowsDirectory();
+                }
 
                 _tasks.Add(new pelreToPaySetupTask(_profileConfigurationClient, _profileParser));
-                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, preinstall: false)); 
+                _tasks.Add(new SetupTerminalComComponentsTask(_operatingSystemUtility, unRegister: false)); 
             }
 
             //in the case of the POS Terminal, install terminal firewall rule.

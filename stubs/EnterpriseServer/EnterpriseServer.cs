@@ -3,6 +3,7 @@
 // (TWSAuthentication, TerminalConfiguration.asmx DownloadImageFile) and the client download folder
 // (/DalveRio/Install/Clients/). It keeps every resource as a file in a data folder: what a client posts is stored
 // there and read back by the matching GET. Written from the project's clients, not from the real server.
+// It also takes the LSR web API's requests (/DalveRio/Api/LsrServices/Requests, see Routes).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -21,14 +22,18 @@ namespace DalveRio.Stubs.EnterpriseServer
 {
     public class EnterpriseServer : IDisposable
     {
-        const string ApiBase = "DalveRio/Api/ConfigurationServices/";
+        // Routes below are relative to /DalveRio/Api/ConfigurationServices/ (or /DalveRio/Api/ for the other services).
+        const string ApiBase = "DalveRio/Api/(ConfigurationServices/)?";
         static readonly string[] Anonymous = { "Version", "AvailableClientVersions" };
 
         // "VERB route => action target options". In a route {x} takes a segment; in a target {x} is a route, query or
         // body value and <doc:field> a field of another stored document; doc#field is an array inside a document.
-        // Options: keys= (element key fields), from= / to= / qty= / field= / keep= (see Run), reply= and ?Prop=query
-        // (filter a list by a query value). A request that no route names gets the default of its verb on its own
-        // path: GET reads, POST appends, PUT replaces, PATCH merges, DELETE deletes.
+        // Actions: get (a list is filtered by the query values named like its elements' fields, ?Prop=query names
+        // another, and paged by pageNumber/pageSize), get304 (also If-Modified-Since), put, merge (then answers with
+        // reply=), append, delete, register (a device gets its DeviceId), and on the elements of a list matched by
+        // keys=: upsert (from= a field of the body; keep= false removes), remove, adjust (adds qty= to field=, or to the
+        // field its Type names), rekey (from= to=), copy (from= field to= field). A request that no route names gets
+        // the default of its verb on its own path: GET reads, POST appends, PUT replaces, PATCH merges, DELETE deletes.
         static readonly string[] Routes =
         {
             "GET Profiles/File => get Profiles/{profileId}/Files/{fileType}",
@@ -41,6 +46,8 @@ namespace DalveRio.Stubs.EnterpriseServer
             "GET Terminals => get Terminals ?Id=terminalId",
             "GET ConfigurationHistory => get ConfigurationHistory ?ObjectType=type",
             "GET ContextDetail => get ContextDetail/{customerId}/{enterpriseId}/{storeId}",
+            // LsrRequestWebApiClient: each posted LSR request, kept as base64 in the order received (GET reads them).
+            "POST LsrServices/Requests => append LsrServices/Requests",
             "POST Smu/Status => merge Smu/Devices/{RegisteredDeviceId} reply=Smu/State",
             "POST Smu/Item86Changes => upsert Smu/State#Item86List keys=ItemId,ProfitCenterId from=Data keep=Is86ing",
             "GET ItemCountdown/GroupForGalleyMealCount/{terminalId} => get ItemCountdown/Groups/<ItemCountdown/Terminals/{terminalId}:groupId>",
@@ -112,11 +119,10 @@ namespace DalveRio.Stubs.EnterpriseServer
                 return;
             }
             var install = path.StartsWith("DalveRio/Install/", StringComparison.OrdinalIgnoreCase);
-            var rel = install ? path.Substring("DalveRio/".Length)
-                : path.StartsWith(ApiBase, StringComparison.OrdinalIgnoreCase) ? path.Substring(ApiBase.Length) : path;
+            var rel = install ? path.Substring("DalveRio/".Length) : Regex.Replace(path, "^" + ApiBase, "", RegexOptions.IgnoreCase);
             if (!install && !Anonymous.Contains(rel, StringComparer.OrdinalIgnoreCase) && !Authorized(req.Headers["Authorization"]))
             {
-                Send(res, 401, new byte[0], "text/plain");
+                SendJson(res, 401, new JObject { ["Message"] = "Authorization has been denied for this request." });
                 return;
             }
             var vars = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -198,7 +204,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                     var found = Load(target);
                     if (found == null || found.Type == JTokenType.Null)
                     {
-                        Send(res, 404, new byte[0], "text/plain");
+                        SendJson(res, 404, new JObject { ["Message"] = "No resource was found at " + target });
                         return;
                     }
                     SendJson(res, 200, found is JArray list ? Filter(list, vars, opt) : found);
@@ -208,7 +214,9 @@ namespace DalveRio.Stubs.EnterpriseServer
                     SendJson(res, 200, json);
                     return;
                 case "delete":
+                    // A resource goes with everything stored under it (a device's uploads and commands).
                     File.Delete(FilePath(target) + ".json");
+                    if (Directory.Exists(FilePath(target))) Directory.Delete(FilePath(target), true);
                     SendJson(res, 200, new JObject());
                     return;
                 case "append":
@@ -226,9 +234,8 @@ namespace DalveRio.Stubs.EnterpriseServer
                     return;
             }
             // The remaining actions work on the elements of a list, matched by their key fields.
-            var keys = opt["keys"].Split(',');
-            var items = (opt.ContainsKey("from") && json != null ? json[opt["from"]] : json) as JArray ?? new JArray(json);
-            JToken reply = null;
+            var keys = opt.TryGetValue("keys", out var names) ? names.Split(',') : new string[0];
+            var items = (opt.ContainsKey("from") && json != null ? json[opt["from"]] : json) as JArray ?? new JArray(json ?? new JObject());
             foreach (var item in items)
             {
                 if (item is JObject o)
@@ -259,9 +266,8 @@ namespace DalveRio.Stubs.EnterpriseServer
                         break;
                 }
                 Store(target, array);
-                reply = reply ?? (action == "adjust" || action == "copy" ? Load(target.Split('#')[0]) : array);
             }
-            SendJson(res, 200, reply ?? new JArray());
+            SendJson(res, 200, Load(action == "adjust" || action == "copy" ? target.Split('#')[0] : target) ?? new JArray());
         }
 
         static JArray Filter(JArray list, Dictionary<string, string> vars, Dictionary<string, string> opt)
@@ -275,7 +281,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                                            || f.Values.Contains(Convert.ToString(v.Value, CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase));
             if (vars.TryGetValue("pageNumber", out var page) && vars.TryGetValue("pageSize", out var size) && int.Parse(size) > 0)
                 result = result.Skip((int.Parse(page) - 1) * int.Parse(size)).Take(int.Parse(size));
-            return new JArray(result);
+            return new JArray(result.ToArray());
         }
 
         string Resolve(string template, Dictionary<string, string> vars)
@@ -356,7 +362,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 result = new XElement(ns + "TWSAuthenticateResult", valid);
             else if (!valid)
             {
-                SoapReply(res, 500, new XElement(SoapNs + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "Invalid credentials.")));
+                SoapReply(res, 500, new XElement(SoapNs + "Fault", new XElement("faultcode", "soap:Client"), new XElement("faultstring", "Invalid credentials."), new XElement("detail")));
                 return;
             }
             else if (method == "DownloadImageFile")

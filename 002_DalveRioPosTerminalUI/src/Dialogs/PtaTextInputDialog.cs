@@ -44,7 +44,8 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             var qwertyKeyboard = PtaKeyboardControlFactory.CreateKeyboard(PtaKeyboardType.Qwerty);
             qwertyKeyboard.KeyPressed += character =>
             {
-                InputText.Text += character.ToString();
+                if (InputText.Text.Length < maximum)
+                    InputText.Text += character.ToString();
             };
             KeyboardContent.Content = qwertyKeyboard.Create();
             var tenkey = new PtaTenKey();
@@ -54,25 +55,29 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                 // cases are ignored.
                 switch ((TerminalButtonType) button.ButtonId)
                 {
-                    case TerminalButtonType.Cancel:
+                    case TerminalButtonType.BUTTON_ID_CANCEL:
                         CloseDialog(false);
                         break;
-                    case TerminalButtonType.Clear:
+                    case TerminalButtonType.BUTTON_ID_CLEAR:
                         InputText.Text = string.Empty;
                         break;
-                    case TerminalButtonType.Delete:
+                    case TerminalButtonType.BUTTON_ID_BACKSPACE:
                         // Deleting on an empty field does nothing, so Substring never sees a
                         // negative length.
                         var currentValue = Value;
                         if (!string.IsNullOrEmpty(currentValue))
                             InputText.Text = currentValue.Substring(0, currentValue.Length - 1);
                         break;
-                    case TerminalButtonType.EnterKey:
+                    case TerminalButtonType.BUTTON_ID_ENTER:
                         CloseDialog(true);
                         break;
                 }
             };
-            tenkey.KeyPressed += character => InputText.Text += character.ToString();
+            tenkey.KeyPressed += character =>
+            {
+                if (InputText.Text.Length < maximum)
+                    InputText.Text += character.ToString();
+            };
             TenKeyControl.Content = tenkey.Create();
         }
 
