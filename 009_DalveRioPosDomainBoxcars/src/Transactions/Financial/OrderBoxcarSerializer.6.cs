@@ -347,10 +347,6 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 		}
 
 		/// <summary>
-		/// Each EMV field gets its own ORDEREMVINFO record, tagged by subtype, and empty fields are
-		/// skipped. The write order follows the order of the checks.
-		/// </summary>
-		/// <summary>
 		/// Reads what <see cref="CreateCreditCardTenderBoxcars"/> wrote: the ORDER_CCA record at i and
 		/// the card records after it, leaving i on the last one read. The card number, and the
 		/// tracks encrypted with it, are decrypted with the seed of the Aux2 record.
@@ -484,6 +480,10 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 			payment.Signature = data;
 		}
 
+		/// <summary>
+		/// Each EMV field gets its own ORDEREMVINFO record, tagged by subtype, and empty fields are
+		/// skipped. The write order follows the order of the checks.
+		/// </summary>
 		private static void CreateEmvInfoBoxcars(Payment payment, byte paymentIndex, MemoryStream stream)
 		{
 			// Mode Boxcar
