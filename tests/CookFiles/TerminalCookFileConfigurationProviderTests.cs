@@ -106,6 +106,7 @@ namespace DalveRio.Tests.CookFiles
             var filter = new ItemSearchFilter { SearchText = "burg" };
             Assert.Equal(101, _provider.SearchDisplayItems(_attributes, filter).Single().Id);
             Assert.Equal("burg", filter.SearchText);
+            Assert.Equal(new[] { 201 }, _provider.SearchDisplayItems(_attributes, new ItemSearchFilter { SearchText = "e" }, 1, 2).Select(d => d.Id));
             Assert.Equal(101, _provider.FindBySku(_attributes, "abc1").Id);
             Assert.Equal(new[] { 201 }, _provider.SearchItems(_attributes, new ItemSearchFilter { SearchText = "soup9" }).Select(i => i.Id));
         }

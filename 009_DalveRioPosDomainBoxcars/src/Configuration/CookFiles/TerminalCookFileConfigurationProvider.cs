@@ -701,12 +701,13 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         }
 
         /// <summary>
-        /// The display items of the items that SearchItems finds.
+        /// The display items of the items that SearchItems finds, one page of them.
         /// </summary>
         public IEnumerable<DisplayItem> SearchDisplayItems(TerminalInstanceAttributes terminalAttributes, ItemSearchFilter filter, int pageIndex = 0, int pageSize = 15)
         {
             var ids = new HashSet<int>(SearchItems(terminalAttributes, filter).Select(i => i.Id));
-            return GetDisplayItems(terminalAttributes, pageIndex, pageSize).Where(d => ids.Contains(d.Id)).ToList();
+            return GetDisplayItems(terminalAttributes, pageIndex, pageSize).Where(d => ids.Contains(d.Id))
+                .Skip(pageIndex * pageSize).Take(pageSize).ToList();
         }
 
         public IEnumerable<CheckType> GetCheckTypes(TerminalInstanceAttributes terminalAttributes)
