@@ -59,7 +59,7 @@ namespace DalveRio.Pos.Client.DataAccess
 					var c = new TerminalConfigurationClient(ConnectManager.WebServer, ConnectManager.WebServerUseSsl, ConnectManager.CredentialA, ConnectManager.CredentialB);
 					foreach (var t in s.Types)
 					{
-						// Types other than Employee and JobCodes are skipped.
+						// Types other than Employee and JobCode are skipped.
 						switch (t)
 						{
 							case ConfigObjectType.Employee:
