@@ -6,7 +6,7 @@ using DalveRio.Pos.Terminal;
 using DalveRio.Pos.Terminal.Configuration;
 using DalveRio.Pos.Utilities;
 using DalveRio.Tests.CookFiles;
-using Microsoft.Win32;
+using DalveRio.Tests.Utilities;
 
 namespace DalveRio.Tests.OrderLogic
 {
@@ -16,17 +16,15 @@ namespace DalveRio.Tests.OrderLogic
     /// </summary>
     public class OrderLogicStore
     {
-        public readonly string PosDb = Path.Combine(Path.GetTempPath(), "dalverio-order-" + Guid.NewGuid().ToString("N"));
+        public readonly string PosDb;
         public readonly TerminalCookFileConfigurationProvider Provider;
         public readonly TerminalInstanceAttributes Attributes;
 
         public OrderLogicStore(params int[] options)
         {
-            // The provider reads DalveRioPath even for an absolute folder; the run may not have set it yet.
-            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
-                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(PosDb, "registry"));
-            if (OperatingSystemUtility.Instance.DalveRioRegistryKeyValue("DalveRioPath") == null)
-                OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", PosDb, RegistryValueKind.String);
+            // The provider reads DalveRioPath from the run's registry even for a folder of its own.
+            UtilitiesEnvironment.Ensure();
+            PosDb = UtilitiesEnvironment.NewFolder();
             SampleCookFiles.Write(PosDb);
             Write("TO.CFG", new TO_Config_Type(), options.Select(o => new TerminalOption { Id = o }).ToArray());
             Write("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, Name = "Mesa", PriceLevelId = 1, RoundBasis = 1, RoundType = RoundingType.Nearest });
@@ -37,7 +35,7 @@ namespace DalveRio.Tests.OrderLogic
                 new Item { Id = 102, ItemName = "COLA", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsVoidable = true, IsDiscountabled = true },
                 new Item { Id = 103, ItemName = "FISH", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsWeighted = true, TareWeight = 0.25m, IsDiscountabled = true },
                 new Item { Id = 104, ItemName = "WINE", ProductClassId = 1, RevenueCategoryId = 1, TaxGroupId = 1, IsTaxIncluded = true });
-            Write("MI3.L.002.CFG", new MI3_L_Config_Type(), new[] { 101, 102, 103, 104 }.Select(i => new Item { Id = i, ItemName = "Item " + i, ReceiptLabel = "Item " + i }).ToArray());
+            Write("MI3.L.002.CFG", new MI3_L_Config_Type(), new[] { 101, 102, 103, 104 }.Select(i => new Item { Id = i, ItemName = "Item " + i, ReceiptLabel = "Item " + i, KitchenPrinterLabel = "KP " + i, VideoLabel = "KV " + i }).ToArray());
             Write("MP1.CFG", new MP1_Config_Type(), new[] { (101, 1250), (102, 300), (103, 2000), (104, 1100) }.Select(p => new ItemPriceLevel { ItemId = p.Item1, PriceLevelId = 1, Price = p.Item2 }).ToArray());
             // Item discount 1 (10 %, its rule allows the burger only), check discounts 2 (5.00 off) and 3 (10 %); both rules cover every revenue group.
             Write("DISC1.CFG", new DISC1_Config_Type(),
