@@ -2,10 +2,12 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles;
 using DalveRio.Pos.Terminal;
 using DalveRio.Pos.Terminal.Configuration.TerminalImpl;
 using DalveRio.Tests.Utilities;
 using DalveRio.Stubs.EnterpriseServer;
+using DalveRio.TWS.ConnectManagement;
 using Xunit;
 
 namespace DalveRio.Tests.Terminal
@@ -28,7 +30,10 @@ namespace DalveRio.Tests.Terminal
             using (var server = new EnterpriseServer(port, data, "store", "secret"))
             {
                 server.Start();
-                var attributes = new TerminalInstanceAttributes { ApiServer = "127.0.0.1:" + port, StoreCredentialUsername = "store", StoreCredenitalPassword = "secret" };
+                // The terminal's attributes carry the device's connection settings.
+                new ConnectManager().SetConnectSettings("127.0.0.1:" + port, false, "store", "secret");
+                CookFiles.SampleCookFiles.Write(Path.Combine(UtilitiesEnvironment.DalveRioPath, "POS_DB"));
+                var attributes = new TerminalCookFileConfigurationProvider().GetTerminalInstanceAttributes(1, 1, 1);
                 var provider = new ImagesConfigurationProvider(attributes);
 
                 var image = provider.FindImage(42);

@@ -328,7 +328,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 			PmsBinMapIniFileParser iniParser = new PmsBinMapIniFileParser();
 			if (pmsBinFileContent == null)
 			{
-				iniParser.Load("C:\\Windows\\PmsBinMap.ini");
+				iniParser.Load(System.IO.Path.Combine(OperatingSystemUtility.WindowsDirectory, "PmsBinMap.ini"));
 			}
 			else
 			{

@@ -8,6 +8,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
     using DalveRio.Pos.Terminal;
     using DalveRio.Pos.Terminal.Configuration;
     using DalveRio.Pos.Utilities;
+    using DalveRio.TWS.ConnectManagement;
 
     public class TerminalCookFileConfigurationProvider : IPosTerminalConfigurationProvider
     {
@@ -65,6 +66,13 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
                 TerminalId = terminalId,
                 CurrencyDivisor = 100
             };
+            // The enterprise web services are reached with the device's connection settings.
+            var connect = new ConnectManager();
+            terminalAttributes.ApiServer = connect.WebServer;
+            terminalAttributes.UseSsl = connect.WebServerUseSsl;
+            terminalAttributes.StoreCredentialUsername = connect.CredentialA;
+            terminalAttributes.StoreCredenitalPassword = connect.CredentialB;
+            terminalAttributes.StoreAuthCode = connect.AuthCode;
             var terminal = GetTerminalById(terminalAttributes, terminalId);
             var profitCenter = GetCookFileData<ProfitCenter>("PCTR2.B.CFG", new PCTR2_B_Config_Type())
                 .FirstOrDefault(p => p.ProfitCenterId == terminal?.ProfitCenterId);
