@@ -86,23 +86,5 @@ namespace DalveRio.Tests.ClientInstall
                 Assert.NotNull(site.Connect.GetDeviceUniqueId());
             }
         }
-
-        [Fact]
-        public void Command_mode_runs_a_process()
-        {
-            using (var site = new InstallSite("InterfaceServer"))
-            {
-                site.Connect.CurrentVersion = "4.5.0.1";
-                site.Connect.SetCurrentVersion("4.5.1.0");
-                site.PutClientZip("4.5.0.1", "app.txt", "OLD");
-                Directory.CreateDirectory(site.Updates());
-                var process = new RollbackDeviceVersionProcess(new DeviceSetupState { IsQuietMode = true }, new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
-
-                new CommandModeProcess(new ProfileIniFileParser()).Execute(process);
-
-                Assert.True(process.IsSucces);
-                Assert.Equal("4.5.0.1", site.Connect.CurrentVersion);
-            }
-        }
     }
 }

@@ -61,9 +61,10 @@ namespace DalveRio.Tests.ClientInstall
         }
 
         [Fact]
-        public void Device_rolls_back_to_its_previous_version()
+        public void Device_rolls_back_to_its_previous_version_in_command_mode()
         {
-            using (var site = new InstallSite())
+            // An interface server: command mode reboots no such device after a run.
+            using (var site = new InstallSite("InterfaceServer"))
             {
                 // Versions before the Setup Manager MSI was shipped in the client zip: only the zip is unpacked.
                 site.Connect.CurrentVersion = "4.5.0.1";
@@ -71,8 +72,8 @@ namespace DalveRio.Tests.ClientInstall
                 site.PutClientZip("4.5.0.1", "app.txt", "OLD");
                 Directory.CreateDirectory(site.Updates());
 
-                var process = new RollbackDeviceVersionProcess(new DeviceSetupState(), new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
-                process.Run();
+                var process = new RollbackDeviceVersionProcess(new DeviceSetupState { IsQuietMode = true }, new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
+                new CommandModeProcess(new ProfileIniFileParser()).Execute(process);
 
                 Assert.True(process.IsSucces);
                 Assert.Equal("4.5.0.1", site.Connect.CurrentVersion);

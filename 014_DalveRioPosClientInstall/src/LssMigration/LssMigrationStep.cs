@@ -64,9 +64,9 @@ namespace DalveRio.Pos.ClientInstall.LssMigration
             try
             {
                 var idxFilePath = Path.Combine(LssDbPath, IdxName);
-                // Both halves of the pair are needed; the DAT name is built by upper-casing the
-                // IDX path, so "SeqOrderNum.idx" is looked up as "SEQORDERNUM.DAT".
-                if (File.Exists(idxFilePath) && File.Exists(idxFilePath.ToUpper().Replace(".IDX", ".DAT")))
+                // Both halves of the pair are needed; the DAT file is the one the LSS readers
+                // open, so "SeqOrderNum.idx" is paired with "SeqOrderNum.DAT".
+                if (File.Exists(idxFilePath) && File.Exists(Path.ChangeExtension(idxFilePath, ".DAT")))
                 {
                     Log.Info($"Migrating IDX file [{idxFilePath}], see log {LogFileName}");
                     Process(idxFilePath);
