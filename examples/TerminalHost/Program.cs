@@ -86,7 +86,7 @@ namespace TerminalHost
             {
                 try
                 {
-                    Ring(builder, order, employeeId, token[0], token.Length > 1 ? token[1] : "");
+                    Ring(builder, order, employeeId, attributes.CurrencyDivisor, token[0], token.Length > 1 ? token[1] : "");
                 }
                 catch (Exception e) when (e is ConfigurationException || e is InvalidCheckOrderOperation)
                 {
@@ -96,7 +96,7 @@ namespace TerminalHost
             builder.CalculateSubtotals();
             string Money(long pennies) => pennies.ToMoney(attributes.CurrencyDivisor);
             Console.WriteLine($"Check {order.OrderNumber}: sales {Money(order.SUBTOT_sales_amt)} discounts {Money(order.SUBTOT_disc_amt_net)} " +
-                              $"tax {Money(order.SUBTOT_tax_amt)} total {Money(order.SUBTOT_check_amt)} paid {Money(order.Payments.Sum(p => (long)p.PaymentAmount))}");
+                              $"tax {Money(order.SUBTOT_tax_amt)} total {Money(order.SUBTOT_check_amt)} paid {Money(order.SUBTOT_tender_amt)}");
             foreach (var tax in order.Taxes)
                 Console.WriteLine($"  tax {tax.Id}: {Money(tax.TaxAmount)}");
             bool closable = calculator.IsCheckClosable(order);
@@ -138,7 +138,7 @@ namespace TerminalHost
             return 0;
         }
 
-        private static void Ring(OrderBuilder builder, Order order, int employeeId, string key, string value)
+        private static void Ring(OrderBuilder builder, Order order, int employeeId, int divisor, string key, string value)
         {
             var parts = value.Split(',');
             switch (key)
@@ -160,11 +160,11 @@ namespace TerminalHost
                     break;
                 case "pay":
                     var tender = parts[0].Split('=');
-                    int Amount(string name) => (int)(parts.Where(p => p.StartsWith(name + "=")).Select(p => decimal.Parse(p.Substring(name.Length + 1), CultureInfo.InvariantCulture)).FirstOrDefault() * 100);
+                    int Amount(string name) => parts.Where(p => p.StartsWith(name + "=")).Select(p => decimal.Parse(p.Substring(name.Length + 1), CultureInfo.InvariantCulture)).FirstOrDefault().ToIntPennies(divisor);
                     var payment = new Payment
                     {
                         Id = int.Parse(tender[0]),
-                        PaymentAmount = (int)(decimal.Parse(tender[1], CultureInfo.InvariantCulture) * 100),
+                        PaymentAmount = decimal.Parse(tender[1], CultureInfo.InvariantCulture).ToIntPennies(divisor),
                         TipAmount = Amount("tip"),
                         ChangeAmount = Amount("change"),
                     };
