@@ -27,6 +27,7 @@ namespace DalveRio.Tests.OrderLogic
             {
                 server.Start();
                 store.Attributes.ApiServer = "127.0.0.1:" + port;
+                store.Attributes.UseSsl = false;
                 store.Attributes.StoreCredentialUsername = "store";
                 store.Attributes.StoreCredenitalPassword = "secret";
                 // Group 5 of galley 1 counts burgers (10 on hand, 86 at 9) and colas (10 on hand).
