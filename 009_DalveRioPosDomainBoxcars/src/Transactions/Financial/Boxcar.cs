@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
@@ -194,6 +195,18 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
             data[0] = (byte)ItsType;
             Layout(new BoxcarFields(data, Marshal.SizeOf(typeof(Boxcar)), false));
             stream.Write(data, 0, data.Length);
+        }
+
+        /// <summary>Cuts a text into pieces of the given length, one a record (at least one); the reader joins them.</summary>
+        protected static IEnumerable<string> Pieces(string text, int length)
+        {
+            text = text ?? string.Empty;
+            var i = 0;
+            do
+            {
+                yield return text.Substring(i, Math.Min(length, text.Length - i));
+                i += length;
+            } while (i < text.Length);
         }
     }
 }

@@ -481,13 +481,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
         /// <summary>Writes the text in as many records as it takes; the reader joins them.</summary>
         public static void Assign(string text, AnsiTextType type, int index, MemoryStream stream)
         {
-            text = text ?? string.Empty;
-            var i = 0;
-            do
-            {
-                new ORDERANSIDATA(type, (short)index) { ansi_data = text.Substring(i, Math.Min(Length, text.Length - i)) }.CopyToMemoryStream(stream);
-                i += Length;
-            } while (i < text.Length);
+            foreach (var piece in Pieces(text, Length))
+                new ORDERANSIDATA(type, (short)index) { ansi_data = piece }.CopyToMemoryStream(stream);
         }
     }
 
@@ -512,13 +507,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
         /// <summary>Writes the text in as many records as it takes; the reader joins them.</summary>
         public static void Assign(string text, UnicodeTextType type, int index, MemoryStream stream)
         {
-            text = text ?? string.Empty;
-            var i = 0;
-            do
-            {
-                new ORDERUNICODEDATA(type, (byte)index) { unicode_data = text.Substring(i, Math.Min(Length, text.Length - i)) }.CopyToMemoryStream(stream);
-                i += Length;
-            } while (i < text.Length);
+            foreach (var piece in Pieces(text, Length))
+                new ORDERUNICODEDATA(type, (byte)index) { unicode_data = piece }.CopyToMemoryStream(stream);
         }
     }
 }
