@@ -188,7 +188,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
     }
 
     /// <summary>
-    /// Same adjustment as on send, but on tender an item that is not voided is skipped whenever the
+    /// Sends the tendered items as after-tender adjustments; an item that is not voided is skipped whenever the
     /// order has any pass, since those items were already counted when they were passed.
     /// </summary>
     public async Task ProcessQuantityAfterTenderAdjustments(Order order, int groupId, int galleyId = 1, bool isGalleyMode = false)

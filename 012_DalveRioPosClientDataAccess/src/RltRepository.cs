@@ -1775,7 +1775,7 @@ WHERE e.emp_id = @Id;";
                 // opening terminal is matched.
                 return await conn.ExecuteScalarAsync<int>(forTerminal
                         ? "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE open_term_id = @id;"
-                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '%/' + CAST(@id AS VARCHAR) + '/%';",
+                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '/' + CAST(@id AS VARCHAR) + '/';",
                     new { id });
             }
         }

@@ -72,13 +72,13 @@ namespace DalveRio.Pos.Terminal.UI.ViewModels
         }
 
         /// <summary>
-        /// Clear does nothing when the caret is at position 0, even if the box contains text.
+        /// Clear empties the focused box whenever it holds text, wherever the caret is.
         /// </summary>
         void OnClearCommand ()
         {
             var obj = Keyboard.FocusedElement;
             if (!(obj is TextBox textBox)) return;
-            if (string.IsNullOrEmpty(textBox.Text) || textBox.CaretIndex == 0)
+            if (string.IsNullOrEmpty(textBox.Text))
                 return;
             textBox.Text = string.Empty;
         }
