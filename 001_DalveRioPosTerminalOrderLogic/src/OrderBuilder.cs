@@ -549,10 +549,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
             if (result.HasReduction)
             {
-                // Remaining is still 0 when only a discount applied, because it is set only in the
-                // tax-removal branch. So a discount-only reduction never recomputes the balance or
-                // builds a message.
-                if (result.Remaining != 0) result.Remaining = Calculator.GetRemainingBalance(_order, true);
+                result.Remaining = Calculator.GetRemainingBalance(_order, true);
                 if (result.Remaining != 0 && result.RemainingBefore != result.Remaining)
                 {
                     result.Message += "This tender reduces the balance due.\n\n";

@@ -22,11 +22,13 @@ namespace DalveRio.Tests.OrderLogic
             builder.CalculateSubtotals();
             Assert.Equal(2375, calc.GetRemainingBalance(order));
 
-            // The comp removes its share of the removable tax, the coupon applies its discount.
-            var comp = builder.AddPaymentAndCheckTenderReductions(new Payment { Id = 3, PaymentAmount = 252 });
-            Assert.Equal((true, 2375L, 2098L, 225L), (comp.HasReduction, comp.RemainingBefore, comp.Remaining, order.SUBTOT_tax_amt));
+            // The coupon applies its discount: 20.00 + 2.00 tax + 1.00 service charge less 6.00 paid.
             var coupon = builder.AddPaymentAndCheckTenderReductions(new Payment { Id = 4, PaymentAmount = 100 });
-            Assert.Equal((2, 500L), (coupon.DiscountApplied.Id, order.SUBTOT_disc_amt_net));
+            Assert.Equal((2, 500L, 2375L, 1700L), (coupon.DiscountApplied.Id, order.SUBTOT_disc_amt_net, coupon.RemainingBefore, coupon.Remaining));
+            Assert.Equal("This tender reduces the balance due.\n\n", coupon.Message);
+            // The comp removes its share (2.52 of 20.00) of the removable tax: 2.00 less 0.25.
+            var comp = builder.AddPaymentAndCheckTenderReductions(new Payment { Id = 3, PaymentAmount = 252 });
+            Assert.Equal((true, 1700L, 1423L, 175L), (comp.HasReduction, comp.RemainingBefore, comp.Remaining, order.SUBTOT_tax_amt));
             builder.CalculateSubtotals();
             Assert.False(calc.IsCheckClosable(order));
 
