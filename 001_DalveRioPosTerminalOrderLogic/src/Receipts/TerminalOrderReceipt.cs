@@ -16,9 +16,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
         /// </summary>
         public override void GenerateReceipt(Order order, StringBuilder receipt, int seatIndex = 0)
         {
-            // The sections read the names and flags that the metadata generator fills in.
-            if (!order.HasReceiptInfo)
-                new OrderReceiptMetadataGenerator(ConfigurationProvider, IntlText, TerminalAttributes).Fill(order);
+            // The sections read the names and flags that the metadata generator fills in, each
+            // time, so payments added since an earlier receipt get theirs.
+            new OrderReceiptMetadataGenerator(ConfigurationProvider, IntlText, TerminalAttributes).Fill(order);
             OrderCalculator = OrderCalculator ?? new OrderCalculator(TerminalAttributes, ConfigurationProvider);
             AddHeader(order, receipt); 
             AddMenuItems(order, receipt); 
