@@ -548,10 +548,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
                 modifier.Abbreviation1 = matchedLabel.Abbreviation1;
                 modifier.Abbreviation2 = matchedLabel.Abbreviation2;
                 modifier.Name = matchedLabel.Name;
-                // The labels are copied into KpText and VideoText, which are not the
-                // KitchenVideoText and KitchentPrinterText fields that GetModifiers sets.
-                modifier.KpText = matchedLabel.KpText;
-                modifier.VideoText = matchedLabel.VideoText;
+                modifier.KitchenVideoText = matchedLabel.KitchenVideoText;
+                modifier.KitchentPrinterText = matchedLabel.KitchentPrinterText;
 
                 return modifier;
             }
