@@ -49,7 +49,7 @@ namespace DalveRio.Tests.Boxcars
                 TipAmount = 100,
                 TenderGuid = Guid.NewGuid(),
                 CustomerName = "A CARDHOLDER",
-                Signature = Enumerable.Range(0, 40).Select(b => (byte)b).ToArray(),
+                Signature = Enumerable.Range(0, 70).Select(b => (byte)b).ToArray(),
                 CreditCardData = new CreditCardData
                 {
                     CardNumber = "4111111111111111",
@@ -93,7 +93,8 @@ namespace DalveRio.Tests.Boxcars
             var card = read.Payments[1];
             Assert.Equal(100, card.TipAmount);
             Assert.Equal("A CARDHOLDER", card.CustomerName);
-            Assert.Equal(sent.Payments[1].Signature, card.Signature);
+            // 70 bytes are 18 points of 4 bytes: the last point is padded with two zeros.
+            Assert.Equal(sent.Payments[1].Signature.Concat(new byte[2]), card.Signature);
             Assert.Equal(sent.Payments[1].TenderGuid, card.TenderGuid);
             Assert.Equal(("4111111111111111", "XXXXXXXXXXXX1111", "1227", "A1B2C3"),
                 (card.CreditCardData.CardNumber, card.CreditCardData.MaskedCardNumber, card.CreditCardData.CardExpirationDate, card.CreditCardData.AuthorizationCode));

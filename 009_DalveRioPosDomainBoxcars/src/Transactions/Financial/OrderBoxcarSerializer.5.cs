@@ -454,9 +454,8 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 				};
 				orderSigCapHeader.CopyToMemoryStream(boxcarStream);
 
-				// The same 32-byte buffer is reused for every chunk. In a short final chunk only
-				// the first bytes are overwritten, so the rest still holds bytes from the previous
-				// chunk.
+				// The same 32-byte buffer is cleared for every chunk, so a short final chunk is
+				// padded with zeros.
 				var orderSigCapData = new ORDERSIGCAPDATA
 				{
 					pay_index = (byte) index,
@@ -469,6 +468,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
 				for (int i = 0; i < payment.Signature.Length; i += 32)
 				{
 					int copyableBytes = Math.Min(32, payment.Signature.Length - i);
+					Array.Clear(orderSigCapData.xy_data, 0, 32);
 					Array.Copy(payment.Signature, i, orderSigCapData.xy_data, 0, copyableBytes);
 					orderSigCapData.CopyToMemoryStream(boxcarStream);
 				}
