@@ -131,6 +131,16 @@ namespace DalveRio.Tests.CookFiles
         }
 
         [Fact]
+        public void SavingTheCmosStateKeepsTheNumbersHandedOutSince()
+        {
+            var cmos = TerminalCmosStateProvider.Instance;
+            var order = _provider.GetNextOrderNumber(_attributes);
+            var invoice = _provider.GetNextFiscalTaxInvoiceNumber(_attributes);
+            cmos.Save();
+            Assert.Equal((order + 1, invoice + 1), (_provider.GetNextOrderNumber(_attributes), _provider.GetNextFiscalTaxInvoiceNumber(_attributes)));
+        }
+
+        [Fact]
         public void SavesAndReloadsTheCmosState()
         {
             TerminalCmosStateProvider.Instance.TerminalId = SampleCookFiles.TerminalId;

@@ -43,8 +43,19 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration
                 : null) ?? new TerminalCmosConfiguration();
         }
 
+        /// <summary>
+        /// Writes the file; the order and fiscal sequences handed out from it since this copy was
+        /// loaded are kept, not put back.
+        /// </summary>
         public void Save()
         {
+            var saved = new TerminalCmosStateProvider(_cmosFilePath);
+            saved.Load();
+            CheckSequenceId = Math.Max(CheckSequenceId, saved.CheckSequenceId);
+            AutoARSeqIdEmpId = Math.Max(AutoARSeqIdEmpId, saved.AutoARSeqIdEmpId);
+            TISeqId = Math.Max(TISeqId, saved.TISeqId);
+            ORSeqId = Math.Max(ORSeqId, saved.ORSeqId);
+            ORStoreSeqId = Math.Max(ORStoreSeqId, saved.ORStoreSeqId);
             Directory.CreateDirectory(Path.GetDirectoryName(_cmosFilePath));
             new CMOS_Config_Type().WriteCookFile(_cmosFilePath, new[] { Configuration });
         }
