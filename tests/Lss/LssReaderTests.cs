@@ -33,6 +33,16 @@ namespace DalveRio.Tests.Lss
         }
 
         [Fact]
+        public void CheckReaderGivesNoBytesForACheckOutsideTheDatFile()
+        {
+            var idx = Write("ClosedCheck", (Header(true, 41), new CHECK_SUMMARY(), new byte[] { 1, 2, 3 }), (Header(true, 42), new CHECK_SUMMARY(), new byte[] { 4 }));
+            File.WriteAllBytes(Path.ChangeExtension(idx, ".DAT"), new byte[] { 1, 2, 3 });
+            var reader = new LssCheckIdxDatFileDataReader(idx);
+            Assert.Equal(new byte[] { 1, 2, 3 }, reader.ReadDatFile(reader.Records[0]));
+            Assert.Null(reader.ReadDatFile(reader.Records[1]));
+        }
+
+        [Fact]
         public void UploadReaderGivesEachRequestItsIndexAndBytes()
         {
             var upload = new UPLOAD_INDEX { TerminalId = 5, ExtraID = 9, LsrRequestId = (int)LsrRequestType.SAVECHK };

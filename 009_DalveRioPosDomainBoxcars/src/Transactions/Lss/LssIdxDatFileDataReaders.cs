@@ -7,8 +7,10 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Lss
     {
         public LssCheckIdxDatFileDataReader(string idxFilePath) : base(idxFilePath, true) { }
 
-        /// <summary>The check's boxcars, as OrderBoxcarSerializer.Serialize wrote them.</summary>
-        public byte[] ReadDatFile(LssIdxDatRecord<CHECK_SUMMARY> record) => ReadDataFile(record.Header.iDataOffset, record.Header.iDataSize);
+        /// <summary>The check's boxcars, as OrderBoxcarSerializer.Serialize wrote them; null when they lie outside the DAT file.</summary>
+        public byte[] ReadDatFile(LssIdxDatRecord<CHECK_SUMMARY> record) =>
+            record.Header.iDataOffset >= 0 && (long)record.Header.iDataOffset + record.Header.iDataSize <= DatFileSize
+                ? ReadDataFile(record.Header.iDataOffset, record.Header.iDataSize) : null;
     }
 
     /// <summary>Upload: an UPLOAD_INDEX per entry, the request's bytes in the DAT file.</summary>
