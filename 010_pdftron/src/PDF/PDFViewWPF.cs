@@ -370,14 +370,24 @@ namespace pdftron.PDF
 			base.OnPreviewMouseDown(e);
 			Focus();
 			if (e.ChangedButton == MouseButton.Left && e.ClickCount == 2) m_tool.OnMouseLDoubleClick(X(e), Y(e), 0);
-			else if (e.ChangedButton == MouseButton.Left) m_tool.OnLMouseDown(X(e), Y(e), 0);
+			else if (e.ChangedButton == MouseButton.Left)
+			{
+				// The press point and the drag state the tools read while the button is down.
+				m_tool.m_start = new System.Windows.Point(X(e), Y(e));
+				m_tool.m_dragging = true;
+				m_tool.OnLMouseDown(X(e), Y(e), 0);
+			}
 			else if (e.ChangedButton == MouseButton.Right) m_tool.OnRMouseDown(X(e), Y(e), 0);
 		}
 
 		protected override void OnPreviewMouseUp(MouseButtonEventArgs e)
 		{
 			base.OnPreviewMouseUp(e);
-			if (e.ChangedButton == MouseButton.Left) m_tool.OnLMouseReleased(X(e), Y(e), 0);
+			if (e.ChangedButton == MouseButton.Left)
+			{
+				m_tool.OnLMouseReleased(X(e), Y(e), 0);
+				m_tool.m_dragging = false;
+			}
 			else if (e.ChangedButton == MouseButton.Right) m_tool.OnRMouseReleased(X(e), Y(e), 0);
 		}
 
