@@ -148,13 +148,14 @@ namespace pdftron
 
 			public unsafe Font GetFont() { return m_state.Font == null ? null : new Font(Eng.Wrap(m_state.Font), mp_keep_alive); }
 
-			/// <summary>The character codes of a text element, each with its index.</summary>
-			public unsafe CharIterator GetCharIterator() { return new CharIterator(m_state.Text ?? "", this); }
+			/// <summary>The character codes of a text element, each with its position in the run.</summary>
+			public unsafe CharIterator GetCharIterator() { return new CharIterator(m_state.Text ?? "", this) { m_state = m_state }; }
 		}
 
 		public partial class CharIterator
 		{
 			internal string m_text;
+			internal ElemState m_state;
 
 			internal unsafe CharIterator(string text, object keep_alive)
 			{
@@ -172,7 +173,7 @@ namespace pdftron
 				int i = ((nortezo.PDF.CharIterator*)mp_imp)->index;
 				var d = new CharData { mp_imp = (nortezo.PDF.CharData*)Module1.@new(32u) };
 				d.char_code = m_text[i];
-				d.x = i;
+				for (int k = 0; k < i; k++) d.x += Content.Advance(m_state.Font, m_text[k]) * m_state.FontSize / 1000;
 				d.bytes = 1;
 				return d;
 			}

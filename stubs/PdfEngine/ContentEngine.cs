@@ -138,12 +138,26 @@ namespace nortezo.PDF
             return name;
         }
 
-        /// <summary>Appends "Do" of a form XObject (whose BBox is in page space) to the page content.</summary>
-        internal static void DrawForm(Obj* page, Obj* form)
+        /// <summary>
+        /// Appends "Do" of an annotation's appearance form to the page content, its BBox (as its
+        /// Matrix transforms it) mapped onto the annotation's rectangle r.
+        /// </summary>
+        internal static void DrawForm(Obj* page, Obj* form, Rect* r)
         {
             var p = Pages.Page(page);
+            var f = Eng.Dict(form);
+            double[] b = Appearance.Nums(f.Elements.GetArray("/BBox")), m = Appearance.Nums(f.Elements.GetArray("/Matrix"));
+            if (m.Length != 6) m = new double[] { 1, 0, 0, 1, 0, 0 };
+            double bx1 = double.MaxValue, by1 = double.MaxValue, bx2 = double.MinValue, by2 = double.MinValue;
+            for (int i = 0; i < 4; i++)
+            {
+                double x = b[(i & 1) * 2], y = b[1 + (i & 2)], tx = m[0] * x + m[2] * y + m[4], ty = m[1] * x + m[3] * y + m[5];
+                bx1 = Math.Min(bx1, tx); by1 = Math.Min(by1, ty); bx2 = Math.Max(bx2, tx); by2 = Math.Max(by2, ty);
+            }
+            // A box of no width or height (a level line) is not scaled that way.
+            double sx = bx2 > bx1 ? (r->x2 - r->x1) / (bx2 - bx1) : 1, sy = by2 > by1 ? (r->y2 - r->y1) / (by2 - by1) : 1;
             string name = ResourceName(ResourcesOf(p), "/XObject", "Fm", Eng.Item(form));
-            p.Contents.AppendContent().CreateStream(Encoding.ASCII.GetBytes("q " + name + " Do Q\n"));
+            p.Contents.AppendContent().CreateStream(Encoding.ASCII.GetBytes("q " + N(sx) + " 0 0 " + N(sy) + " " + N(r->x1 - sx * bx1) + " " + N(r->y1 - sy * by1) + " cm " + name + " Do Q\n"));
         }
 
         internal static WriterState BeginPage(Obj* page, int mode)
@@ -315,6 +329,18 @@ namespace nortezo.PDF
             var sz = gfx.MeasureString(text, new XFont("Sans", font_size));
             width = sz.Width;
             height = sz.Height;
+        }
+
+        /// <summary>The advance width of a character code in thousandths of the font size: the font's /Widths entry, else the stamp font's.</summary>
+        internal static double Advance(PdfItem font, char code)
+        {
+            var f = font == null ? null : Eng.Dict(Eng.Wrap(font));
+            var w = f == null ? null : f.Elements.GetArray("/Widths");
+            int i = code - (f == null ? 0 : f.Elements.GetInteger("/FirstChar"));
+            if (w != null && i >= 0 && i < w.Elements.Count) return Eng.Number(Eng.Wrap(w.Elements[i]));
+            double width, height;
+            MeasureText(code.ToString(), 1000, out width, out height);
+            return width;
         }
 
         /// <summary>Draws text on a page with XGraphics, its baseline starting at (x, y) in page space.</summary>

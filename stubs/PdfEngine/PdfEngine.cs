@@ -51,15 +51,10 @@ namespace nortezo.PDF
                 pdf.Pages.Insert(index, p);
                 return page;
             }
-            // PDFsharp copies pages only out of a document opened for import.
-            var src = PdfReader.Open(new MemoryStream(Eng.SaveDoc(Native.Of<SDFDoc>(DocOf(p)))), PdfDocumentOpenMode.Import);
-            int i = IndexOf(p);
-            return Eng.Wrap(pdf.Pages.Insert(index, src.Pages[i - 1]));
-        }
-
-        private static DocState DocOf(PdfPage p)
-        {
-            return Native.Get<DocState>(Eng.DocOf(Eng.Wrap(p)));
+            // A page of another document is copied in with the objects it refers to (the source is left as it is).
+            var c = new PdfPage(pdf);
+            foreach (var key in p.Elements.Keys) if (key != "/Parent") c.Elements[key] = Eng.Copy(pdf, p.Elements[key], false);
+            return Eng.Wrap(pdf.Pages.Insert(index, c));
         }
 
         /// <summary>Copies pages of other documents into d, at its end; returns the copies.</summary>
@@ -87,7 +82,10 @@ namespace nortezo.PDF
         internal static void GetBox(Obj* page, int box, Rect* r)
         {
             var p = Page(page);
-            PdfRectangle b = box == 1 ? p.CropBox : box == 2 ? p.BleedBox : box == 3 ? p.TrimBox : box == 4 ? p.ArtBox : p.MediaBox;
+            // PDFsharp's box getters add a missing box; a missing box falls back to the crop box, that to the media box.
+            string key = box == 1 ? "/CropBox" : box == 2 ? "/BleedBox" : box == 3 ? "/TrimBox" : box == 4 ? "/ArtBox" : "/MediaBox";
+            if (!p.Elements.ContainsKey(key)) key = box > 1 && p.Elements.ContainsKey("/CropBox") ? "/CropBox" : "/MediaBox";
+            PdfRectangle b = p.Elements.GetRectangle(key);
             if (b.IsZero) b = p.MediaBox;
             r->x1 = b.X1; r->y1 = b.Y1; r->x2 = b.X2; r->y2 = b.Y2;
         }
@@ -151,7 +149,7 @@ namespace nortezo.PDF
     {
         private static string N(double v) { return v.ToString("0.###", CultureInfo.InvariantCulture); }
 
-        private static double[] Nums(PdfArray a)
+        internal static double[] Nums(PdfArray a)
         {
             if (a == null) return new double[0];
             var r = new double[a.Elements.Count];
@@ -162,7 +160,7 @@ namespace nortezo.PDF
         private static string Color(PdfDictionary d, string key, string op)
         {
             var c = Nums(d.Elements.GetArray(key));
-            if (c.Length == 1) return N(c[0]) + " " + op.ToLower() + "\n";
+            if (c.Length == 1) return N(c[0]) + " " + (op == "RG" ? "G" : "g") + "\n";
             if (c.Length == 3) return N(c[0]) + " " + N(c[1]) + " " + N(c[2]) + " " + op + "\n";
             if (c.Length == 4) return N(c[0]) + " " + N(c[1]) + " " + N(c[2]) + " " + N(c[3]) + " " + (op == "RG" ? "K" : "k") + "\n";
             return "";
@@ -208,11 +206,13 @@ namespace nortezo.PDF
                     if (l.Length < 4) break;
                     s.Append(N(l[0]) + " " + N(l[1]) + " m " + N(l[2]) + " " + N(l[3]) + " l S\n");
                     var le = d.Elements.GetArray("/LE");
-                    if (le != null && le.Elements.Count == 2 && le.Elements[1].ToString() != "/None")
+                    for (int e = 0; le != null && le.Elements.Count == 2 && e < 2; e++)
                     {
-                        double a = Math.Atan2(l[3] - l[1], l[2] - l[0]), len = 6 + 2 * w;
-                        for (int k = -1; k <= 1; k += 2)
-                            s.Append(N(l[2]) + " " + N(l[3]) + " m " + N(l[2] - len * Math.Cos(a + k * 0.5)) + " " + N(l[3] - len * Math.Sin(a + k * 0.5)) + " l S\n");
+                        if (le.Elements[e].ToString() == "/None") continue;
+                        // The head at the start points back along the line, at the end forward.
+                        double a = Math.Atan2(l[3] - l[1], l[2] - l[0]) + (e == 0 ? Math.PI : 0), len = 6 + 2 * w, tx = l[2 * e], ty = l[2 * e + 1];
+                        s.Append(N(tx - len * Math.Cos(a - 0.5)) + " " + N(ty - len * Math.Sin(a - 0.5)) + " m " + N(tx) + " " + N(ty) + " l "
+                            + N(tx - len * Math.Cos(a + 0.5)) + " " + N(ty - len * Math.Sin(a + 0.5)) + " l " + (le.Elements[e].ToString() == "/ClosedArrow" ? "s" : "S") + "\n");
                     }
                     break;
                 case "/Ink":

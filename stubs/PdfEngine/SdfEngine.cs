@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Advanced;
 using PdfSharp.Pdf.IO;
@@ -31,7 +32,13 @@ namespace nortezo.SDF
         internal static DocState Doc(void* d) { return Native.Get<DocState>(d); }
         internal static PdfDocument Pdf(void* d) { return Doc(d).Pdf; }
 
-        internal static void SaveDoc(void* d, string path) { Pdf(d).Save(path); }
+        internal static void SaveDoc(void* d, string path)
+        {
+            Pdf(d).Save(path);
+            // PDFsharp marks a saved document as done with; an open document stays in use, so the mark is taken off.
+            var state = typeof(PdfDocument).GetField("_state", BindingFlags.NonPublic | BindingFlags.Instance);
+            state.SetValue(Pdf(d), Enum.ToObject(state.FieldType, (int)state.GetValue(Pdf(d)) & ~(int)Enum.Parse(state.FieldType, "Saved")));
+        }
 
         internal static byte[] SaveDoc(void* d)
         {
@@ -199,7 +206,7 @@ namespace nortezo.SDF
         /// </summary>
         internal static Obj* Import(SDFDoc* d, Obj* o) { return Wrap(Copy(Pdf(d), Item(o), true)); }
 
-        private static PdfItem Copy(PdfDocument to, PdfItem item, bool top)
+        internal static PdfItem Copy(PdfDocument to, PdfItem item, bool top)
         {
             var r = item as PdfReference;
             if (r != null)

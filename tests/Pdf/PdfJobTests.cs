@@ -37,7 +37,7 @@ namespace DalveRio.Tests.Pdf
                 doc.Save(File_("a.pdf"), SDFDoc.SaveOptions.e_remove_unused);
 
             using (var doc = new PDFDoc(File_("a.pdf")))
-            using (PDFDoc other = NewDoc(1))
+            using (PDFDoc other = NewDoc(2))
             {
                 Assert.Equal(2, doc.GetPageCount());
                 Rect box = doc.GetPage(2).GetMediaBox();
@@ -48,14 +48,24 @@ namespace DalveRio.Tests.Pdf
                     Assert.Equal(++n, it.Current().GetIndex());
                 Assert.Equal(2, n);
 
-                ArrayList copies = doc.ImportPages(new ArrayList { other.GetPage(1) });
-                Assert.Single(copies);
-                Assert.Equal(3, doc.GetPageCount());
-                Assert.Equal(300, doc.GetPage(3).GetCropBox().Width());
+                ArrayList copies = doc.ImportPages(new ArrayList { other.GetPage(1), other.GetPage(2) });
+                Assert.Equal(2, copies.Count);
+                Assert.Equal(4, doc.GetPageCount());
+                Assert.Equal(301, doc.GetPage(4).GetCropBox().Width());
                 doc.Save(File_("b.pdf"), SDFDoc.SaveOptions.e_remove_unused);
+                doc.PagePushBack(doc.PageCreate());
+                doc.Save(File_("c.pdf"), SDFDoc.SaveOptions.e_remove_unused);
+                other.Save(File_("other.pdf"), SDFDoc.SaveOptions.e_remove_unused);
             }
             using (var doc = new PDFDoc(File_("b.pdf")))
-                Assert.Equal(3, doc.GetPageCount());
+            {
+                Assert.Equal(4, doc.GetPageCount());
+                Assert.Null(doc.GetPage(1).GetSDFObj().FindObj("CropBox"));
+            }
+            using (var doc = new PDFDoc(File_("c.pdf")))
+                Assert.Equal(5, doc.GetPageCount());
+            using (var doc = new PDFDoc(File_("other.pdf")))
+                Assert.Equal(2, doc.GetPageCount());
         }
 
         [Fact]
@@ -72,13 +82,15 @@ namespace DalveRio.Tests.Pdf
                 popup.SetParent(square);
                 square.SetPopup(popup);
                 Line arrow = Line.Create(doc, new Rect(100, 200, 20, 150));
-                arrow.SetEndStyle(Line.EndingStyle.e_OpenArrow);
+                arrow.SetEndStyle(Line.EndingStyle.e_ClosedArrow);
                 Ink ink = Ink.Create(doc, new Rect(0, 0, 50, 50));
                 ink.SetPoint(0, 0, new pdftron.PDF.Point(5, 5));
                 ink.SetPoint(0, 1, new pdftron.PDF.Point(45, 40));
                 Text note = Text.Create(doc, new Rect(200, 300, 220, 320));
                 note.SetIcon(Text.Icon.e_Key);
-                Annot[] all = { square, popup, Circle.Create(doc, new Rect(5, 300, 50, 350)), arrow, ink, note,
+                Circle circle = Circle.Create(doc, new Rect(5, 300, 50, 350));
+                circle.SetColor(new ColorPt(0.5, 0, 0), 1);
+                Annot[] all = { square, popup, circle, arrow, ink, note,
                     Highlight.Create(doc, new Rect(20, 100, 120, 115)), Underline.Create(doc, new Rect(20, 80, 120, 95)),
                     StrikeOut.Create(doc, new Rect(20, 60, 120, 75)) };
                 foreach (Annot a in all)
@@ -86,7 +98,8 @@ namespace DalveRio.Tests.Pdf
                     a.RefreshAppearance();
                     page.AnnotPushBack(a);
                 }
-                Assert.NotNull(arrow.GetAppearance());
+                Assert.StartsWith("0.5 G\n", System.Text.Encoding.ASCII.GetString(circle.GetAppearance().GetDecodedData()));
+                Assert.EndsWith(" l s\n", System.Text.Encoding.ASCII.GetString(arrow.GetAppearance().GetDecodedData()));
                 Assert.Null(popup.GetAppearance());
                 doc.Save(File_("annots.pdf"), SDFDoc.SaveOptions.e_remove_unused);
             }
@@ -106,7 +119,7 @@ namespace DalveRio.Tests.Pdf
                 Assert.True(square.GetPopup().IsOpen());
                 Assert.Equal(page.GetAnnot(1), square.GetPopup());
                 Assert.Equal(page.GetAnnot(0), new Popup(page.GetAnnot(1)).GetParent());
-                Assert.Equal(Line.EndingStyle.e_OpenArrow, new Line(page.GetAnnot(3).GetSDFObj()).GetEndStyle());
+                Assert.Equal(Line.EndingStyle.e_ClosedArrow, new Line(page.GetAnnot(3).GetSDFObj()).GetEndStyle());
                 Assert.Equal(Text.Icon.e_Key, new Text(page.GetAnnot(5).GetSDFObj()).GetIcon());
                 Assert.Equal(1, new Ink(page.GetAnnot(4).GetSDFObj()).GetPathCount());
                 for (int i = 0; i < 9; i++)
@@ -170,7 +183,10 @@ namespace DalveRio.Tests.Pdf
                 var builder = new ElementBuilder();
                 var writer = new ElementWriter();
                 writer.Begin(doc.GetPage(1));
-                writer.WriteElement(builder.CreateTextBegin(Font.Create(doc, Font.StandardType1Font.e_helvetica), 12));
+                Font helvetica = Font.Create(doc, Font.StandardType1Font.e_helvetica);
+                Obj widths = helvetica.GetSDFObj().PutArray("Widths");
+                for (int c = 0; c <= 'b'; c++) widths.PushBackNumber(c == ' ' ? 250 : 500);
+                writer.WriteElement(builder.CreateTextBegin(helvetica, 12));
                 builder.SetTextMatrix(1, 0, 0, 1, 20, 300);
                 writer.WriteElement(builder.CreateTextRun("Tab 7"));
                 writer.WriteElement(builder.CreateTextEnd());
@@ -187,8 +203,15 @@ namespace DalveRio.Tests.Pdf
                 Assert.Equal(12, run.GetFontSize());
                 Assert.Equal("Helvetica", run.GetFont().GetName());
                 var codes = new System.Text.StringBuilder();
-                for (CharIterator it = run.GetCharIterator(); it.HasNext(); it.Next()) codes.Append((char)it.Current().char_code);
+                var xs = new System.Collections.Generic.List<double>();
+                for (CharIterator it = run.GetCharIterator(); it.HasNext(); it.Next())
+                {
+                    codes.Append((char)it.Current().char_code);
+                    xs.Add(it.Current().x);
+                }
                 Assert.Equal("Tab 7", codes.ToString());
+                // 500/1000 and (space) 250/1000 of the 12-point size from the run's start.
+                Assert.Equal(new double[] { 0, 6, 12, 18, 21 }, xs);
                 int n = 0;
                 for (FontCharCodeIterator it = run.GetFont().GetCharCodeIterator(); it.HasNext(); it.Next()) n++;
                 Assert.Equal(256, n);

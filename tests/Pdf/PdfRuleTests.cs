@@ -47,8 +47,9 @@ namespace DalveRio.Tests.Pdf
             {
                 Page page = doc.PageCreate();
                 doc.PagePushBack(page);
-                Square square = Square.Create(doc, new Rect(10, 10, 50, 50));
+                Square square = Square.Create(doc, new Rect(5, 10, 45, 50));
                 square.RefreshAppearance();
+                square.SetRect(new Rect(295, 310, 335, 350));
                 page.AnnotPushBack(square);
                 page.AnnotPushBack(Popup.Create(doc, new Rect(60, 10, 90, 50)));
                 doc.FlattenAnnotations();
@@ -58,6 +59,9 @@ namespace DalveRio.Tests.Pdf
                 Element form = reader.Next();
                 Assert.Equal(Element.Type.e_form, form.GetType());
                 Assert.Equal(square.GetAppearance(), form.GetXObject());
+                // The appearance's BBox [5 10 45 50] lands on the moved Rect [295 310 335 350].
+                Obj contents = page.GetSDFObj().FindObj("Contents");
+                Assert.Equal("q 1 0 0 1 290 300 cm /Fm0 Do Q\n", System.Text.Encoding.ASCII.GetString(contents.GetAt(contents.Size() - 1).GetDecodedData()));
             }
         }
     }

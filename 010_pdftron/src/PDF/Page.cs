@@ -48,7 +48,7 @@ namespace pdftron.PDF
 				if (forms_only && a.GetType() != Annot.Type.e_Widget) continue;
 				if (a.GetType() == Annot.Type.e_Link) continue;
 				SDF.Obj ap = a.GetAppearance();
-				if (ap != null && !a.GetFlag(Annot.Flag.e_hidden) && a.GetType() != Annot.Type.e_Popup) Content.DrawForm(mp_imp, ap.mp_imp);
+				if (ap != null && !a.GetFlag(Annot.Flag.e_hidden) && a.GetType() != Annot.Type.e_Popup) Content.DrawForm(mp_imp, ap.mp_imp, a.GetRect().mp_imp);
 				AnnotRemove(a);
 			}
 		}
