@@ -463,12 +463,12 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             long amt = 0;
             int sign = order.IsRefund ? -1 : 1;
 
-            // Void items, identified by a positive VoidId, add nothing; refunds negate each price.
+            // Void items (IsVoid) add nothing, returned items add their negative price; refunds negate each price.
             if (order.Items.Count < 1) return 0;
 
             foreach (OrderItem item in order.Items)
             {
-                if (item.VoidId > 0) continue;
+                if (item.IsVoid) continue;
                 amt += (item.TotalPrice * sign);
             }
 

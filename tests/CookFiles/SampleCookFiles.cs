@@ -91,7 +91,7 @@ namespace DalveRio.Tests.CookFiles
                 new Gratuity { Id = 1, Description = "Servicio", CategoryId = 1, Rate = 100000 },
                 new Gratuity { Id = 2, Description = "Propina", CategoryId = 1, TenderGratFlag = true });
             W("GSC1.CFG", new GSC1_Config_Type(), new GratuityCategory { Id = 1, Name = "Servicio", IsServicesCharge = true });
-            W("GST.CFG", new GST_Config_Type(), new CheckTypeGratuityTax { CheckTypeId = 1, GratuityId = 1, TaxId = 1 });
+            W("GST.CFG", new GST_Config_Type(), new CheckTypeGratuityTax { CheckTypeId = 1, GratuityId = 1, TaxId = 1, IsSalesTaxBasisFromGrat = true });
             W("GSR.CFG", new GSR_Config_Type(), new CheckTypeGratuityRevenue { CheckTypeId = 1, GratuityId = 1, RevenueCategoryId = 1 });
             W("GSRJ1.CFG", new GSRJ1_Config_Type(), new CheckTypeGratuityRevenueCode { CheckTypeId = 1, GratuityId = 1, RevenueCategoryCode = CheckTypeGratuityRevenueCodeType.All });
             W("DISC1.CFG", new DISC1_Config_Type(), new Discount { Id = 1, Name = "Personal", Amount = 1000, IsPercentBased = true, RuleId = 1 });

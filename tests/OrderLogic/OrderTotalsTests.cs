@@ -40,16 +40,16 @@ namespace DalveRio.Tests.OrderLogic
         [Fact]
         public void CheckWithItemsDiscountsGratuitiesAndReturnHasItsTotals()
         {
-            var store = new OrderLogicStore(347 /* several discounts */);
+            var store = new OrderLogicStore(347 /* several discounts */, 192 /* tax on the service charge */);
             store.Write("CT1.CFG", new CT1_Config_Type(), new CheckType { Id = 1, PriceLevelId = 1, RoundBasis = 100, RoundType = RoundingType.Nearest });
             var (_, order) = FullCheck(store);
 
             Assert.Equal(new[] { 2600, 2000, 1000, -300 }, order.Items.Select(i => i.TotalPriceNet));
             Assert.Equal("Sin sal", order.Items[0].SpecialInstructions.Single().Text);
-            Assert.Equal((5300L, 260L, 404L, 100L), (order.SUBTOT_sales_amt, order.SUBTOT_disc_amt_net, order.SUBTOT_tax_amt, order.SUBTOT_tax_amt_ti));
-            Assert.Equal((544L, 252L, -40, 6300L), (order.SUBTOT_grat_amt, order.SUBTOT_service_amt, order.SubtotalRoundAmount, order.SUBTOT_check_amt));
+            Assert.Equal((5300L, 260L, 429L, 100L), (order.SUBTOT_sales_amt, order.SUBTOT_disc_amt_net, order.SUBTOT_tax_amt, order.SUBTOT_tax_amt_ti));
+            Assert.Equal((514L, 252L, -35, 6300L), (order.SUBTOT_grat_amt, order.SUBTOT_service_amt, order.SubtotalRoundAmount, order.SUBTOT_check_amt));
             var tipRow = order.EmployeeTipGratuities.Single();
-            Assert.Equal((11, 544, 252), (tipRow.EmployeeId, tipRow.GratuityAmount, tipRow.ServiceChargeAmount));
+            Assert.Equal((11, 514, 252), (tipRow.EmployeeId, tipRow.GratuityAmount, tipRow.ServiceChargeAmount));
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace DalveRio.Tests.OrderLogic
             var (_, order) = FullCheck(new OrderLogicStore(347));
             order.SUBTOT_sales_amt = order.SUBTOT_tax_amt = order.SUBTOT_check_amt = 0;
             OrderCalculator.UpdateOrderSubtotalFields(order);
-            Assert.Equal((5300L, 404L, 6340L), (order.SUBTOT_sales_amt, order.SUBTOT_tax_amt, order.SUBTOT_check_amt));
+            Assert.Equal((5300L, 404L, 6310L), (order.SUBTOT_sales_amt, order.SUBTOT_tax_amt, order.SUBTOT_check_amt));
         }
     }
 }

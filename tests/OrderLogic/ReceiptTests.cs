@@ -22,7 +22,7 @@ namespace DalveRio.Tests.OrderLogic
                 .GenerateReceipt(order, text);
             var receipt = text.ToString();
             foreach (var line in new[] { "Bienvenidos", "Server Ana L", "Provisional note", "2 Item 101            26.00", "Sin sal",
-                "*D Personal                 -2.60", "R 1 Item 102            -3.00", "Rounding      -0.40", "Total      63.00", "Number of lines: 8", "10%  53.00   5.04  58.04    A" })
+                "*D Personal                 -2.60", "R 1 Item 102            -3.00", "Rounding      -0.10", "Total      63.00", "Number of lines: 8", "10%  53.00   5.04  58.04    A" })
                 Assert.Contains(line, receipt);
 
             Assert.Contains("Item 101 2600", RawOrderReceipt.Create(order, store.Attributes));

@@ -295,7 +295,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
     public class GST_Config_Type : CookerBoxcar<CheckTypeGratuityTax>
     {
         public GST_Config_Type()
-            : base("CheckTypeId GratuityId TaxId")
+            : base("CheckTypeId GratuityId TaxId IsSalesTaxBasisFromGrat")
         {
         }
     }
