@@ -54,7 +54,7 @@ namespace TerminalHost
             // 1. The terminal's configuration: the cook files under <DalveRioPath>/POS_DB, and its attributes.
             OperatingSystemUtility.Instance.SetDalveRioRegistryKeyValue("DalveRioPath", Path.GetFullPath(args[0]), RegistryValueKind.String);
             var provider = new TerminalCookFileConfigurationProvider();
-            int terminalId = int.Parse(Value("terminal", "1")), employeeId = int.Parse(Value("employee", "1"));
+            int terminalId = int.Parse(Value("terminal", $"{provider.GetTerminals(null).First().Id}")), employeeId = int.Parse(Value("employee", "1"));
             var attributes = provider.GetTerminalInstanceAttributes(0, 0, terminalId);
             var context = provider.GetTerminalContext(attributes);
             var terminal = provider.GetTerminalById(attributes, terminalId);
@@ -104,6 +104,7 @@ namespace TerminalHost
             if (closable)
             {
                 order.Status = OrderStatus.Closed;
+                order.ClosedTerminalId = terminalId;
                 order.ClosedUtcDateTime = DateTime.UtcNow;
                 order.ClosedDateTime = DateTime.Now;
             }
@@ -181,7 +182,7 @@ namespace TerminalHost
         /// </summary>
         private static string ShowKeyboard(string press)
         {
-            using (var form = new Form { Text = "TerminalHost keyboard", ClientSize = new System.Drawing.Size(760, 340) })
+            using (var form = new Form { Text = "TerminalHost keyboard", ClientSize = new System.Drawing.Size(800, 340) })
             {
                 var keyboard = new POSKeyboard2Control { Dock = DockStyle.Fill };
                 var box = new SearchTextBox(keyboard) { Dock = DockStyle.Top, MaxQueryLength = 20, Active = true };

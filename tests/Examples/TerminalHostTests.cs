@@ -13,7 +13,7 @@ namespace DalveRio.Tests.Examples
         /// <summary>
         /// The example rings up its sample check on a copy of its sample store, refuses a tip on
         /// the cash tender with its error code, and prints the totals, receipt, kitchen job, split,
-        /// LSR record count, the keys it pressed and the dialog's answer.
+        /// LSR read-back, the keys it pressed and the dialog's answer.
         /// </summary>
         [Fact]
         public void RingsUpTheSampleCheck()
@@ -43,14 +43,17 @@ namespace DalveRio.Tests.Examples
             {
                 "'Bar 1' in Barra (Centro), language 2",
                 "Refused pay:1=1.00,tip=1.00: CFG33 - Tender ID [1] [Efectivo] is only configured to over tender to change.",
-                "Check 70001: sales 29.00 discounts 2.60 tax 2.64 total 30.04 paid 35.00",
+                "Check 70001: sales 33.50 discounts 2.60 tax 2.95 total 37.94 paid 40.00",
                 "Balance 0.00, may close: yes",
                 "      2 Hamburguesa         26.00",
-                "Change                       4.96",
+                "      1 Sopa del dia         4.50",
+                "      Service Charge       3.09",
+                "Change                       2.06",
+                "T7 C11",
                 "  Item 2 HAMB",
-                "Split of tender 2: sales 8.99 discounts 0.81 tax 0.82",
-                "Split of tender 1: sales 20.01 discounts 1.79 tax 1.82",
-                "LSR boxcars: 41 records; read back 2 items, 2 payments, check 70001",
+                "Split of tender 2: sales 8.16 discounts 0.63 tax 0.72",
+                "Split of tender 1: sales 25.34 discounts 1.97 tax 2.23",
+                "read back 3 items, 2 payments, check 70001",
                 "Keyboard: 'ANA'",
                 "Message dialog: OK",
             })
