@@ -32,7 +32,7 @@ namespace DalveRio.Tests.CookFiles
                 new Item { Id = 201, ItemName = "Sopa del dia", Abbreviation1 = "Sopa" });
             W("MOD1.B.CFG", new MOD1_B_Config_Type(), new Modifier { Id = 301, BasePrice = 50, KitchenPrinterIds = new List<short> { 1, 2 } });
             W("MODS1.B.CFG", new MOD1_B_Config_Type_StoreLevel());
-            W("MOD1.L.002.CFG", new MOD1_L_Config_Type(), new Modifier { Id = 301, Name = "Queso", KpText = "QUESO", VideoText = "Queso" });
+            W("MOD1.L.002.CFG", new MOD1_L_Config_Type(), new Modifier { Id = 301, Name = "Queso", KitchentPrinterText = "QUESO", KitchenVideoText = "Queso" });
             W("CHGRP1.B.CFG", new CHGRP1_B_Config_Type(), new ChoiceGroup { Id = 401, Name = "TOPPINGS", MinChoice = 0, MaxChoice = 2 });
             W("CHGRP1.L.002.CFG", new CHGRP1_L_Config_Type(), new ChoiceGroup { Id = 401, Label = "Ingredientes" });
             W("CG1.CFG", new CG1_Config_Type(), new ModifierAndChoiceGroup { ChoiceGroupId = 401, ModifierId = 301, ChoiceGroupName = "TOPPINGS" });
