@@ -25,14 +25,17 @@ namespace DalveRio.Pos.Terminal.ServiceChannels
 		}
 
 		/// <summary>
-		/// Only non-completed transport states reach the switch; a completed call returns even for
-		/// a 4xx or 5xx status.
+		/// A completed call is checked by HTTP status as FromRestResponse does; only non-completed
+		/// transport states reach the switch.
 		/// </summary>
 		public static void FromRestResponseType<T>(IRestResponse<T> response)
 		{
 			var restStatusCode = response.ResponseStatus;
 			if ( restStatusCode == ResponseStatus.Completed )
+			{
+				FromRestResponse( response );
 				return;
+			}
 
 			// Statuses not listed fall through to the unavailable exception below.
 			switch ( response.StatusCode )

@@ -55,6 +55,8 @@ namespace DalveRio.Tests.ServiceChannels
             Assert.Throws<TimeoutException>(() => HttpStatusExceptionMap.FromHttpStatus(HttpStatusCode.RequestTimeout));
             Assert.Throws<TwsUnauthorizedException>(() => new ProfileConfigurationClient(_s.Host, false, StandIn.User, "wrong").GetFile(1));
             Assert.Throws<TwsUnauthorizedException>(() => new SmuClientProxy(_s.Host, false, StandIn.User, "wrong").GetStoreTerminal(1));
+            Assert.Throws<TwsUnauthorizedException>(() => new TerminalConfigurationClient(_s.Host, false, StandIn.User, "wrong").GetJobCodes(null));
+            Assert.Throws<TwsUnauthorizedException>(() => new ProfileConfigurationClient(_s.Host, false, StandIn.User, "wrong").RegisterDevice(new RegisterDeviceRequestDto()));
             Assert.Throws<ServerNotAvailableException>(() => new ProfileConfigurationClient("127.0.0.1:1", false, StandIn.User, StandIn.Password).GetFile(1));
         }
 

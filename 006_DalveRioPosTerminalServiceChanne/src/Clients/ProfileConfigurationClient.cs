@@ -108,6 +108,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
             RestRequest request = _requestFactory.Create(Method.POST, "Devices/Register");
             request.AddJsonBody(registrationInfo);
             IRestResponse<RegisterDeviceResponseDto> response = client.Execute<RegisterDeviceResponseDto>(request);
+            HttpStatusExceptionMap.FromRestResponseType(response);
 
             // A missing body is mapped from the HTTP status; if that mapping does not throw, null
             // is returned.
