@@ -109,6 +109,9 @@ namespace DalveRio.Pos.ClientInstall
             }
             /////////
 
+            //indicate setup/update succeeded unless a task fails.
+            IsSucces = true;
+
             SetupTasks();
 
             Log.Info("Running the following client setup tasks:");
@@ -120,9 +123,6 @@ namespace DalveRio.Pos.ClientInstall
             }
 
             DateTime startTimeStamp = DateTime.Now;
-
-            //indicate setup/update succeeded unless a task fails.
-            IsSucces = true;
 
             //process tasks
             foreach (TaskItem task in _tasks)
