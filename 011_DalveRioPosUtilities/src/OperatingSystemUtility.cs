@@ -60,7 +60,7 @@ namespace DalveRio.Pos.Utilities
         public const string DalveRioFolderName = "DalveRio";
         public const string SetupManagerAutoRunRegKeyName = "Revelation SetupMgr";
         public const string ProfileIniFileName = "Profile.ini";
-        public const string TalroNexIniFileName = "TalroNex.ini";
+        public const string TalroNexIniFileName = "talronex.ini";
         public const string EmvInterfaceIniFileName = "EMV_Interface.ini";
         public const string ServiceManagerProxyIniFileName = "ServiceManagerProxy.ini";
         public const string ProfileIniDataSection = "DATA";

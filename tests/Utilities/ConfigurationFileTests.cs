@@ -56,7 +56,7 @@ namespace DalveRio.Tests.Utilities
         [Fact]
         public void TalroNexAndPayConfigurationAreReadFromTheirFiles()
         {
-            File.WriteAllText(Path.Combine(OperatingSystemUtility.WindowsDirectory, "TalroNex.ini"), "[LSS]\nSQL=true\n[TPG SERVER]\nTPG_Terminal=7\n");
+            File.WriteAllText(Path.Combine(OperatingSystemUtility.WindowsDirectory, "talronex.ini"), "[LSS]\nSQL=true\n[TPG SERVER]\nTPG_Terminal=7\n");
             var talroNex = new TalroNexIniFileParser();
             Assert.Equal("true", talroNex.GetValue("LSS", "SQL", "false"));
             talroNex.WriteValue("LSS", "SQL", "false");
