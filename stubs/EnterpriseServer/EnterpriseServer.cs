@@ -29,11 +29,14 @@ namespace DalveRio.Stubs.EnterpriseServer
         // "VERB route => action target options". In a route {x} takes a segment; in a target {x} is a route, query or
         // body value and <doc:field> a field of another stored document; doc#field is an array inside a document.
         // Actions: get (a list is filtered by the query values named like its elements' fields, ?Prop=query names
-        // another, and paged by pageNumber/pageSize), get304 (also If-Modified-Since), put, merge (then answers with
-        // reply=), append, delete, register (a device gets its DeviceId), and on the elements of a list matched by
+        // another and then leaves out elements without that field, and paged by pageNumber/pageSize; with If-Modified-Since
+        // only what was written after it), get304 (If-Modified-Since answers 304 for a list file not written since), put,
+        // merge (then answers with reply=; list= a field kept as a list, empty if none), append, delete, register (a
+        // device gets its DeviceId), and on the elements of a list matched by
         // keys=: upsert (from= a field of the body; keep= false removes), remove, adjust (adds qty= to field=, or to the
         // field its Type names), rekey (from= to=), copy (from= field to= field). A request that no route names gets
         // the default of its verb on its own path: GET reads, POST appends, PUT replaces, PATCH merges, DELETE deletes.
+        // $name=target sets the query value name before the action.
         static readonly string[] Routes =
         {
             "GET Profiles/File => get Profiles/{profileId}/Files/{fileType}",
@@ -58,9 +61,9 @@ namespace DalveRio.Stubs.EnterpriseServer
             "POST ItemCountdown/Galleys/{galleyId}/Groups/{groupId}/SetSeating => merge ItemCountdown/Galleys/{galleyId}",
             "GET ItemCountdown/Galleys/{galleyId}/GalleyDisplay/{logicalId}/Items => get ItemCountdown/Groups/<ItemCountdown/Galleys/{galleyId}:groupId>#Items",
             "POST ItemCountdown/Galleys/{galleyId}/GalleyDisplay/{logicalId}/Status => merge ItemCountdown/Galleys/{galleyId}/Displays/{logicalId} reply=ItemCountdown/Galleys/{galleyId}",
-            "GET ItemCountdown/GroupList => get ItemCountdown/Groups",
-            "GET ItemCountdown/GalleyGroupList => get ItemCountdown/Groups",
-            "POST ItemCountdown/Groups => merge ItemCountdown/Groups/{Id}",
+            "GET ItemCountdown/GroupList => get ItemCountdown/Groups ?ProfitCenterId=profitCenters",
+            "GET ItemCountdown/GalleyGroupList => get ItemCountdown/Groups ?ProfitCenterId=profitCenters $profitCenters=<Terminals/{terminalId}:ProfitCenterId>",
+            "POST ItemCountdown/Groups => merge ItemCountdown/Groups/{Id} list=Items",
             "PUT ItemCountdown/Groups/{groupId}/Items => put ItemCountdown/Groups/{groupId}#Items",
             "POST ItemCountdown/Groups/{groupId}/Items => upsert ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
             "DELETE ItemCountdown/Groups/{groupId}/Items => remove ItemCountdown/Groups/{groupId}#Items keys=Id,ModId",
@@ -175,6 +178,7 @@ namespace DalveRio.Stubs.EnterpriseServer
         {
             var action = words[0];
             var opt = words.Skip(2).Where(w => w.Contains('=')).ToDictionary(w => w.Substring(0, w.IndexOf('=')), w => w.Substring(w.IndexOf('=') + 1));
+            foreach (var set in opt.Where(o => o.Key.StartsWith("$")).ToList()) vars[set.Key.Substring(1)] = Resolve(set.Value, vars);
             if (action == "register")
             {
                 var uuid = (string)json["Uuid"];
@@ -187,11 +191,9 @@ namespace DalveRio.Stubs.EnterpriseServer
                 case "get":
                 case "get304":
                     var file = FilePath(target.Split('#')[0]);
-                    var since = req.Headers["If-Modified-Since"];
-                    var changed = File.Exists(file + ".json") ? File.GetLastWriteTimeUtc(file + ".json") : DateTime.MaxValue;
-                    // HTTP dates carry whole seconds, so the file time is cut to the second before comparing.
-                    if (action == "get304" && since != null
-                        && changed.AddTicks(-(changed.Ticks % TimeSpan.TicksPerSecond)) <= DateTime.Parse(since, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal))
+                    var header = req.Headers["If-Modified-Since"];
+                    var since = header == null ? (DateTime?)null : DateTime.Parse(header, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
+                    if (action == "get304" && File.Exists(file + ".json") && !WrittenSince(file + ".json", since))
                     {
                         Send(res, 304, new byte[0], "text/plain");
                         return;
@@ -201,7 +203,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                         Send(res, 200, File.ReadAllBytes(file), ContentType(file));
                         return;
                     }
-                    var found = Load(target);
+                    var found = Load(target, action == "get" ? since : null);
                     if (found == null || found.Type == JTokenType.Null)
                     {
                         SendJson(res, 404, new JObject { ["Message"] = "No resource was found at " + target });
@@ -229,6 +231,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 case "merge":
                     var doc = Load(target) as JObject ?? new JObject();
                     doc.Merge(json as JObject ?? JObject.FromObject(vars));
+                    if (opt.TryGetValue("list", out var listField) && doc[listField] == null) doc[listField] = new JArray();
                     Store(target, doc);
                     SendJson(res, 200, opt.ContainsKey("reply") ? Load(Resolve(opt["reply"], vars)) ?? new JObject() : doc);
                     return;
@@ -274,11 +277,12 @@ namespace DalveRio.Stubs.EnterpriseServer
         {
             IEnumerable<JToken> result = list;
             var filters = vars.Where(v => !v.Key.StartsWith("page", StringComparison.OrdinalIgnoreCase))
-                .Select(v => new { Prop = opt.FirstOrDefault(o => o.Key.StartsWith("?") && o.Value == v.Key).Key?.Substring(1) ?? v.Key, Values = v.Value.Split(',') })
+                .Select(v => new { Named = opt.FirstOrDefault(o => o.Key.StartsWith("?") && o.Value == v.Key).Key?.Substring(1), Key = v.Key, Values = v.Value.Split(',') })
                 .ToList();
+            // A field the route names must be there to match; a field named only by the query filters where it is.
             foreach (var f in filters)
-                result = result.Where(e => !(e is JObject o) || o.GetValue(f.Prop, StringComparison.OrdinalIgnoreCase) is not JValue v
-                                           || f.Values.Contains(Convert.ToString(v.Value, CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase));
+                result = result.Where(e => !(e is JObject o) || (o.GetValue(f.Named ?? f.Key, StringComparison.OrdinalIgnoreCase) is JValue v
+                                           ? f.Values.Contains(Convert.ToString(v.Value, CultureInfo.InvariantCulture), StringComparer.OrdinalIgnoreCase) : f.Named == null));
             if (vars.TryGetValue("pageNumber", out var page) && vars.TryGetValue("pageSize", out var size) && int.Parse(size) > 0)
                 result = result.Skip((int.Parse(page) - 1) * int.Parse(size)).Take(int.Parse(size));
             return new JArray(result.ToArray());
@@ -287,21 +291,36 @@ namespace DalveRio.Stubs.EnterpriseServer
         string Resolve(string template, Dictionary<string, string> vars)
         {
             var text = Regex.Replace(template, @"\{(\w+)\}", m => vars.TryGetValue(m.Groups[1].Value, out var v) ? v : "");
-            return Regex.Replace(text, @"<([^:>]+):(\w+)>", m => (string)(Load(m.Groups[1].Value) as JObject)?.GetValue(m.Groups[2].Value, StringComparison.OrdinalIgnoreCase) ?? "");
+            return Regex.Replace(text, @"<([^:>]+):(\w+)>", m => (string)Find(m.Groups[1].Value)?.GetValue(m.Groups[2].Value, StringComparison.OrdinalIgnoreCase) ?? "");
+        }
+
+        /// <summary>A stored document, or the element of the stored list above it whose Id is its last segment (Terminals/2).</summary>
+        JObject Find(string doc) => Load(doc) as JObject
+            ?? (Load(doc.Substring(0, Math.Max(0, doc.LastIndexOf('/')))) as JArray)?.OfType<JObject>().FirstOrDefault(e => (string)e["Id"] == doc.Substring(doc.LastIndexOf('/') + 1));
+
+        /// <summary>Whether the file was written after since (none: true); HTTP dates carry whole seconds, so the file time is cut to the second.</summary>
+        static bool WrittenSince(string file, DateTime? since)
+        {
+            var changed = File.GetLastWriteTimeUtc(file);
+            return since == null || changed.AddTicks(-(changed.Ticks % TimeSpan.TicksPerSecond)) > since;
         }
 
         string FilePath(string doc) => Path.Combine(_data, doc.Replace('/', Path.DirectorySeparatorChar));
 
-        /// <summary>A stored document, the documents of a folder as one list, or a doc#field inside one.</summary>
-        JToken Load(string target)
+        /// <summary>
+        /// A stored document, the documents of a folder as one list, or a doc#field inside one (none where the
+        /// document is not an object). With since, a list holds only what was written after it.
+        /// </summary>
+        JToken Load(string target, DateTime? since = null)
         {
             var parts = target.Split('#');
             var file = FilePath(parts[0]);
             JToken doc = File.Exists(file + ".json") ? JToken.Parse(File.ReadAllText(file + ".json"))
-                : Directory.Exists(file) ? new JArray(Directory.GetFiles(file, "*.json").OrderBy(f => f.Length).ThenBy(f => f)
+                : Directory.Exists(file) ? new JArray(Directory.GetFiles(file, "*.json").Where(f => WrittenSince(f, since)).OrderBy(f => f.Length).ThenBy(f => f)
                     .Select(f => JToken.Parse(File.ReadAllText(f))))
                 : null;
-            return parts.Length == 1 ? doc : doc?[parts[1]];
+            if (doc is JArray && File.Exists(file + ".json") && !WrittenSince(file + ".json", since)) doc = new JArray();
+            return parts.Length == 1 ? doc : (doc as JObject)?[parts[1]];
         }
 
         void Store(string target, JToken value)
@@ -344,6 +363,9 @@ namespace DalveRio.Stubs.EnterpriseServer
         }
 
         static readonly XNamespace SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
+
+        /// <summary>The proxy's arrays of objects (TwsAuthenticationService): each item is named after its type.</summary>
+        static readonly Dictionary<string, string> ArrayItems = new Dictionary<string, string> { ["EntAllowOverrideControls"] = "AllowOverrideControlSummary" };
 
         /// <summary>
         /// SOAP 1.1: TWSAuthenticate answers whether the last two arguments are the configured credentials; with them,
@@ -391,7 +413,7 @@ namespace DalveRio.Stubs.EnterpriseServer
                 case JObject o:
                     return new XElement(ns + name, o.Properties().Where(p => p.Value.Type != JTokenType.Null).Select(p => ToXml(ns, p.Name, p.Value)));
                 case JArray a:
-                    return new XElement(ns + name, a.Select(i => ToXml(ns, i.Type == JTokenType.Integer ? "int" : "string", i)));
+                    return new XElement(ns + name, a.Select(i => ToXml(ns, i.Type == JTokenType.Object ? ArrayItems[name] : i.Type == JTokenType.Integer ? "int" : "string", i)));
                 case JValue v when v.Value is bool b:
                     return new XElement(ns + name, XmlConvert.ToString(b));
                 case JValue v when v.Value is DateTime d:

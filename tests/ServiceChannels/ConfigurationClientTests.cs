@@ -77,6 +77,7 @@ namespace DalveRio.Tests.ServiceChannels
             Assert.Equal("T2", client.GetTerminals(since, 2).Single().Name);
             Assert.Equal(3, client.GetUnregisteredTerminals().Single().Id);
             Assert.Single(client.GetProfitCenters(since));
+            Assert.Empty(client.GetProfitCenters(DateTime.Now.AddMinutes(1)));
             Assert.Equal(2, client.GetKitchenLogicals(since).Count);
             Assert.Single(client.GetJobCodes(null));
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, client.GetItems(since, 2).Select(i => i.Id));
@@ -121,6 +122,12 @@ namespace DalveRio.Tests.ServiceChannels
             Assert.Equal("Pastry", client.GetGalleyListAsync().Result.Single().Name);
             client.UpsertGroupAsync(new IcdGroupListItemDto { Id = 4, Name = "Cakes", GalleyId = 1, IsTracking = true }, false).Wait();
             Assert.Equal("Cakes", client.GetGroupListAsync(1, false).Result.Single().Name);
+            Assert.Empty(client.GetGroupAsync(1, 4, false).Result.Items);
+            Assert.Null(client.GetGalleyDisplayItemsAsync(1, 2).Result);
+            _s.Put("ItemCountdown/Groups/6.json", "{'Id':6,'Name':'Pies','GalleyId':2,'ProfitCenterId':3,'Items':[]}");
+            _s.Put("Terminals.json", "[{'Id':2,'ProfitCenterId':3}]");
+            Assert.Equal("Pies", client.GetGroupListAsync(new List<int> { 3, 7 }, false).Result.Single().Name);
+            Assert.Equal("Pies", client.GetGalleyGroupListAsync(2).Result.Single().Name);
             client.AddItemsAsync(1, 4, new List<IcdItemDto> { new IcdItemDto { Id = 7, Qoh = 10, InitQty = 10 }, new IcdItemDto { Id = 8, Qoh = 2 } }, false).Wait();
 
             var adjusted = client.AdjustQuantities(1, 4, new List<QuantityAdjustmentDto> { new QuantityAdjustmentDto(7, 0, -3) }).Result;

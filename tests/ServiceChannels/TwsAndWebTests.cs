@@ -27,13 +27,14 @@ namespace DalveRio.Tests.ServiceChannels
         [Fact]
         public void Tws_authentication_over_soap_refuses_a_wrong_password()
         {
-            _s.Put("Tws/GetStoreContext.json", "{'CustomerID':1,'StoreID':3,'SupportedLanguages':['en-US'],'StoreName':'Main'}");
+            _s.Put("Tws/GetStoreContext.json", "{'CustomerID':1,'StoreID':3,'SupportedLanguages':['en-US'],'StoreName':'Main','EntAllowOverrideControls':[{'AllowOverrideFlag':true,'FormId':4,'ControlId':9}]}");
             var tws = new TWSAuthentication { Url = _s.Url + "/DalveRio/WebServices/eRevelationTerminalWebServices/TWSAuthentication.asmx" };
 
             Assert.True(tws.TWSAuthenticate(StandIn.User, StandIn.Password));
             Assert.False(tws.TWSAuthenticate(StandIn.User, "wrong"));
             var context = tws.TWSGetStoreContext(StandIn.User, StandIn.Password);
             Assert.Equal((3, "Main", "en-US"), (context.StoreID, context.StoreName, context.SupportedLanguages.Single()));
+            Assert.Equal(9, context.EntAllowOverrideControls.Single().ControlId);
             Assert.Throws<SoapException>(() => tws.TWSGetStoreContext(StandIn.User, "wrong"));
         }
 
