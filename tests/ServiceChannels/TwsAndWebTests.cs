@@ -27,13 +27,14 @@ namespace DalveRio.Tests.ServiceChannels
         [Fact]
         public void Tws_authentication_over_soap_refuses_a_wrong_password()
         {
-            _s.Put("Tws/GetStoreContext.json", "{'CustomerID':1,'StoreID':3,'SupportedLanguages':['en-US'],'StoreName':'Main'}");
+            _s.Put("Tws/GetStoreContext.json", "{'CustomerID':1,'StoreID':3,'SupportedLanguages':['en-US'],'StoreName':'Main','EntAllowOverrideControls':[{'AllowOverrideFlag':true,'FormId':4,'ControlId':9}]}");
             var tws = new TWSAuthentication { Url = _s.Url + "/DalveRio/WebServices/eRevelationTerminalWebServices/TWSAuthentication.asmx" };
 
             Assert.True(tws.TWSAuthenticate(StandIn.User, StandIn.Password));
             Assert.False(tws.TWSAuthenticate(StandIn.User, "wrong"));
             var context = tws.TWSGetStoreContext(StandIn.User, StandIn.Password);
             Assert.Equal((3, "Main", "en-US"), (context.StoreID, context.StoreName, context.SupportedLanguages.Single()));
+            Assert.Equal(9, context.EntAllowOverrideControls.Single().ControlId);
             Assert.Throws<SoapException>(() => tws.TWSGetStoreContext(StandIn.User, "wrong"));
         }
 
@@ -55,6 +56,8 @@ namespace DalveRio.Tests.ServiceChannels
             Assert.Throws<TimeoutException>(() => HttpStatusExceptionMap.FromHttpStatus(HttpStatusCode.RequestTimeout));
             Assert.Throws<TwsUnauthorizedException>(() => new ProfileConfigurationClient(_s.Host, false, StandIn.User, "wrong").GetFile(1));
             Assert.Throws<TwsUnauthorizedException>(() => new SmuClientProxy(_s.Host, false, StandIn.User, "wrong").GetStoreTerminal(1));
+            Assert.Throws<TwsUnauthorizedException>(() => new TerminalConfigurationClient(_s.Host, false, StandIn.User, "wrong").GetJobCodes(null));
+            Assert.Throws<TwsUnauthorizedException>(() => new ProfileConfigurationClient(_s.Host, false, StandIn.User, "wrong").RegisterDevice(new RegisterDeviceRequestDto()));
             Assert.Throws<ServerNotAvailableException>(() => new ProfileConfigurationClient("127.0.0.1:1", false, StandIn.User, StandIn.Password).GetFile(1));
         }
 
