@@ -58,6 +58,7 @@ namespace DalveRio.Tests.ServiceChannels
             Assert.Throws<TwsUnauthorizedException>(() => new SmuClientProxy(_s.Host, false, StandIn.User, "wrong").GetStoreTerminal(1));
             Assert.Throws<TwsUnauthorizedException>(() => new TerminalConfigurationClient(_s.Host, false, StandIn.User, "wrong").GetJobCodes(null));
             Assert.Throws<TwsUnauthorizedException>(() => new ProfileConfigurationClient(_s.Host, false, StandIn.User, "wrong").RegisterDevice(new RegisterDeviceRequestDto()));
+            Assert.Throws<TwsUnauthorizedException>(() => new CacheableAdapterConfigurationRepository(new AdapterConfigurationsClient(_s.Host, false, StandIn.User, "wrong")).GetAdapterConfiguration(50, 4));
             Assert.Throws<ServerNotAvailableException>(() => new ProfileConfigurationClient("127.0.0.1:1", false, StandIn.User, StandIn.Password).GetFile(1));
         }
 

@@ -42,9 +42,10 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
             var request = _requestFactory.Create(Method.GET, string.Format("{0}", id));
 
             var result = client.Execute<AdapterConfigurationDto>(request);
+            HttpStatusExceptionMap.FromRestResponseType(result);
 
-            // The mapping call's result is discarded; if it does not throw, a null Data is
-            // returned to the caller.
+            // A 401's body deserializes into a blank DTO, so the status is mapped first; a missing
+            // body then throws from FromHttpStatus, which throws for every status.
             if (result.ResponseStatus != ResponseStatus.Completed || result.Data == null)
                 HttpStatusExceptionMap.FromHttpStatus(result.StatusCode);
 

@@ -110,8 +110,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Clients
             IRestResponse<RegisterDeviceResponseDto> response = client.Execute<RegisterDeviceResponseDto>(request);
             HttpStatusExceptionMap.FromRestResponseType(response);
 
-            // A missing body is mapped from the HTTP status; if that mapping does not throw, null
-            // is returned.
+            // A missing body is mapped from the HTTP status, which throws for every status.
             if (response.Data == null)
                 HttpStatusExceptionMap.FromHttpStatus(response.StatusCode);
 
