@@ -73,7 +73,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       //In the event of a tie, take the first ID in the list of best discounts so far.
       long highestValue = 0;
       // Stays 0 when no candidate saves anything; the lookup below then finds a result only if one
-      // has Id 0, otherwise First throws. An empty list or all prompt-for-amount discounts gives
+      // has Id 0, otherwise it returns null. An empty list or all prompt-for-amount discounts gives
       // the same outcome.
       int highestDiscId = 0;
       foreach (var bestDisc in results)
@@ -86,7 +86,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         }
       }
 
-      var bestDiscountObject = results.First(d => d.Id == highestDiscId);
+      var bestDiscountObject = results.FirstOrDefault(d => d.Id == highestDiscId);
 
       return bestDiscountObject;
     }
