@@ -71,6 +71,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                 iItemUnitAmt = 0;
                 iItemTotalAmt = 0;
+                iUnitPriceRounds = 0;
 
                 iTaxIncluedSum = 0;
                 iTaxIncluedDiscount = 0;
