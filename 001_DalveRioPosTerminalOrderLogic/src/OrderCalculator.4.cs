@@ -64,8 +64,8 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             int discAmount = 0;
             int taxIDFixedArray = 0;
             bool blFixIt = false;
-            // This flag is declared outside the item loop. Once it is cleared by a fixed-amount
-            // tax, it stays off for every later tax and item in this call.
+            // This flag is declared outside the item loop. A fixed-amount tax skips the threshold
+            // handling only for itself; later taxes and items still use this flag.
             bool includeSecondTax = CFG_GetTermOptFlag(302);
 
             Dictionary<int, int> dictBasisSum = new Dictionary<int, int>();
@@ -153,9 +153,8 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     int taxId = tax.Id;
                     var taxData = order.Taxes.FindElseAdd(tax);
 
-                    // A fixed-amount tax switches off the threshold handling below for the rest of
-                    // this call.
-                    if (tax.IsFixedAmount) includeSecondTax = false;
+                    // A fixed-amount tax skips the threshold handling below.
+                    bool applySecondTax = includeSecondTax && !tax.IsFixedAmount;
 
                     if (tax.LimitToMealPeriodReporting)
                     {
@@ -165,7 +164,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             continue;
                     }
 
-                    if (includeSecondTax)
+                    if (applySecondTax)
                     {
                         // Only the first tax with a positive ThresholdAmount is tracked in a call.
                         // blFixIt turns on once that tax's sales basis exceeds the threshold in
@@ -215,7 +214,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             taxData.TaxAmountTaxIncluded += taxAmt;
                             teststuff += MoneyTools.FactorRoundInteger(gratIncl, taxFactor, tax.RoundType, tax.RoundBasis);
                             itemTaxRaw.TaxAmount = (double)MoneyTools.PenniesToDecimal(taxAmt, order.CurrencyDivisor);
-                            itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(taxData.BasisAmountTaxIncluded + taxAmt, order.CurrencyDivisor);
+                            itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(gratIncl + taxAmt, order.CurrencyDivisor);
                         }
                         else
                         {
@@ -225,7 +224,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             int lastTax = taxSecond - teststuff;
                             taxData.TaxAmountTaxIncluded += lastTax;
                             itemTaxRaw.TaxAmount = (double)MoneyTools.PenniesToDecimal(lastTax, order.CurrencyDivisor);
-                            itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(taxData.BasisAmountTaxIncluded + lastTax, order.CurrencyDivisor);
+                            itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(gratIncl + lastTax, order.CurrencyDivisor);
                         }
                         continue;
                     }
