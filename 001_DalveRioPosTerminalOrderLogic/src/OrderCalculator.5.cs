@@ -5,6 +5,7 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 
 namespace DalveRio.Pos.Terminal.OrderLogic
 {
@@ -173,11 +174,15 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             return employee.POSName;
         }
 
+        private static int _orderNumberSequence = new Random().Next(0, 99998);
+
         private int GetNextOrderNumber()
         {
-            // The terminal ID times 100000 plus a random number from 1 to 99998. Terminal 3 gives
-            // 300001 to 399998. Numbers are not checked for uniqueness.
-            return _terminalAttributes.TerminalId * 100000 + new Random().Next(1, 99999);
+            // The terminal ID times 100000 plus a number from 1 to 99998 that advances by one per
+            // call from a random start. Terminal 3 gives 300001 to 399998. Numbers are not checked
+            // for uniqueness.
+            int iNext = Interlocked.Increment(ref _orderNumberSequence);
+            return _terminalAttributes.TerminalId * 100000 + (int)((uint)iNext % 99998) + 1;
         }
 
         public Order AddItemToOrder(Order order, int itemId, decimal? price, int quantity, decimal? weight)
@@ -248,6 +253,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 {
                     lDiscID = di.DiscountId;
                     lBaseDiscAmt = 0;
+                    lTIDiscAmt = 0;
                     if (!bTIFlag)
                     {
                         if (map.ContainsKey(lDiscID))
@@ -272,9 +278,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             {
                 lBaseDiscAmt = map[discountId];
             }
-            else if (!bTIFlag && map.ContainsKey(lDiscID))
+            else if (bTIFlag && map.ContainsKey(discountId))
             {
-                map[lDiscID] = lTIDiscAmt;
+                lTIDiscAmt = map[discountId];
             }
 
             map.Clear();
@@ -318,7 +324,10 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                 // For i18n2, need to un discount amount for each discount
                 if (!_terminalAttributes.Settings.IsVatEnabled && !order.IsMultiDiscountSupport && !CFG_GetTermOptFlag(346))
+                {
                     iTotalAmt -= itemAndCheckDiscounts.Sum(di => di.Amount);
+                    totalAppliedDiscounts = 0;
+                }
 
                 // Skip the discounts that had rounding to 0
                 if (iDiscBasisAmtTI == 0)
