@@ -597,7 +597,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 				return false;
 			}
 			if (!cfgDisc.ApplyToTotal)
-				return true;
+				return false;
 
 			//CASE: ApplyToTotal = "True" 
 			if (cfgDisc.IsExclusive)
