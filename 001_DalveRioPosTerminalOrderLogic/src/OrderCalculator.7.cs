@@ -61,11 +61,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic
               throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountAlreadyExclusive, "Check already has an exclusive discount");
           }
         }
-        else if (itemToDiscount.PriceNet - itemToDiscount.DiscountAmount == 0)
+        else
         {
           // An item whose net price has been fully offset by item discounts can still take another
           // discount only if a non-zero check-level amount is recorded on it.
-          if (itemToDiscount.CheckLevelDiscountAmounts.FirstOrDefault<ItemDiscountData>((Func<ItemDiscountData, bool>) (d => d.Amount != 0)) == null)
+          if (itemToDiscount.PriceNet - itemToDiscount.DiscountAmount == 0 && itemToDiscount.CheckLevelDiscountAmounts.FirstOrDefault<ItemDiscountData>((Func<ItemDiscountData, bool>) (d => d.Amount != 0)) == null)
             throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemPriceZero, string.Format("Cannot apply discount [{0} - {1}] when effect item price is zero.", (object) cfgDisc.Id, (object) cfgDisc.Name));
           if (itemToDiscount.ItemLevelDiscountAmounts.Count >= 8)
             throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, "Maximum item level discounts have been applied.");
