@@ -57,9 +57,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             }
 
             var swapServerNameColumn = false;
-            string table = null;
-            // The table is only filled in when this option is on, so with it off the table line
-            // below is always written as an empty line.
+            string table = Order.Table;
+            // This option only decides whether the table is printed bare before the server or
+            // with its label on the order number line.
             if (ConfigurationProvider.GetTerminalOption(TerminalAttributes, TerminalOptionValue.OrderReceiptShowTableBeforeServer))
             {
                 swapServerNameColumn = true;
