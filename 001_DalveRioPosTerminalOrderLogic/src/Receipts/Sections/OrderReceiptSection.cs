@@ -92,7 +92,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
                 }
                 else
                 {
-                    bufferLength -= receiptCode.Length - 1;
+                    bufferLength -= receiptCode.Length + 1;
                     lines.Add(string.Format("{0,7} {1} {2," + bufferLength + "}{3," + (receiptCode.Length + 1) + "}", quantity, receiptText, price, receiptCode));
                 }
             }
