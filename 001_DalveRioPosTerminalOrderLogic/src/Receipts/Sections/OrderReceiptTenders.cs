@@ -32,11 +32,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
 
             Receipt.AppendLine();
 
-            // The null check here does not guard the loop below, which enumerates Order.Payments
-            // directly.
+            // The loop below enumerates Order.Payments only when the collection is present.
             if (Order.Payments != null && Order.Payments.TotalBreakage > 0)
                 AddRowWith2ItemsLeftAndRight(IntlText.GetText(6003, Language), MoneyTools.ToMoney(Order.Payments.TotalBreakage, TerminalAttributes.CurrencyDivisor), 1);
 
+            if (Order.Payments != null)
             foreach (Payment payment in Order.Payments)
             {
                 switch (payment.PaymentType)
