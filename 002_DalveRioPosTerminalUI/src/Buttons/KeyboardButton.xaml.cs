@@ -9,8 +9,8 @@ namespace DalveRio.Pos.Terminal.UI.Buttons
     public KeyboardButton()
     {
       InitializeComponent();
-      // With the parameterless constructor, Character is still default here, so Content is not
-      // updated by a later Character assignment.
+      // With the parameterless constructor, Character is still default here; a later Character
+      // assignment updates Content.
       Content = Character;
       // Character is read when the click happens, so a later change to Character is raised.
       Click += (sender, args) => ButtonPressed?.Invoke(Character);
@@ -26,7 +26,9 @@ namespace DalveRio.Pos.Terminal.UI.Buttons
       Background = isNumeric ? PtaColor.White1Brush : PtaColor.Blue4Brush;
     }
 
-    public char Character { get; set; }
+    private char _character;
+
+    public char Character { get { return _character; } set { _character = value; Content = value; } }
 
     public event KeyboardCharacterPressedHandler ButtonPressed;
   }
