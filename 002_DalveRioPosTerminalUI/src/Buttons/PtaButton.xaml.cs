@@ -48,13 +48,15 @@ namespace DalveRio.Pos.Terminal.UI.Buttons
             {
                 case PtaButtonState.Disabled:
                     OverlayPath.Stroke = System.Windows.Media.Brushes.Gray;
+                    this.OverlayPath.Visibility = System.Windows.Visibility.Visible;
                     break;
                 case PtaButtonState.Unavailable:
                     this.OverlayPath.Stroke = System.Windows.Media.Brushes.Red;
+                    this.OverlayPath.Visibility = System.Windows.Visibility.Visible;
                     break;
                 default:
-                    // The overlay is only ever hidden here, never shown again, so a button that
-                    // leaves the default state later keeps it hidden.
+                    // The overlay is hidden here and shown again by the other cases when a
+                    // button leaves the default state later.
                     this.OverlayPath.Visibility = System.Windows.Visibility.Hidden;
                     break;
             }
