@@ -225,13 +225,13 @@ namespace DalveRio.Pos.Terminal.UI.Controls
             // file yields an empty list, so no letter button gets configured.
             if (!File.Exists("Configurable_keys.xml")) return new List<Dictionary<int, string>>();
             var xmlDataOrig = File.ReadAllBytes("Configurable_keys.xml");
-            // The bytes are always decoded as UTF-8, whatever encoding the XML declaration names.
-            var xmlDataTxt = Encoding.UTF8.GetString(xmlDataOrig);
+            // The parser reads the raw bytes, so a byte order mark or the encoding the XML
+            // declaration names is honoured.
             // A malformed file is swallowed here. The document stays empty, no Button elements are
             // found, and three empty rows come back.
             try
             {
-                xmlDoc.LoadXml(xmlDataTxt);
+                xmlDoc.Load(new MemoryStream(xmlDataOrig));
             }
             catch (XmlException) { }
             var xmlDocCopy = (XmlDocument)xmlDoc.CloneNode(true);
