@@ -219,10 +219,11 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                     //kinectic scrolling appropriate to the user's input.
                     DateTime now = DateTime.UtcNow;
                     // Velocity is in screen pixels per millisecond, comparing cursor positions
-                    // between events. _lastEventTime is set only on MouseDown, so each sample is
-                    // averaged over the whole drag so far, not over the last step.
-                    double velocity = ((double)(System.Windows.Forms.Cursor.Position.Y - _lastAbsolutePosition.Y)) / 
-                        (now - _lastEventTime).TotalMilliseconds;
+                    // between events. _lastEventTime is updated on every move, so each sample is
+                    // taken over the last step only.
+                    double elapsedMs = (now - _lastEventTime).TotalMilliseconds;
+                    double velocity = elapsedMs > 0 ? ((double)(System.Windows.Forms.Cursor.Position.Y - _lastAbsolutePosition.Y)) / 
+                        elapsedMs : 0;
 
                     //only worried about velocities if the mouse actually moved!
                     if (velocity != 0)
@@ -234,6 +235,7 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                     
                     //update latest position information
                     _lastAbsolutePosition = System.Windows.Forms.Cursor.Position;
+                    _lastEventTime = now;
 
                     // Scrolling starts only once the panel has really moved; a drag past the
                     // threshold on content that cannot scroll leaves this false, so MouseUp starts
