@@ -52,6 +52,7 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                 //if we have reached zero, shut down and close the dialog
                 if (_timeRemaining < 0)
                 {
+                    _countdownTimer.Stop();
                     // A timeout closes with DialogResult.Abort, so callers can tell it apart from
                     // OK or Cancel (closing a modal form turns None into Cancel).
                     this.DialogResult = System.Windows.Forms.DialogResult.Abort;
