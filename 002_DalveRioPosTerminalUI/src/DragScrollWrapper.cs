@@ -358,8 +358,9 @@ namespace DalveRio.Pos.Terminal.UI
 
                     // Velocity is in pixels per millisecond. Only nonzero samples are kept, and
                     // the queue holds the latest SCROLL_VELOCITY_SAMPLES values.
-                    double currentVelocity = ((double)Cursor.Position.Y - (double)_lastAbsolutePosition.Y) / 
-                        (currentEventTime - _lastEventTime).TotalMilliseconds;
+                    double elapsedMs = (currentEventTime - _lastEventTime).TotalMilliseconds;
+                    double currentVelocity = elapsedMs > 0 ? ((double)Cursor.Position.Y - (double)_lastAbsolutePosition.Y) / 
+                        elapsedMs : 0;
 
                     if (currentVelocity != 0)
                         _velocities.Enqueue(currentVelocity);
@@ -368,6 +369,7 @@ namespace DalveRio.Pos.Terminal.UI
                         _velocities.Dequeue();
 
                     _lastAbsolutePosition = Cursor.Position;
+                    _lastEventTime = currentEventTime;
                     // Scrolling counts only if the offset actually changed. At a limit the
                     // position is clamped, so dragging against it does not start momentum.
                     _scrolling = (_scrolling || yInitial != -Scrollable.AutoScrollPosition.Y);
