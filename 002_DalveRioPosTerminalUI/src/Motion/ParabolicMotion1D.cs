@@ -184,7 +184,7 @@ namespace DalveRio.Pos.Terminal.UI.Motion
         {
             // The velocity reaches zero exactly at the end; for example, velocity 2 over 1000 ms
             // gives -0.002 per ms.
-            return -initialVelocity / duration;
+            return -Math.Abs(initialVelocity) / duration;
         }
 
         private static double CalculateDuration(double initialVelocity, double acceleration)
@@ -210,17 +210,20 @@ namespace DalveRio.Pos.Terminal.UI.Motion
                 var position = frequency;
 
                 var deltas = new double[(int)steps + 1];
+                var previous = 0.0;
 
                 deltas[0] = 0;
                 for (var i = 0; i < (int)steps - 1; i++)
                 {
                     // The time is truncated to whole milliseconds before the position is
                     // evaluated.
-                    deltas[i + 1] = GetPosition((int)position) - deltas[i];
+                    var current = GetPosition((int)position);
+                    deltas[i + 1] = current - previous;
+                    previous = current;
                     position += frequency;
                 }
 
-                deltas[(int)steps] = FinalPosition - deltas[(int)steps - 1];
+                deltas[(int)steps] = FinalPosition - previous;
 
 
                 return deltas;
