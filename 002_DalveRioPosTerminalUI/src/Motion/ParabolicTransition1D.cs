@@ -165,11 +165,10 @@ namespace DalveRio.Pos.Terminal.UI.Motion
             else if (!_valueSetQueue.Contains(VelocityTimeCurveValue.AccelerationEndTime)) // We are calculating AccelerationEndTime.
             {
                 var vmax = MaximumVelocity;
-                var t3 = DecelerationBeginTime;
+                var t3 = DecelerationBeginTime/Duration;
 
-                // This result is in the same units as DecelerationBeginTime, which here is not
-                // divided by Duration.
-                _accelerationEndTime = t3 + 1 - (2/vmax);
+                // The normalized result is scaled back to milliseconds.
+                _accelerationEndTime = (t3 + 1 - (2/vmax))*Duration;
 
                 return;
             }
@@ -178,8 +177,8 @@ namespace DalveRio.Pos.Terminal.UI.Motion
                 var vmax = MaximumVelocity;
                 var t1 = AccelerationEndTime/Duration;
 
-                // The result is in normalized time (0 to 1), not milliseconds.
-                _decelerationEndTime = t1 - 1 + (2/vmax);
+                // The normalized result is scaled back to milliseconds.
+                _decelerationEndTime = (t1 - 1 + (2/vmax))*Duration;
 
                 return;
             }
