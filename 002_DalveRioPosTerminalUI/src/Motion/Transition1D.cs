@@ -162,7 +162,7 @@ namespace DalveRio.Pos.Terminal.UI.Motion
 
             _startTime = DateTime.Now;
 
-            _previous = Initial;
+            _previous = 0;
 
             _elapsedSteps = 0;
         }
