@@ -49,8 +49,8 @@ namespace DalveRio.Pos.Terminal.UI.ViewModels
         public void ButtonClick(object parameter)
         {
             var obj = Keyboard.FocusedElement;
-            // Throws NullReferenceException if nothing has keyboard focus.
-            if (obj.GetType().ToString() == "System.Windows.Controls.PasswordBox")
+            // Does nothing if nothing has keyboard focus.
+            if (obj?.GetType().ToString() == "System.Windows.Controls.PasswordBox")
             {
                 if (!(obj is PasswordBox passwordbox)) return;
                 TextCompositionManager.StartComposition(new TextComposition(InputManager.Current, passwordbox, parameter.ToString()));
@@ -84,7 +84,7 @@ namespace DalveRio.Pos.Terminal.UI.ViewModels
         public void DeleteClick(object parameter)
         {
             var obj = Keyboard.FocusedElement;
-            if (obj.GetType().ToString() == "System.Windows.Controls.PasswordBox")
+            if (obj?.GetType().ToString() == "System.Windows.Controls.PasswordBox")
             {
                 if (!(obj is PasswordBox passwordbox)) return;
                 if (passwordbox.Password.Length == 0) return;
@@ -110,7 +110,7 @@ namespace DalveRio.Pos.Terminal.UI.ViewModels
         public void SpaceClick(object parameter)
         {
             var obj = Keyboard.FocusedElement;
-            if (obj.GetType().ToString() == "System.Windows.Controls.PasswordBox")
+            if (obj?.GetType().ToString() == "System.Windows.Controls.PasswordBox")
             {
                 if (!(obj is PasswordBox passwordbox)) return;
                 TextCompositionManager.StartComposition(new TextComposition(InputManager.Current, passwordbox, " "));
