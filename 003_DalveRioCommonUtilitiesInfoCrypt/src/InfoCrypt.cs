@@ -12,6 +12,7 @@ namespace DalveRio.Common.Utilities.InfoCryptUtility
         const string DefaultKey = "DEFAULT_KEY_HERE";
 
         RijndaelManaged LegacyCrypt;
+        bool KeyIsSet;
 
         static InfoCrypt()
         {
@@ -104,6 +105,7 @@ namespace DalveRio.Common.Utilities.InfoCryptUtility
         public void SetKey(byte[] Key, byte[] CBC_IV)
         {
             LegacyCrypt.Key = Key;
+            KeyIsSet = true;
 
             if (CBC_IV == null || CBC_IV.Length == 0)
             {
@@ -123,7 +125,7 @@ namespace DalveRio.Common.Utilities.InfoCryptUtility
             {
                 return null;
             }
-            if (LegacyCrypt.Key == null)
+            if (!KeyIsSet)
             {
                 SetKey(Encoding.ASCII.GetBytes(DefaultKey), null);
             }
@@ -149,7 +151,7 @@ namespace DalveRio.Common.Utilities.InfoCryptUtility
             {
                 return null;
             }
-            if (LegacyCrypt.Key == null)
+            if (!KeyIsSet)
             {
                 SetKey(Encoding.ASCII.GetBytes(DefaultKey), null);
             }
