@@ -77,11 +77,16 @@ namespace SetupManager.SetupWizard.ViewModels
                 // bindings see the new list instance.
                 _stores.Clear();
                 UpdateStores();
+                if (!_stores.Any(s => s.Id == _setupInformationStore.CurrentSetupInformation.SelectedStoreId))
+                {
+                    _setupInformationStore.CurrentSetupInformation.SelectedStoreId = 0;
+                    OnPropertyChanged(nameof(SelectedStore));
+                }
 
                 OnPropertyChanged(nameof(SelectedEnterprise));
                 OnPropertyChanged(nameof(Stores));
-                // Changing the enterprise keeps the old SelectedStoreId, so Next can stay enabled
-                // with a store from another enterprise until a store is picked again.
+                // Changing the enterprise clears a SelectedStoreId that is not in the new store
+                // list, so Next stays disabled until a store is picked again.
                 EnableNext();
             }
         }
