@@ -124,11 +124,17 @@ namespace SetupManager.SetupWizard.ViewModels
 
                 Profiles.Clear();
  
-                // Only profiles of the chosen type are listed. The previously chosen Profile is
-                // not cleared, so Next can stay enabled with a profile of another type.
+                // Only profiles of the chosen type are listed. A previously chosen Profile of
+                // another type is cleared, so Next stays disabled until a matching one is picked.
                 foreach (ProfileDto profile in _setupInformationStore.CurrentSetupInformation.Profiles.Where(p => p.Type == value.Type))
                 {
                     Profiles.Add(profile);
+                }
+
+                if (_setupInformationStore.CurrentSetupInformation.Profile?.Type != value.Type)
+                {
+                    _setupInformationStore.CurrentSetupInformation.Profile = null;
+                    OnPropertyChanged(nameof(SelectedProfile));
                 }
 
                 EnableNext();
