@@ -30,7 +30,7 @@ namespace DalveRio.DomainObjects.Client
 
         /// <summary>
         /// Reads a stream of CookUpdate elements and raises a static event for each file started
-        /// and finished. Any parse or format error is swallowed and the read just stops.
+        /// and finished. Any parse or format error is recorded in message and the read just stops.
         /// </summary>
         void IXmlSerializable.ReadXml(System.Xml.XmlReader reader)
         {
@@ -95,8 +95,9 @@ namespace DalveRio.DomainObjects.Client
 	                reader.ReadEndElement();
 	                reader.ReadEndElement();
 				}
-	            catch
+	            catch (Exception readEx)
 	            {
+					message = readEx.Message;
 					return;
 	            }
 			}
