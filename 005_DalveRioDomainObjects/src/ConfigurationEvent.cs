@@ -27,6 +27,7 @@ namespace DalveRio.DomainObjects
                 // Keys are lower-cased on get and on set, so lookup ignores case. A null key
                 // throws NullReferenceException.
                 key = key.ToLower();
+                EnsureMap();
                 
                 // A missing key gives null rather than throwing.
                 object result = _map[key];
@@ -40,14 +41,15 @@ namespace DalveRio.DomainObjects
             {
                 key = key.ToLower();
 
+                EnsureMap();
                 if (_map.Contains(key))
                 {
                     // The old pair is removed from both stores before the new one is added, so a
-                    // key never appears twice. Find matches against the lower-cased key, so a pair
-                    // loaded with mixed case in _data will not be found and stays behind.
+                    // key never appears twice. Find compares each pair's key lower-cased, so a pair
+                    // loaded with mixed case in _data is found as well.
                     _data.Remove(_data.Find(delegate(ConfigurationDataPair p)
                     {
-                        return p.Key == key;
+                        return p.Key != null && p.Key.ToLower() == key;
                     }));
                     _map.Remove(key);
                 }
@@ -67,13 +69,13 @@ namespace DalveRio.DomainObjects
         [XmlIgnore]
         public int Count
         {
-            get { return _map.Count; }
+            get { EnsureMap(); return _map.Count; }
         }
 
         [XmlIgnore]
         public ICollection Keys
         {
-            get { return _map.Keys; }
+            get { EnsureMap(); return _map.Keys; }
         }
 
         #endregion
@@ -247,9 +249,9 @@ namespace DalveRio.DomainObjects
             get { return _data; }
             set
             {
-                // Assigning Data rebuilds the map, which is how lookup is restored after XML
-                // deserialization fills this property. If the list is changed in place, BuildMap
-                // must be called again.
+                // Assigning Data rebuilds the map. XML deserialization fills the existing list in
+                // place, so an empty map is rebuilt on first lookup. If the list is changed in
+                // place otherwise, BuildMap must be called again.
                 _data = value;
                 BuildMap();
             }
@@ -561,7 +563,9 @@ namespace DalveRio.DomainObjects
         public bool ContainsKey(string key)
         {
             // This matches the lower-casing done by the indexer.
-            return _map.ContainsKey(key.ToLower());
+            string lowered = key.ToLower();
+            EnsureMap();
+            return _map.ContainsKey(lowered);
         }
 
         public void BuildMap()
@@ -579,6 +583,12 @@ namespace DalveRio.DomainObjects
                 }
                 catch { }
             }
+        }
+
+        private void EnsureMap()
+        {
+            if (_map.Count == 0 && _data != null && _data.Count > 0)
+                BuildMap();
         }
 
         #endregion
