@@ -65,6 +65,7 @@ namespace DalveRio.DomainObjects
 
         public bool IsSSOEnabled;
 
+        [XmlIgnore]
         public TimeZoneInfo TZInfo;
 
         /// <summary>
