@@ -53,8 +53,9 @@ namespace DalveRio.DomainLogic.Remotable
 		public static void GenericLsrDeSerialize(byte[] Data, ILSRStruct LsrData)
 		{
 			// The buffer is pinned so the GC cannot move it while unmanaged code reads it. The
-			// read does not check the array length against the struct size, so a short array reads
-			// past its end.
+			// array length is checked against the struct size first, so a short array is rejected.
+			if (Data.Length < Marshal.SizeOf(LsrData))
+				throw new ApplicationException("LsrDeSerialize, parameter Data is too short");
 			GCHandle gch = GCHandle.Alloc(Data, GCHandleType.Pinned);
 			Marshal.PtrToStructure(gch.AddrOfPinnedObject(), LsrData);
 			// If PtrToStructure throws, Free is skipped and the pin stays in place.
@@ -69,9 +70,11 @@ namespace DalveRio.DomainLogic.Remotable
 		/// <param name="LsrData">struct to fill</param>
 		public static void GenericLsrDeSerialize(byte[] Data, int offset, ILSRStruct LsrData)
 		{
+			if (offset < 0 || offset > Data.Length - Marshal.SizeOf(LsrData))
+				throw new ApplicationException("LsrDeSerialize, parameter offset is out of range");
 			GCHandle gch = GCHandle.Alloc(Data, GCHandleType.Pinned);
-			// offset must leave at least the struct's marshalled size of bytes after it. No bounds
-			// check is done beyond the index itself.
+			// offset must leave at least the struct's marshalled size of bytes after it. This is
+			// checked before the buffer is pinned.
 			Marshal.PtrToStructure(System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(Data, offset), LsrData);
 			gch.Free();
 		}
