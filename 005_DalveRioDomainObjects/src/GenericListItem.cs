@@ -75,12 +75,11 @@ namespace DalveRio.DomainObjects
             if (obj is GenericListItem glItem)
             {
                 // For negative ids, just compare ids to keep negative ids at the front.
-                if (this.ID < 0)
+                if (this.ID < 0 || glItem.ID < 0)
                 {
                     // Negative IDs sort among themselves by ID and always ahead of non-negative
-                    // ones; a negative item compared to a non-negative one returns 1 only from
-                    // this side.
-                    return glItem.ID < 0 ? this.ID.CompareTo(glItem.ID) : 1;
+                    // ones, from either side of the comparison.
+                    return this.ID < 0 && glItem.ID < 0 ? this.ID.CompareTo(glItem.ID) : (this.ID < 0 ? -1 : 1);
                 }
 
                 // Items with a non-negative ID sort by Name with an ordinal-culture string
