@@ -53,7 +53,7 @@ namespace DalveRio.DomainObjects.Layout
 		{
 			get
 			{
-				return _AvailableTypes;
+				return AvailableTypes;
 			}
 		}
 
