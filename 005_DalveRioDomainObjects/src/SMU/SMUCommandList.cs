@@ -70,7 +70,7 @@ namespace DalveRio.DomainObjects.SMU
                 // The first four bytes are the size for the commandsBlockSize variable, so we skip it.
                 offset = BitConverter.ToInt32(Data, 0);
                 offset = Marshal.SizeOf(offset);
-                int size = Marshal.SizeOf(typeof(SMUCommandData));
+                int size = 8; // sizeof(SMU_COMMAND_DATA)
                 int nIndex = offset;
                 // The command count comes from the remaining data length, not from the header.
                 while (nIndex < Data.Length)
