@@ -40,7 +40,7 @@ namespace DalveRio.Pos.Terminal.Configuration
         /// <summary>
         /// In simple terms - this is how many pennies are in a dollar.
         /// </summary>
-        public int CurrencyDivisor { get; private set; }
+        public int CurrencyDivisor { get; private set; } = 1;
 
         public string PrimaryLanguage { get; set; }
     }
