@@ -749,7 +749,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 			foreach (var r in initialRevenues)
 			{
 				// A restricted tender cannot be the only payer for restricted sales.
-				if (payment.IsRestricted && r.IsRestricted && r.Sales != 0 && r.Discount != 0)
+				if (payment.IsRestricted && r.IsRestricted && (r.Sales != 0 || r.Discount != 0))
 				{
 					throw new InvalidCheckOrderOperation(ExceptionRestrictedMessage);
 				}
