@@ -59,9 +59,9 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                     {
                         result.ConsumedQuantity -= item.Quantity;
                         result.ConsumedCostAmount = result.RevenueCostAmount;
-                        // Subtracting the already negated revenue weight gives a positive consumed
-                        // weight, while consumed cost keeps the negative sign.
-                        result.ConsumedWeightAmount -= result.RevenueWeightAmount;
+                        // Consumed weight takes the already negated revenue weight, matching the
+                        // negative sign of consumed cost.
+                        result.ConsumedWeightAmount = result.RevenueWeightAmount;
                     }
                 }
                 else
