@@ -45,10 +45,14 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         public int TenderQuantity { get; set; }
 
         /// <summary>
-        /// This TerminalId hides the one on the base class, so the value read depends on the
-        /// reference type used.
+        /// This TerminalId reads and writes the one on the base class, so the value read is the
+        /// same whichever reference type is used.
         /// </summary>
-        public int TerminalId { get; set; }
+        public new int TerminalId
+        {
+            get { return base.TerminalId; }
+            set { base.TerminalId = value; }
+        }
 
         public int WithdrawalAmount { get; set; }
     }
