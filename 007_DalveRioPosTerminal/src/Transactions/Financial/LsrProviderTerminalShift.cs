@@ -40,7 +40,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 		/// <summary>
 		/// The ID of the terminal where the shift occurred.
 		/// </summary>
-		public int TerminalId { get; set; }
+		public new int TerminalId { get { return base.TerminalId; } set { base.TerminalId = value; } }
 
 		/// <summary>
 		/// The amount of reimburseables, petty cash, bank withdrawals from payouts (outside of drops).
