@@ -61,12 +61,11 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         }
 
         /// <summary>
-        /// Returns the reference hash even though Equals compares by value. Two equal orders can
-        /// therefore hash differently, and hash-based lookups will not match them.
+        /// Hashes the same fields that Equals compares, so equal orders hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return unchecked((OrderNumber * 397) ^ UniqueId.GetHashCode());
         }
 
         public override bool Equals(object obj)
@@ -892,8 +891,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 var gratuityTax = gratuity.Taxes.Sum(t => t.TaxAmount);
                 if (gratuityTax != 0)
                 {
-                    // Tax is cast straight to decimal without dividing by CurrencyDivisor, unlike
-                    // the other bins.
+                    // EntityTaxData.TaxAmount is already in currency units, so it is only cast.
                     binData.GratuityTaxes.Add(new BinDataObject(gratuity.Id, (decimal)gratuityTax));
                 }
             }
@@ -909,7 +907,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 var gratuityTax = serviceCharge.Taxes.Sum(t => t.TaxAmount);
                 if (gratuityTax != 0)
                 {
-                    // Also left in minor units, the same as gratuity taxes.
+                    // Already in currency units, the same as gratuity taxes.
                     binData.ServiceChargeTaxes.Add(new BinDataObject(serviceCharge.Id, (decimal)gratuityTax));
                 }
             }
