@@ -160,10 +160,10 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                     {
                         result.ConsumedQuantity -= numberOfSplits > 1 ? 0 : quantity;
                         result.SplitConsumedQuantity -= numberOfSplits > 1 ? (decimal)originalQty / (decimal)numberOfSplits : (decimal)0.0;
-                        // Cost is copied, already negated, while quantity and weight are
+                        // Cost and weight are copied, already negated, while quantity is
                         // subtracted from zero, so all three come out negative.
                         result.ConsumedCostAmount = result.RevenueCostAmount;
-                        result.ConsumedWeightAmount -= result.RevenueWeightAmount;
+                        result.ConsumedWeightAmount = result.RevenueWeightAmount;
                     }
                 }
             }
