@@ -163,10 +163,9 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 prorations.Add(new RevenueSummary(this, factor));
             }
 
+            if (prorations.Count == 0) { this.ServerAmounts = prorations.ToArray(); return; }
             int remainder = Sales - prorations.Sum(s => s.Sales);
             int sign;
-            // If count is 0 there are no shares to adjust, so a nonzero remainder would keep the
-            // while loop running forever.
             if (remainder != 0)
             {
                 // The sign moves remainder toward zero, so if the shares overshoot the total,
