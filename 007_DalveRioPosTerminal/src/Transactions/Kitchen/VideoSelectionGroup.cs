@@ -6,6 +6,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Kitchen
     /// <summary>
     /// Group of items within a package. Items is null until assigned.
     /// </summary>
+    [DataContract]
     public class VideoSelectionGroup : VideoTextBase
     {
         [DataMember]
