@@ -55,6 +55,9 @@ namespace DalveRio.Pos.Terminal.Transactions
             HasHeldItems = order.HasHoldItems;
            
             int currencyDivisor = order.CurrencyDivisor;
+            // Replaces a null Revenues on the passed order itself, which changes the caller's
+            // object.
+            if (order.Revenues == null) order.Revenues = new RevenueCollection();
 
             CheckTotal = order.set_SUBTOT_check_amt.PenniesToDecimal(currencyDivisor);
             // In VAT mode, service charge, gratuity and gross revenue come from the order's
@@ -74,9 +77,6 @@ namespace DalveRio.Pos.Terminal.Transactions
                         order.set_SUBTOT_tax_amt_ti.PenniesToDecimal(currencyDivisor);
             TipAmount = order.set_SUBTOT_tip_amt.PenniesToDecimal(currencyDivisor);
 
-            // Replaces a null Revenues on the passed order itself, which changes the caller's
-            // object.
-            if (order.Revenues == null) order.Revenues = new RevenueCollection();
             //Don't use a Linq here this could be a slow process if large number of revenue records/acces to db.
             Revenues = new List<OpenCheckRevenue>(order.Revenues.Count);
 
