@@ -226,7 +226,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Transactions.Financial
                         // discount amount with ORDERITEM2's employee, or with 0 if ORDERITEM2 had
                         // not been seen yet. The discount boxcar's employee replaces that value.
                         // This works only when the OL_CCAAUX boxcar comes before the discount.
-                        var itemDiscount = item.ItemLevelDiscountAmounts.FirstOrDefault(d => d.DiscountId == pORDERDISCOUNT.dc_id);
+                        var itemDiscount = item.ItemLevelDiscountAmounts.FirstOrDefault(d => d.DiscountId == discount.Id);
                         if (itemDiscount != null) itemDiscount.EmployeeId = discount.EmployeeId;
                         // A check-level discount found among an item's boxcars is stored on the
                         // order, not on the item.
