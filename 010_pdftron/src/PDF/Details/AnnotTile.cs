@@ -369,10 +369,18 @@ namespace pdftron.PDF.Details
                     }
                     else
                     {
-                        // Off the UI thread, Detach re-posts itself and returns at once. The
-                        // removal happens later, after this call has released mSync, so the
-                        // element may still be attached when this method returns.
-                        mVisualElement.Dispatcher.BeginInvoke(new VoidDelegate(Detach), DispatcherPriority.Normal, new object[0]);
+                        // Off the UI thread, Detach queues the removal of the current element and
+                        // returns at once. The removal happens later, after this call has released
+                        // mSync, so the element may still be attached when this method returns.
+                        Viewbox element = mVisualElement;
+                        element.Dispatcher.BeginInvoke(new VoidDelegate(delegate
+                        {
+                            Canvas host = element.Parent as Canvas;
+                            if (host != null)
+                            {
+                                host.Children.Remove(element);
+                            }
+                        }), DispatcherPriority.Normal, new object[0]);
                     }
                 }
             }
