@@ -69,11 +69,11 @@ namespace pdftron.PDF
         /// <param name="device_mtx">Device matrix to specify user specified rotation and mirroring.</param>
         public byte[] Rasterize(Page page, int width, int height, int stride, int num_comps, [MarshalAs(UnmanagedType.U1)]bool demult, Matrix2D device_mtx)
         {
-            // The buffer holds width * height * num_comps bytes, which assumes rows are packed
-            // with stride equal to width * num_comps; e.g. 100 x 50 at 4 components gives 20000
-            // bytes. A larger stride needs a caller-supplied buffer. The product is int arithmetic
+            // The buffer holds height rows of the larger of stride and width * num_comps bytes;
+            // e.g. 100 x 50 at 4 components with a packed stride gives 20000
+            // bytes. The product is int arithmetic
             // and can overflow for very large images.
-            byte[] out_pixel_buffer = new byte[width * height * num_comps];
+            byte[] out_pixel_buffer = new byte[Math.Max(stride, width * num_comps) * height];
             Rasterize(page, out_pixel_buffer, width, height, stride, num_comps, demult, device_mtx, null);
             return out_pixel_buffer;
         }
@@ -93,7 +93,7 @@ namespace pdftron.PDF
         {
             // Same sizing as the overload without clip; the buffer covers the full width and
             // height even when clip selects a smaller region.
-            byte[] out_pixel_buffer = new byte[width * height * num_comps];
+            byte[] out_pixel_buffer = new byte[Math.Max(stride, width * num_comps) * height];
             Rasterize(page, out_pixel_buffer, width, height, stride, num_comps, demult, device_mtx, clip);
             return out_pixel_buffer;
         }
