@@ -5,6 +5,7 @@ using System.Windows.Media;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 namespace pdftron.PDF
 {
@@ -63,6 +64,11 @@ namespace pdftron.PDF
 
             foreach (System.Windows.Shapes.Path p in mPaths)
             {
+                Panel parent = p.Parent as Panel;
+                if (parent != null)
+                {
+                    parent.Children.Remove(p);
+                }
                 grid.Children.Add(p);
             }
 
@@ -99,10 +105,10 @@ namespace pdftron.PDF
 
             } while(index < mOpIndex);
 
-            // The second control point is copied into slot 0, and a following smooth curve uses it
-            // as its first control point.
-            m_temp_coords[0] = m_temp_coords[2];
-            m_temp_coords[1] = m_temp_coords[3];
+            // The second control point is reflected about the end point into slot 0, and a
+            // following smooth curve uses it as its first control point.
+            m_temp_coords[0] = 2 * m_temp_coords[4] - m_temp_coords[2];
+            m_temp_coords[1] = 2 * m_temp_coords[5] - m_temp_coords[3];
         }
 
         /// <summary>
@@ -131,9 +137,9 @@ namespace pdftron.PDF
                 double* d = m_temp_coords;
                 mCurrentFigure.Segments.Add(GetBezierSegmentTo(d[0], d[1], d[2], d[3], d[4], d[5]));
 
-                // The control point is kept for the next smooth segment in a chain.
-                m_temp_coords[0] = m_temp_coords[2];
-                m_temp_coords[1] = m_temp_coords[3];
+                // The reflected control point is kept for the next smooth segment in a chain.
+                m_temp_coords[0] = 2 * m_temp_coords[4] - m_temp_coords[2];
+                m_temp_coords[1] = 2 * m_temp_coords[5] - m_temp_coords[3];
             } while (index < mOpIndex);
         }
 
@@ -154,7 +160,7 @@ namespace pdftron.PDF
             {
                 if (c1 == 'w')
                 {
-                    double d = double.Parse(substring.Substring(start));
+                    double d = double.Parse(substring.Substring(start), CultureInfo.InvariantCulture);
                     mThickness = d;
 
                     double* scale = m_stroke_scale;
@@ -192,7 +198,7 @@ namespace pdftron.PDF
                 }
                 else if (c1 == 'h')
                 {
-                    double d = double.Parse(substring.Substring(start));
+                    double d = double.Parse(substring.Substring(start), CultureInfo.InvariantCulture);
                     // The scale factors multiply, so repeated 'h' properties compound; for
                     // example, 2 and then 3 gives six times the scale. The stroke scale is
                     // multiplied too, so the thickness is recomputed below.
@@ -203,7 +209,7 @@ namespace pdftron.PDF
                 }
                 else if (c1 == 'v')
                 {
-                    double d = double.Parse(substring.Substring(start));
+                    double d = double.Parse(substring.Substring(start), CultureInfo.InvariantCulture);
                     m_scale[1] *= d;
                     m_stroke_scale[1] *= d;
 
@@ -254,9 +260,8 @@ namespace pdftron.PDF
             }
             else if (c1 == 'm' && c2 == 'l')
             {
-                // Only one character after ':' is parsed, so a miter limit such as "10" is read as
-                // 1.
-                double d = double.Parse(substring.Substring(start, 1));
+                // All characters after ':' are parsed as the miter limit.
+                double d = double.Parse(substring.Substring(start), CultureInfo.InvariantCulture);
                 mMiterLimit = d;
                 mCurrentPath.SetValue(Shape.StrokeMiterLimitProperty, d);
             }
