@@ -1020,7 +1020,7 @@ namespace pdftron.PDF.Tools
 						break;
 					case action.e_left:
 						m_view.Cursor = Cursors.SizeWE;
-						Point left_end = new Point((double)m_view.GetHScrollPos() + (double)m_mouse.X, top);
+						Point left_end = new Point((double)m_mouse.X, top);
 						double left_w = Math.Abs((right - m_mouse.X));
 						SetRect(left_end, left_w, m_rect.ActualHeight);
 						break;
