@@ -92,7 +92,7 @@ namespace pdftron.PDF.Tools
                     }
 
                     // popup does not exist, so need to make one
-                    if (tAnnot.GetPopup().GetRect().Width() > 50 && tAnnot.GetPopup().GetRect().Height() > 50) { // if width/height > 50
+                    if (tAnnot.GetPopup() != null && tAnnot.GetPopup().GetRect().Width() > 50 && tAnnot.GetPopup().GetRect().Height() > 50) { // if width/height > 50
                         // The page number comes from the press point m_start, not from the
                         // double-click coordinates.
                         CreatePopupCanvas(markup, tAnnot.GetPopup().GetRect(), GetPageNum(m_start.X, m_start.Y));
@@ -107,6 +107,13 @@ namespace pdftron.PDF.Tools
                         // 300 the box is (160, 200) to (360, 400).
                         pdftron.PDF.Rect newRect = new pdftron.PDF.Rect(markupx2 + 60, markupy2 - 100, markupx2 + 260, markupy2 + 100);
 
+                        if (tAnnot.GetPopup() == null)
+                        {
+                            pdftron.PDF.Annots.Popup popup = pdftron.PDF.Annots.Popup.Create(m_view.GetDoc(), newRect);
+                            popup.SetParent(markup);
+                            tAnnot.SetPopup(popup);
+                            m_view.GetDoc().GetPage(GetPageNum(m_start.X, m_start.Y)).AnnotPushBack(popup);
+                        }
                         CreatePopupCanvas(markup, newRect, GetPageNum(m_start.X, m_start.Y));
                     }
 
