@@ -1305,13 +1305,13 @@ namespace pdftron.PDF.Tools
 		{
 			m_view.GetDoc().Lock();
 			TextBox text = (TextBox)sender;
-			// The edited text box is taken from the sender, and its text is stored on whichever
-			// annotation matches PopupCanvas, the popup last entered or clicked.
+			// The edited text box is taken from the sender, and its text is stored on the
+			// annotation whose popup canvas contains that text box.
 			ContentBox = text;
 			// Check if annot popup exists
 			foreach (var kvp in m_view.AllAnnots)
 			{
-				if (kvp.Key == PopupCanvas)
+				if (kvp.Key.IsAncestorOf(text))
 				{
 					kvp.Value.m_annot.SetContents(ContentBox.Text);
 
