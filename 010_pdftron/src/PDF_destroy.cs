@@ -29,7 +29,11 @@ namespace pdftron
 				e_MCR=0};
         private unsafe void FantDestructor()
         {
-            Module1.delete((void*)mp_imp);
+            if (mp_imp != null)
+            {
+                Module1.delete((void*)mp_imp);
+                mp_imp = null;
+            }
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
@@ -70,7 +74,11 @@ namespace pdftron
         internal object mp_keep_alive;
         private unsafe void FantDestructor()
         {
-            Module1.delete((void*)mp_imp);
+            if (mp_imp != null)
+            {
+                Module1.delete((void*)mp_imp);
+                mp_imp = null;
+            }
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
@@ -107,7 +115,11 @@ namespace pdftron
         internal object mp_keep_alive;
         private unsafe void FantDestructor()
         {
-            Module1.delete((void*)mp_imp);		
+            if (mp_imp != null)
+            {
+                Module1.delete((void*)mp_imp);
+                mp_imp = null;
+            }
         }
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
