@@ -24,8 +24,12 @@ namespace DalveRio.Pos.Utilities
 
         public static long DateTimeToUnixTime(this DateTime date)
         {
-            // Ticks are read without regard to Kind, so a local time converts as if it were UTC.
+            // A local time is converted to UTC first; an unspecified time is read as UTC.
             // Integer division drops the fraction, e.g. 1.9 s after the epoch gives 1.
+            if (date.Kind == DateTimeKind.Local)
+            {
+                date = date.ToUniversalTime();
+            }
             return (date.Ticks - UnixBase.Ticks) / TimeSpan.TicksPerSecond;
         }
 
