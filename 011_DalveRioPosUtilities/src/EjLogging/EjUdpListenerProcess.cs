@@ -306,7 +306,7 @@ namespace DalveRio.Pos.Utilities.EjLogging
             }
             catch (Exception x)
             {
-                if (x is SocketException se && se.ErrorCode == 10054)
+                if (x is SocketException se && (se.ErrorCode == 10054 || se.SocketErrorCode == SocketError.MessageSize))
                 {
                     if (_log.IsDebugEnabled)
                     {
@@ -336,8 +336,8 @@ namespace DalveRio.Pos.Utilities.EjLogging
             {
                 _log.Error($"Failed to move file [{filePath}] to exception folder.", x);
 
-                // Rethrown so the outer loop logs it; the remaining files in this pass are not
-                // processed until the next pass.
+                // Rethrown to the caller; the file stays in place and is tried again on the next
+                // pass.
                 throw;
             }
         }
@@ -386,7 +386,14 @@ namespace DalveRio.Pos.Utilities.EjLogging
                         {
                             _log.Warn($"Skipping EJ file [{filePath}] due to error, moving to exception folder.", x);
 
-                            MoveFileToExceptionFolder(filePath);
+                            try
+                            {
+                                MoveFileToExceptionFolder(filePath);
+                            }
+                            catch (Exception)
+                            {
+                                // Already logged; the file stays in place until the next pass.
+                            }
                         }
                         catch (ThreadAbortException)
                         {
@@ -458,7 +465,10 @@ namespace DalveRio.Pos.Utilities.EjLogging
 
             InitializeUdpListener();
 
-            PostRead();
+            if (_udpSocket != null && _udpSocket.IsBound)
+            {
+                PostRead();
+            }
 
             _log.Info("EJ: UDP listening thread started.");
         }
