@@ -185,7 +185,7 @@ namespace DalveRio.Pos.Utilities
 					// before truncation.
 					iBaseAmt = (int)(dAmount + (blnNegativeVal ? -0.00000001 : 0.00000001));
 
-					if (sValue[iDecimal + 1] >= '5')
+					if (sValue[iDecimal + 1] >= '5' && iBaseAmt == (int)dAmount)
 						iBaseAmt += blnNegativeVal ? -1 : 1;
 
 					return iBaseAmt;
