@@ -509,9 +509,9 @@ namespace DalveRio.Pos.Utilities
 		        process.StartInfo.Verb = "runas";
 		        process.StartInfo.WorkingDirectory = @"C:\Windows\system32";
 		        process.StartInfo.FileName = "sc.exe";
-		        // sc.exe needs a space after "binPath=". Neither the name nor the path is quoted,
-		        // so a value containing spaces is split into separate arguments.
-		        process.StartInfo.Arguments = string.Format(@"config {0} binPath= {1}", serviceName, binPath);
+		        // sc.exe needs a space after "binPath=". The name and the path are quoted so that
+		        // values containing spaces pass as single arguments.
+		        process.StartInfo.Arguments = string.Format(@"config ""{0}"" binPath= ""{1}""", serviceName, binPath);
 		        process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 		        Log.Info(string.Format("Running service control tool sc.exe command: [{0}]", process.StartInfo.Arguments));
 		        process.Start();
@@ -561,8 +561,8 @@ namespace DalveRio.Pos.Utilities
                 process.StartInfo.Verb = "runas";
                 process.StartInfo.WorkingDirectory = @"C:\Windows\system32";
                 process.StartInfo.FileName = "sc.exe";
-                // sc.exe requires a space after "start=". The service name is not quoted here.
-                process.StartInfo.Arguments = string.Format(@"config {0} start= {1}", serviceName, startModeString);
+                // sc.exe requires a space after "start=". The service name is quoted here.
+                process.StartInfo.Arguments = string.Format(@"config ""{0}"" start= {1}", serviceName, startModeString);
                 process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 Log.Info(string.Format("Running service control tool sc.exe command: [{0}]", process.StartInfo.Arguments));
                 process.Start();
@@ -1403,9 +1403,9 @@ namespace DalveRio.Pos.Utilities
                     return 0;
                 }
 
-                // The path is not quoted, so a path containing spaces reaches InstallUtil as
-                // several arguments.
-                var arguments = string.Format("-i {0}", serviceExePath);
+                // The path is quoted, so a path containing spaces reaches InstallUtil as a
+                // single argument.
+                var arguments = string.Format(@"-i ""{0}""", serviceExePath);
                 return ExecuteProcess(InstallUtilPath, arguments, null);
             }
             catch (Exception ex)
