@@ -40,15 +40,15 @@ namespace DalveRio.Pos.Utilities
         }
 
         /// <summary>
-        /// The installer name comes from the local manifest, not from
-        /// SetupManagerInstallerFileName.
+        /// The installer name comes from the local manifest, or from
+        /// SetupManagerInstallerFileName when no local manifest exists.
         /// </summary>
         public static string CreateUpdatesFolderInstallerPath()
         {
             var me = ReadFromUpdatesFolder();
             string dalverioPath = OperatingSystemUtility.Instance.DalveRioRegistryKeyValue("DalveRioPath") as string ?? @"C:\DalveRio";
             string updatesPath = Path.Combine(dalverioPath, "Updates");
-            return Path.Combine(updatesPath,me.SetupManagerInstaller.FileName);
+            return Path.Combine(updatesPath,me?.SetupManagerInstaller?.FileName ?? SetupManagerInstallerFileName);
         }
 
         public IgFile SetupManagerInstaller { get; set; }
