@@ -136,8 +136,8 @@ namespace DalveRio.Pos.Utilities
         /// <returns>Value <c>True</c> if the user exists.</returns>
         public static bool DoesMachineUserExist(String username, String machineName)
         {
-            // Only the "user not found" COM error maps to false. Any other COM error also ends up
-            // returning false after the catch, while other exception types propagate.
+            // Only the "user not found" COM error maps to false. Any other COM error is rethrown,
+            // and other exception types propagate.
             using (System.DirectoryServices.DirectoryEntry directoryEntry = new System.DirectoryServices.DirectoryEntry("WinNT://" + machineName + ",computer"))
             {
                 try
@@ -155,6 +155,7 @@ namespace DalveRio.Pos.Utilities
                     {
                         return false;
                     }
+                    throw;
                 }
             }
             return false;
