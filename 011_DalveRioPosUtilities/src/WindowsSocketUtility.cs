@@ -123,11 +123,19 @@ namespace DalveRio.Pos.Utilities
                     IntPtr serviceptr = getservbyname(Name, Prot);
                     if (serviceptr != IntPtr.Zero)
                     {
-                        servent service = new servent();
-                        Marshal.PtrToStructure(serviceptr, service);
-                        // s_port is stored in network byte order, so it is swapped to host order.
-                        // For example, port 80 arrives as 0x5000 on little-endian machines.
-                        Port = IPAddress.NetworkToHostOrder(service.s_port);
+                        if (IntPtr.Size == 8)
+                        {
+                            // On 64-bit the native struct places s_proto before s_port.
+                            Port = IPAddress.NetworkToHostOrder(Marshal.ReadInt16(serviceptr, 3 * IntPtr.Size));
+                        }
+                        else
+                        {
+                            servent service = new servent();
+                            Marshal.PtrToStructure(serviceptr, service);
+                            // s_port is stored in network byte order, so it is swapped to host order.
+                            // For example, port 80 arrives as 0x5000 on little-endian machines.
+                            Port = IPAddress.NetworkToHostOrder(service.s_port);
+                        }
                     }
                 }
                 catch (Exception) { } //Intentionally swallowing exceptions here as it could be a valid scenario to not find a specified service on a local machine.
