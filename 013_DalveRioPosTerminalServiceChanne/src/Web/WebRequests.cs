@@ -66,7 +66,10 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Web
 			// check StatusCode as well.
 			var result = serverResponse.CreateWebResponse<TResponse>();
 			if (result.StatusCode != HttpStatusCode.OK)
+			{
+				serverResponse?.Close();
 				return result;
+			}
 
 			// attempt to deserialize server response
 			try
@@ -230,7 +233,10 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Web
 
 			var result = serverResponse.CreateWebResponse<TResponse>();
 			if (result.StatusCode != HttpStatusCode.OK)
+			{
+				serverResponse?.Close();
 				return result;
+			}
 
 			try
 			{
