@@ -198,9 +198,9 @@ namespace DalveRio.Pos.ClientInstall
         return 0;
       
       var allDrives = DriveInfo.GetDrives().Where(d => d.IsReady);
-      // FirstOrDefault gives null when the drive isn't ready, and the line after it then throws.
-      var foundDrive = allDrives.FirstOrDefault(d => d.RootDirectory.FullName == Directory.GetDirectoryRoot(path));
-      return ConvertBytesToGigabytes(foundDrive.TotalSize);
+      // FirstOrDefault gives null when the drive isn't ready, and the size is then 0.
+      var foundDrive = allDrives.FirstOrDefault(d => string.Equals(d.RootDirectory.FullName, Directory.GetDirectoryRoot(path), StringComparison.OrdinalIgnoreCase));
+      return foundDrive == null ? 0 : ConvertBytesToGigabytes(foundDrive.TotalSize);
     }
 
     public static double GetDriveAvailableFreeSpace(string path)
@@ -209,8 +209,8 @@ namespace DalveRio.Pos.ClientInstall
         return 0;
 
       var allDrives = DriveInfo.GetDrives().Where(d => d.IsReady);
-      var foundDrive = allDrives.FirstOrDefault(d => d.RootDirectory.FullName == Directory.GetDirectoryRoot(path));
-      return ConvertBytesToGigabytes(foundDrive.AvailableFreeSpace);
+      var foundDrive = allDrives.FirstOrDefault(d => string.Equals(d.RootDirectory.FullName, Directory.GetDirectoryRoot(path), StringComparison.OrdinalIgnoreCase));
+      return foundDrive == null ? 0 : ConvertBytesToGigabytes(foundDrive.AvailableFreeSpace);
     }
 
     /// <summary>
