@@ -101,7 +101,7 @@ namespace DalveRio.Pos.ClientInstall.LssMigration
                         continue;
                     }
 
-                    // The index header GUID always replaces the order's GUID. A new GUID is
+                    // A non-empty index header GUID replaces the order's GUID. A new GUID is
                     // generated only when both are empty.
                     if (order.UniqueId == Guid.Empty)
                     {
@@ -113,7 +113,7 @@ namespace DalveRio.Pos.ClientInstall.LssMigration
                         }
                         order.UniqueId = orderGuid;
                     }
-                    else
+                    else if (orderGuid != Guid.Empty)
                     {
                         order.UniqueId = orderGuid;
                     }
