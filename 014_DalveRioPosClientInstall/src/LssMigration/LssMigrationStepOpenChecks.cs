@@ -117,8 +117,8 @@ namespace DalveRio.Pos.ClientInstall.LssMigration
                     // written to the database.
                     OrderCalculator.UpdateOrderSubtotalFields(order);
 
-                    // The index header GUID always wins. When both GUIDs are empty, a new one is
-                    // generated so that check_guid is never empty.
+                    // The index header GUID wins unless it is empty. When both GUIDs are empty, a
+                    // new one is generated so that check_guid is never empty.
                     if (order.UniqueId == Guid.Empty)
                     {
                         Log.Warn($"{IdxName}: Check # [{order.OrderNumber}] has empty GUID!  OpenCheck index [{header.iIndex}] offset [{header.iDataOffset}].");
@@ -131,6 +131,10 @@ namespace DalveRio.Pos.ClientInstall.LssMigration
                     }
                     else
                     {
+                        if (orderGuid == Guid.Empty)
+                        {
+                            orderGuid = order.UniqueId;
+                        }
                         order.UniqueId = orderGuid;
                     }
                 }
