@@ -79,6 +79,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
                 catch (Exception ex)
                 {
                     TaskItem.Log.Warn($"Unable to copy file [{file}].", ex);
+                    IsSuccess = AllowContinue = false;
                 }
             }
         }
