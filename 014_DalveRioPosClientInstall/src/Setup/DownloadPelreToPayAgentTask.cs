@@ -98,6 +98,8 @@ namespace DalveRio.Pos.ClientInstall.Setup
             var destinationPelreToPayFolder = Path.Combine(destinationFolderPath, pelreToPayRelativeFolderPath);
             var destinationFilePath = string.Empty;
             var payAgentFileNames = new List<string>();
+            var allSucceeded = true;
+            var allAllowed = true;
             foreach (var type in _types)
             {
                 var agentName = PelreToPayConfigIniFileParser.GetAgentName(type);
@@ -152,6 +154,7 @@ namespace DalveRio.Pos.ClientInstall.Setup
                     {
                         Log.Error(string.Format("[{0}] is corrupted. Hash does not match expected, removing file to avoid using invalid file.", payAgent.FileName));
                         File.Delete(destinationFilePath);
+                        IsSuccess = false;
                     }
                 }
                 else // Fallback to a version input scenario
@@ -181,7 +184,15 @@ namespace DalveRio.Pos.ClientInstall.Setup
                         IsSuccess = AllowContinue = TryDownloadFile(string.Format("{0}/{1}/{2}", this._connectManager.CdnUrl, pelreToPayFolder.WebPath, payAgentFileName), destinationFilePath);
                     }
                 }
+
+                allSucceeded &= IsSuccess;
+                allAllowed &= AllowContinue;
             }
+
+            if (!allSucceeded)
+                IsSuccess = false;
+            if (!allAllowed)
+                AllowContinue = false;
 
             // Always cleanup previous pelreTo Pay folder
             try
