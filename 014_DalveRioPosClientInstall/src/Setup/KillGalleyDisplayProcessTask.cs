@@ -32,13 +32,21 @@ namespace DalveRio.Pos.ClientInstall.Setup
             var isRunning = IsApplicationRunning();
             if (isRunning)
             {
-                while (isRunning)
+                var attempts = 0;
+                while (isRunning && attempts < MaximumProgressValue)
                 {
+                    attempts++;
                     Log.Info("Force Galley Display application shutdown");
                     CallOnProgressChange();
                     IsSuccess = AllowContinue = KillApplication();
                     Thread.Sleep(5000); // Give the process a few seconds to die.
                     isRunning = IsApplicationRunning();
+                }
+
+                if (isRunning)
+                {
+                    Log.Error($"Unable to stop process [{ProcessName}].");
+                    IsSuccess = AllowContinue = false;
                 }
             }
             else
