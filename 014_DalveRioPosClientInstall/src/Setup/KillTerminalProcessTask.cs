@@ -36,17 +36,28 @@ namespace DalveRio.Pos.ClientInstall.Setup
             var isTerminalRunning = IsTerminalApplicationRunning();
             if (isTerminalRunning)
             {
-                // Loops with no retry limit: if the process keeps coming back or Kill keeps
-                // failing while the lookup still finds it, this never returns.
-                while (isTerminalRunning)
+                // At most MaximumProgressValue attempts; a failed kill ends the loop early.
+                var attempts = 0;
+                while (isTerminalRunning && attempts++ < MaximumProgressValue)
                 {
                     Log.Info("Force terminal application shutdown");
                     CallOnProgressChange();
                     // Each pass overwrites both flags, so only the last kill attempt decides
                     // whether setup may continue.
-                    IsSuccess = AllowContinue = KillTerminalApplication();
+                    var killed = KillTerminalApplication();
+                    IsSuccess = AllowContinue = killed;
+                    if (!killed)
+                    {
+                        break;
+                    }
                     Thread.Sleep(5000);//allow time for process to finish closing
                     isTerminalRunning = IsTerminalApplicationRunning();
+                }
+
+                if (isTerminalRunning)
+                {
+                    Log.Error("Unable to stop process [PosWin32].");
+                    IsSuccess = AllowContinue = false;
                 }
             }
             else
