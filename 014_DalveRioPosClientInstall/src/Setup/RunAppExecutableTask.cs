@@ -184,11 +184,14 @@ namespace DalveRio.Pos.ClientInstall.Setup
         public static bool CheckIfSoftwareInstalled(string registryKey , string softwarePath)
         {
             FileVersionInfo fvi = FileVersionInfo.GetVersionInfo(softwarePath);
-            string currentVersion = fvi.FileVersion.Replace(".", string.Empty);           
+            string currentVersion = (fvi.FileVersion ?? string.Empty).Replace(".", string.Empty);           
             string softwareName = fvi.ProductName;
 
             if (string.IsNullOrEmpty(softwareName))
                 softwareName = fvi.FileDescription;
+
+            if (string.IsNullOrEmpty(softwareName))
+                return false;
 
             RegistryKey rk = Registry.LocalMachine.OpenSubKey(registryKey);
             if (rk == null) return false;
@@ -197,11 +200,11 @@ namespace DalveRio.Pos.ClientInstall.Setup
             foreach (RegistryKey key in rk.GetSubKeyNames().Select(keyName => rk.OpenSubKey(keyName)))
             {
                 string productName = key.GetValue("DisplayName") as string;
-                string productVersion = key.GetValue("DisplayVersion") as string;
+                string productVersion = (key.GetValue("DisplayVersion") as string ?? string.Empty).Replace(".", string.Empty);
                 if (productName != null && productName.Contains(softwareName))
                 {
                     //Compare the installed version to the file being installed Only look at the first part of the version string
-                    if ((productVersion.Replace(".", string.Empty)).Substring(0, 3) == (currentVersion).Substring(0, 3))
+                    if (productVersion.Substring(0, Math.Min(3, productVersion.Length)) == currentVersion.Substring(0, Math.Min(3, currentVersion.Length)))
                     {
                         return true;//Donot install compatible version available on client
                     }                    
