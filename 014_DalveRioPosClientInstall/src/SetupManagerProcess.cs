@@ -374,7 +374,7 @@ namespace DalveRio.Pos.ClientInstall
             {
                 //verify its safe to install this on this OS.
                 OperatingSystem osInfo = Environment.OSVersion;
-                bool supportWindows7AndUp = osInfo.Version.Major > 6;
+                bool supportWindows7AndUp = osInfo.Version >= new Version(6, 1);
 
                 //logging.
                 if (!supportWindows7AndUp)
