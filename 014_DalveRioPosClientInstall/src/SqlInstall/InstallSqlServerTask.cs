@@ -76,8 +76,8 @@ namespace DalveRio.Pos.ClientInstall.SqlInstall
             catch (Exception ex)
             {
                 TaskItem.Log.Error("Failed to get app static manifest information.", ex);
-                // Returns without setting IsSuccess, so a manifest failure leaves the task's
-                // result unchanged.
+                // A manifest failure marks the task as failed.
+                IsSuccess = AllowContinue = false;
                 return;
             }
 
