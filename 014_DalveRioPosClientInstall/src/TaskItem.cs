@@ -192,7 +192,7 @@ namespace DalveRio.Pos.ClientInstall
 
                 var path = Path.Combine(Environment.SystemDirectory, "regsvr32.exe");
 
-                return ExecuteProcess(path, $"/s {(doUnregister ? "/u" : "")} {filePath}", Environment.SystemDirectory);
+                return ExecuteProcess(path, $"/s {(doUnregister ? "/u" : "")} \"{filePath}\"", Environment.SystemDirectory);
             }
             catch (Exception e)
             {
@@ -217,7 +217,7 @@ namespace DalveRio.Pos.ClientInstall
                 // Example: "Foo.DLL" becomes "foo.tlb", written next to RegAsm because the working
                 // directory is the framework folder.
                 var tlbFileName = filename.ToLower().Replace(".dll", ".tlb");
-                var arguments = $"{filePath} /s /tlb:{tlbFileName} {(doUnregister ? "/u" : "")}";
+                var arguments = $"\"{filePath}\" /s /tlb:{tlbFileName} {(doUnregister ? "/u" : "")}";
 
                 Log.Info($"Executing: {@"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe"} {arguments}");
                 return ExecuteProcess(@"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe",
