@@ -90,6 +90,13 @@ namespace DalveRio.Pos.ClientInstall
             var unpackClientZip = new UnpackClientZipTask(downloadFilesTask.NewClientVersion);
             PrepareTaskForUIDisplay(unpackClientZip);
             unpackClientZip.ProcessTask();
+            // A failed unpack leaves the installer nothing to install.
+            if (!unpackClientZip.IsSuccess)
+            {
+                NumberOfErrors++;
+                IsSucces = false;
+                return;
+            }
 
             // Waits for the installer only when not interactive; interactive runs exit the UI next
             // so the installer can replace it.
