@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO.Compression;
 using log4net;
@@ -83,8 +85,8 @@ namespace DalveRio.Pos.ClientInstall
 
         /// <summary>
         /// Kills every process matching each given name. Kill throws if a process has already
-        /// exited or access is denied, and nothing here catches it, so one failure stops the rest
-        /// of the list.
+        /// exited or access is denied; such a failure is logged and the rest of the list is
+        /// still processed.
         /// </summary>
         public static void KillApps(List<string> appsToClose)
         {
@@ -93,10 +95,21 @@ namespace DalveRio.Pos.ClientInstall
                 var processes = Process.GetProcessesByName(appToClose);
                 foreach (var processToClose in processes)
                 {
-                    processToClose.Kill();
-                    // Logged after Kill, so the process name and ID must still be readable from
-                    // the handle.
-                    Log.Info($"Killed process: {processToClose.ProcessName}, ID: {processToClose.Id}");
+                    try
+                    {
+                        processToClose.Kill();
+                        // Logged after Kill, so the process name and ID must still be readable from
+                        // the handle.
+                        Log.Info($"Killed process: {processToClose.ProcessName}, ID: {processToClose.Id}");
+                    }
+                    catch (Win32Exception ex)
+                    {
+                        Log.Warn($"Could not kill process: {appToClose}", ex);
+                    }
+                    catch (InvalidOperationException ex)
+                    {
+                        Log.Warn($"Could not kill process: {appToClose}", ex);
+                    }
                 }
             }
         }
