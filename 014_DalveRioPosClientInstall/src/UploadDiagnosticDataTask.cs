@@ -183,8 +183,9 @@ namespace DalveRio.Pos.ClientInstall
             var appLogFolder = Path.Combine(_igPath, "log_dir");
             var appLogFolderInfo = new DirectoryInfo(appLogFolder);
             // Application logs are matched by a date prefix, for example 20240305.* for 5 March
-            // 2024. GetFiles throws if log_dir is missing, and this is not caught.
-            foreach (var logFile in appLogFolderInfo.GetFiles($"{_collectionDate:yyyyMMdd}.*")) CopyToTempFolder(logFile.FullName);
+            // 2024. A missing log_dir is skipped.
+            if (appLogFolderInfo.Exists)
+                foreach (var logFile in appLogFolderInfo.GetFiles($"{_collectionDate:yyyyMMdd}.*")) CopyToTempFolder(logFile.FullName);
 
             // For today the current pelreToPay files (*.log) are taken; for past days the rotated
             // files ending in the date, for example *.2024-03-05.
