@@ -67,6 +67,13 @@ namespace DalveRio.Tests.DomainObjects
             byte[] software = new SoftwareManagementCommandData(SoftwareManagementCommand.UploadDiagnostics).LsrSerialize();
             Assert.Equal(new byte[] { 7 }, software);
             Assert.Equal((byte)SoftwareManagementCommand.UploadDiagnostics, new SoftwareManagementCommandData(software).CommandID);
+
+            // A list is its count, then one 8-byte record per command.
+            var list = new SMUCommandList { new SMUCommandData(SMUCommand.SMU_CMD_POS_86) { CommandParam = 1 } };
+            byte[] listData = list.LsrSerialize();
+            Assert.Equal(new byte[] { 1, 0, 0, 0, 0x59, 0x02, 0, 0, 1, 0, 0, 0 }, listData);
+            var readList = new SMUCommandList(listData);
+            Assert.Equal((1, (int)SMUCommand.SMU_CMD_POS_86, 1), (readList.Count, readList[0].CommandID, readList[0].CommandParam));
         }
 
         [Fact]

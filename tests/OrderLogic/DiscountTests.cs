@@ -26,6 +26,8 @@ namespace DalveRio.Tests.OrderLogic
             // 10 % of 78.00 with its tax and service charge saves more than 5.00 off; the check is left as it was.
             Assert.Equal((3, 8970L, 897L), (best.Id, best.InBalance, best.ApplicableValue));
             Assert.Equal((0, 8970L), (order.Discounts.Count, order.SUBTOT_check_amt));
+            // With no candidate there is no best discount.
+            Assert.Null(new BestDiscountApplicableFilter(store.Attributes, store.Provider, builder).FindBestDiscount(order, new List<int>()));
         }
     }
 }

@@ -29,6 +29,17 @@ namespace DalveRio.Tests.OrderLogic
         }
 
         [Fact]
+        public void ATaxIncludedItemAddsNoRegularTaxAfterARegularItem()
+        {
+            var (builder, order) = OrderTotalsTests.NewCheck(new OrderLogicStore());
+            builder.AddItem(101, 1);
+            builder.AddItem(104, 1);
+            builder.CalculateSubtotals();
+            // Only the burger's 12.50 carries regular tax: 10 % is 1.25.
+            Assert.Equal(125, order.Revenues.Single(r => r.Id == 1).RevenueTaxAmountRegular);
+        }
+
+        [Fact]
         public void VatIsTakenOutOfThePricesNotAdded()
         {
             var store = new OrderLogicStore();
