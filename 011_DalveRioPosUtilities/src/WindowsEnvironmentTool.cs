@@ -540,13 +540,13 @@ namespace DalveRio.Pos.Utilities
                 return 0;
             }
 
-            // Only drives that are ready are matched on their root. If no ready drive matches the
-            // path's root, FirstOrDefault returns null and .TotalSize throws
-            // NullReferenceException.
-            return ConvertBytesToGigabytes(DriveInfo.GetDrives().Where(d => d.IsReady).
+            // Only drives that are ready are matched on their root, whatever its case. If none
+            // matches, the size is 0.
+            var drive = DriveInfo.GetDrives().Where(d => d.IsReady).
                 FirstOrDefault(d =>
-                       d.RootDirectory.FullName ==
-                       Directory.GetDirectoryRoot(path)).TotalSize);
+                       string.Equals(d.RootDirectory.FullName,
+                       Directory.GetDirectoryRoot(path), StringComparison.OrdinalIgnoreCase));
+            return drive == null ? 0 : ConvertBytesToGigabytes(drive.TotalSize);
         }
 
         public static double GetDriveAvailableFreeSpace(string path)
@@ -558,10 +558,10 @@ namespace DalveRio.Pos.Utilities
 
             // Available free space respects the caller's disk quota, so it can be less than the
             // drive's total free space.
-            return ConvertBytesToGigabytes(DriveInfo.GetDrives().Where(d => d.IsReady).FirstOrDefault(d =>
-                                     d.RootDirectory.FullName ==
-                                     Directory.GetDirectoryRoot(path)).
-                               AvailableFreeSpace);
+            var drive = DriveInfo.GetDrives().Where(d => d.IsReady).FirstOrDefault(d =>
+                                     string.Equals(d.RootDirectory.FullName,
+                                     Directory.GetDirectoryRoot(path), StringComparison.OrdinalIgnoreCase));
+            return drive == null ? 0 : ConvertBytesToGigabytes(drive.AvailableFreeSpace);
         }
 
         /// <summary>
