@@ -50,8 +50,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 prorations.Add(new FinancialBase(this.Type, this.Id, this.Amount.Scale(factor)));
             }
 
+            if (prorations.Count == 0) { ServerAmounts = prorations.ToArray(); return; }
             int remainder = this.Amount - prorations.Sum(s => s.Amount);
-            // If count is 0 and the remainder is nonzero, this loop never ends.
             if (remainder != 0)
             {
                 int sign = remainder.AdjustmentSign();
@@ -121,6 +121,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
                 prorations.Add(new GratuityServiceCharge(this.Type, this.Id, this.Amount.Scale(factor), this.BasisSales.Scale(factor), this.BasisDiscount.Scale(factor), this.BasisOther.Scale(factor), this.IsRestricted));
             }
 
+            if (prorations.Count == 0) { ServerAmounts = new FinancialBase[0]; return; }
             int remainder = this.Amount - prorations.Sum(s => s.Amount);
             if (remainder != 0)
             {

@@ -933,8 +933,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
         public int RoundAmount { get; set; }
 
         /// <summary>
-        /// Gives each member an equal 1/empCount share of the tip and every collection; empCount
-        /// must be positive, since 0 produces an infinite factor.
+        /// Gives each member an equal 1/empCount share of the tip and every collection; an empCount
+        /// of 0 gives no shares.
         /// </summary>
         public void ProrateTeamMembers(int empCount)
         {
@@ -960,7 +960,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
             // Scaling each share separately can leave a remainder; that difference is handed out
             // one unit at a time so the shares add up exactly to the tip.
             int adjustment = this.Tender.TipAmount - tipProration.Sum();
-            if (adjustment != 0)
+            if (adjustment != 0 && empCount > 0)
             {
                 int sign = adjustment.AdjustmentSign();
                 while (adjustment != 0)
