@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading.Tasks;
 using DalveRio.Pos.Terminal.Transactions;
 using DalveRio.Pos.Terminal.Transactions.Financial;
 using Xunit;
@@ -50,6 +52,25 @@ namespace DalveRio.Tests.Terminal
             Assert.False(order.ValidatePaymentsToFinancialCollections());
             Assert.Throws<InvalidCheckOrderOperation>(() => new TenderedCheckValidator().Validate(order));
             Assert.Throws<InvalidCheckOrderOperation>(() => FinancialMatrix.Calculate(order, true));
+
+            // A single restricted tender may not pay restricted sales, with or without a discount.
+            order = Checks.Closed();
+            order.Revenues[0].IsRestricted = true;
+            order.Revenues[0].DiscountAmountRegular = 0;
+            order.Payments.Clear();
+            order.Payments.Add(new Payment { Id = 1, PaymentAmount = 1072, IsRestricted = true, TenderGuid = Guid.NewGuid() });
+            Assert.Throws<InvalidCheckOrderOperation>(() => FinancialMatrix.Calculate(order, true));
+        }
+
+        [Fact]
+        public void ATeamCheckWithNoServersStillSplits()
+        {
+            var order = Checks.Closed();
+            order.IsTeamServing = true;
+            order.Servers.Clear();
+            var calculation = Task.Run(() => FinancialMatrix.Calculate(order, true));
+            Assert.True(calculation.Wait(10000));
+            Assert.Empty(calculation.Result[0].Revenues[0].ServerAmounts);
         }
 
         [Fact]
@@ -73,6 +94,11 @@ namespace DalveRio.Tests.Terminal
             Assert.Equal(-900, refund.RevenueAmount);
             Assert.Equal(-2, refund.RevenueQuantity);
             Assert.Equal(-2, refund.ConsumedQuantity);
+
+            // A refunded weighed item takes back its weight: 1.5 kg a unit, 2 units.
+            var fish = new OrderItem { Quantity = 2, PriceNet = 450, IsWeightedItem = true, WeightNoDecimals = 1500 };
+            Assert.Equal(-1.5m, ItemRefundReturnVoidLogic.CalculateItemAmounts(check, fish).ConsumedWeightAmount);
+            Assert.Equal(-3m, RefundReturnVoidLogic.Calculate(fish, check, 1.5m, 100).ConsumedWeightAmount);
         }
     }
 }
