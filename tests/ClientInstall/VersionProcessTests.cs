@@ -45,6 +45,38 @@ namespace DalveRio.Tests.ClientInstall
         }
 
         [Fact]
+        public void Device_upgrade_stops_at_a_corrupt_pay_agent_or_client_zip()
+        {
+            using (var site = new InstallSite())
+            {
+                site.Connect.CurrentVersion = "5.2.0.0";
+                var boot = site.PutDownload("SetupManagerInstaller.exe", "BOOT");
+                site.PutDownload("SetupManagerDownloadManifest.xml", $"<SetupManagerDownloadManifest><SetupManagerInstaller FileName='SetupManagerInstaller.exe' Hash='{boot}' Version='2.0'/></SetupManagerDownloadManifest>");
+                var zip = site.PutDownload("Client-5.3.0.0.zip", "not a zip");
+                site.PutDownload("ClientDownloadManifest.xml", $"<ClientDownloadManifest><ClientDownloadZip FileName='Client-5.3.0.0.zip' Hash='{zip}' Version='5.3.0.0'/></ClientDownloadManifest>");
+                site.PutDownload("pay/pelreToPay-FreedomPay-1.0.exe", "AGENT");
+                // The manifest holds the hash of other content than the agent served.
+                site.PutDownload("AppStaticFilesManifest.xml", "<Folder Path='' WebPath=''><Folders><Folder Path='DalveRio\\POS_LOAD' WebPath='load'><Folders>"
+                    + $"<Folder Path='DalveRio\\POS_LOAD\\pelreToPay' WebPath='pay'><Files><File FileName='pelreToPay-FreedomPay-1.0.exe' Hash='{InstallSite.Md5(System.Text.Encoding.UTF8.GetBytes("OTHER"))}'/></Files></Folder></Folders></Folder></Folders></Folder>");
+                var payConfig = Path.Combine(site.DalveRioPath, "POS_EXE", "pelreToPayConfig.ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(payConfig));
+                File.WriteAllText(payConfig, "[PayAgent]\r\nAgentType=FreedomPay\r\n");
+
+                var process = new UpgradeDeviceProcess(new DeviceSetupState(), new ProfileIniFileParser(), site.Client, site.Connect, OperatingSystemUtility.Instance);
+                process.Run();
+                Assert.False(process.IsSucces);
+                Assert.Equal("5.2.0.0", site.Connect.CurrentVersion);
+
+                // With no pay agent to fetch, the zip that does not open stops the upgrade once the new version is recorded.
+                File.Delete(payConfig);
+                process.Run();
+                Assert.False(process.IsSucces);
+                Assert.Equal("5.3.0.0", site.Connect.CurrentVersion);
+                Assert.False(File.Exists(site.Updates("CurrentVersion", "DalveRio", "Programs", "app.txt")));
+            }
+        }
+
+        [Fact]
         public void Device_installs_a_given_setup_manager_version()
         {
             using (var site = new InstallSite())

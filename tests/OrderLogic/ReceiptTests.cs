@@ -34,5 +34,18 @@ namespace DalveRio.Tests.OrderLogic
             Assert.Contains("Item 101 2600", RawOrderReceipt.Create(order, store.Attributes));
             Assert.StartsWith("MI 101\r\n   Mod 301\r\nMI 103".Replace("\r\n", System.Environment.NewLine), new KitchenChit().Generate(order));
         }
+
+        [Fact]
+        public void ItemRowsWithATaxCodeKeepTheLineWidthAndTheTableIsPrinted()
+        {
+            var store = new OrderLogicStore(347, 1198 /* tax code on item rows */);
+            var (_, order) = OrderTotalsTests.FullCheck(store);
+            order.Table = "12";
+            var text = new StringBuilder();
+            new TerminalOrderReceipt { ConfigurationProvider = store.Provider, IntlText = new TerminalIntlText(), TerminalAttributes = store.Attributes }.GenerateReceipt(order, text);
+            // 7 + 1 + 8 + 1 + 14 + 2 = 33 columns.
+            Assert.Contains("      2 Item 101          26.00 A" + System.Environment.NewLine, text.ToString());
+            Assert.Contains("Table 12", text.ToString());
+        }
     }
 }

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using DalveRio.Pos.Terminal.UI.Buttons;
 using DalveRio.Pos.Terminal.UI.Controls;
+using DalveRio.Tests.Utilities;
 using Xunit;
 
 namespace DalveRio.Tests.TerminalUI
@@ -63,6 +66,14 @@ namespace DalveRio.Tests.TerminalUI
                 var all = Descendants(keyboard).OfType<KeypadButton>().Select(k => k.Keys).ToList();
                 Assert.Equal(all.Count, all.Distinct().Count());
             }
+            Assert.Equal("Q", Ui.Find<KeypadButton>(ascii, "_qKeyPadButton").Text);
+
+            // The same file saved with a byte order mark gives the same letters.
+            string marked = UtilitiesEnvironment.NewFolder();
+            File.WriteAllText(Path.Combine(marked, "Configurable_keys.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configurable_keys.xml")), new UTF8Encoding(true));
+            Environment.CurrentDirectory = marked;
+            ascii = new POSKeyboardASCIIControl();
+            Environment.CurrentDirectory = folder;
             Assert.Equal("Q", Ui.Find<KeypadButton>(ascii, "_qKeyPadButton").Text);
         }
     }

@@ -39,6 +39,10 @@ namespace DalveRio.Tests.Utilities
             Assert.Equal("3.0", SetupManagerDownloadManifest.ReadFromUpdatesFolder().SetupManagerInstaller.Version);
             Assert.Equal(Path.Combine(updates, "Setup.exe"), SetupManagerDownloadManifest.CreateUpdatesFolderInstallerPath());
             Assert.Null(ClientDownloadManifest.ReadFromUpdatesFolder(new Version(9, 9)));
+
+            // Without a local manifest the installer keeps the name it is downloaded under.
+            File.Delete(SetupManagerDownloadManifest.CreateLocalManifestFilePath());
+            Assert.Equal(Path.Combine(updates, "SetupManagerInstaller.exe"), SetupManagerDownloadManifest.CreateUpdatesFolderInstallerPath());
         }
 
         [Fact]

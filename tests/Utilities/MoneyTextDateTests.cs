@@ -19,6 +19,7 @@ namespace DalveRio.Tests.Utilities
             Assert.Equal(-1250, MoneyTools.CalculateRoundAmount(-1201, 50, RoundingType.RoundUp));
             Assert.Equal(3, MoneyTools.CalculateRoundAmount(2.5, 1, RoundingType.MathRound));
             Assert.Equal(2, MoneyTools.CalculateRoundAmount(2.9, 1, RoundingType.Down));
+            Assert.Equal(3, MoneyTools.CalculateRoundAmount(2.999999999, 1, RoundingType.Nearest));
             Assert.Equal("12.34", 1234L.ToMoney(100));
             Assert.Equal("123.4", 1234L.ToMoney(10));
             Assert.Equal(1234L, 12.34m.ToPennies(100));
