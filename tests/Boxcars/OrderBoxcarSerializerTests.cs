@@ -105,6 +105,13 @@ namespace DalveRio.Tests.Boxcars
             Assert.Equal(sent.Payments[1].EncryptedCardData, card.EncryptedCardData);
             Assert.DoesNotContain("4111111111111111", System.Text.Encoding.ASCII.GetString(boxcars));
             Assert.Equal("4111111111111111", new CCA_DATA_V2(InfoCrypt.DecryptWithSeed(card.EncryptedCardData, card.EncryptionSeed)).card_num);
+
+            // An item discount with an id above 255 keeps the employee who gave it.
+            sent.Items[0].EmployeeId = 7;
+            sent.Items[0].Discounts.Add(new Discount { Id = 300, EmployeeId = 9, TotalAmount = 50 });
+            sent.Items[0].ItemLevelDiscountAmounts.Add(new ItemDiscountData(300) { Amount = 50 });
+            read = serializer.DeSerialize(serializer.Serialize(sent));
+            Assert.Equal(9, read.Items.Single().ItemLevelDiscountAmounts.Single(d => d.DiscountId == 300).EmployeeId);
         }
 
         [Fact]

@@ -65,6 +65,12 @@ namespace DalveRio.Tests.ClientInstall
                     Assert.Contains($"{day:yyyyMMdd}.log", names);
                 }
                 Assert.False(File.Exists(site.Updates($"Diagnostics_{day:yyyy-MM-dd}.zip")));
+
+                // A device with no log folder still uploads its other files.
+                Directory.Delete(Path.Combine(site.DalveRioPath, "log_dir"), true);
+                task = new UploadDiagnosticDataTask(site.Connect, OperatingSystemUtility.Instance, day);
+                task.ProcessTask();
+                Assert.True(task.IsSuccess);
             }
         }
 
