@@ -1,6 +1,0 @@
-namespace DalveRio.Pos.Terminal.OrderLogic
-{
-  public partial class OrderCalculator
-  {
-  }
-}
