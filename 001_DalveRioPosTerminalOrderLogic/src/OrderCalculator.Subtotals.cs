@@ -296,7 +296,6 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     return tax;
 
                 case 24: // 24: Non-restricted Total Tax amount
-                    // Fix for Tracker Issue 6316.
                     if (_configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptionValue.FutureIntegration_DCOLumbusLoyalty))
                     {
                         bool isHotelComp = _configurationProvider.GetTerminalOption(_terminalAttributes, (int)TerminalOptionValue.HotelCompTaxExempt);

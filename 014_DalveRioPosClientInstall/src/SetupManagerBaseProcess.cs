@@ -86,9 +86,8 @@ namespace DalveRio.Pos.ClientInstall
             //check for errors and abort if needed.
             if (!task.IsSuccess)
             {
-                //INFDAT-3220: We need to increment NumberOfErrors here as
-                //             well so that in pelreToLaunch, we can launch
-                //             the correct UI for the client setup results.
+                // NumberOfErrors is counted here as well, so that pelreToLaunch can launch
+                // the right UI for the client setup results.
                 Log.Error($"Task [{task.TaskName}] failed with Error message: [{task.ErrorMessage}]");
                 NumberOfErrors++;
                 IsSucces = false;

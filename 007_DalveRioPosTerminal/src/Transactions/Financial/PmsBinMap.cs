@@ -754,7 +754,7 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 			// When eTax is true only plain Tax amounts are counted. When it is false only the
 			// revenue, gratuity and service-charge tax lists are counted, so tax is never posted
 			// twice.
-			bool eTax = eTaxPMSBinMap(profitCenterId);	//issue 105166 - tax class 3 exclusion
+			bool eTax = eTaxPMSBinMap(profitCenterId);	// tax class 3 exclusion
 			int iBin;
 			int iAmt;
 			int idx;
