@@ -60,7 +60,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             int basisAmount;
             int gratIncl = 0, taxSecond = 0;
             int itemTotalPrice = 0;
-            int teststuff = 0;
+            int allottedTaxIncluded = 0;
             int discAmount = 0;
             int taxIDFixedArray = 0;
             bool blFixIt = false;
@@ -140,7 +140,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     }
                 }
 
-                teststuff = 0;
+                allottedTaxIncluded = 0;
                 int nTaxLoopCtr = 0;
                 // Taxes come from the item's tax group. Each tax id must exist in _taxesCfg,
                 // because First throws if it does not.
@@ -212,7 +212,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             double taxFactor = lastTaxIncluded ? 0 : GetApplicableTaxRate(order, tax);
                             int taxAmt = MoneyTools.FactorRoundInteger(gratIncl, taxFactor, tax.RoundType, tax.RoundBasis);
                             taxData.TaxAmountTaxIncluded += taxAmt;
-                            teststuff += MoneyTools.FactorRoundInteger(gratIncl, taxFactor, tax.RoundType, tax.RoundBasis);
+                            allottedTaxIncluded += MoneyTools.FactorRoundInteger(gratIncl, taxFactor, tax.RoundType, tax.RoundBasis);
                             itemTaxRaw.TaxAmount = (double)MoneyTools.PenniesToDecimal(taxAmt, order.CurrencyDivisor);
                             itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(gratIncl + taxAmt, order.CurrencyDivisor);
                         }
@@ -221,7 +221,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                             // The remainder makes the group's taxes add up exactly to the included
                             // tax. For example, a taxSecond of 15 with 7 already allotted leaves 8
                             // for the last tax.
-                            int lastTax = taxSecond - teststuff;
+                            int lastTax = taxSecond - allottedTaxIncluded;
                             taxData.TaxAmountTaxIncluded += lastTax;
                             itemTaxRaw.TaxAmount = (double)MoneyTools.PenniesToDecimal(lastTax, order.CurrencyDivisor);
                             itemTaxRaw.ReceivedAmount = (double)MoneyTools.PenniesToDecimal(gratIncl + lastTax, order.CurrencyDivisor);

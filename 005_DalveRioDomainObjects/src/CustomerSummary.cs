@@ -92,8 +92,8 @@ namespace DalveRio.DomainObjects
         /// </summary>
         public int CompareTo(object obj)
         {
-            CustomerSummary obj1 = obj as CustomerSummary;
-            return this.Name.CompareTo(obj1.Name);
+            CustomerSummary other = obj as CustomerSummary;
+            return this.Name.CompareTo(other.Name);
         }
 
         #endregion

@@ -85,8 +85,8 @@ namespace DalveRio.DomainObjects
         /// </summary>
         public int CompareTo(object obj)
         {
-            DivisionSummary obj1 = obj as DivisionSummary;
-            return this.Name.CompareTo(obj1.Name);
+            DivisionSummary other = obj as DivisionSummary;
+            return this.Name.CompareTo(other.Name);
         }
 
         #endregion

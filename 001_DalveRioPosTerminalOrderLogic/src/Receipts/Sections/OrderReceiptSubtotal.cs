@@ -28,8 +28,8 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
             // All amounts come from the calculator by subtotal kind and are in minor units,
             // divided by the terminal's currency divisor when printed.
             long subtAmount = _orderCalculator.GetSubtotAmount(Order, 2);
-            long discounts = _orderCalculator.GetSubtotAmount(Order, 3);
-            long coupons = _orderCalculator.GetSubtotAmount(Order, 4);
+            long sales = _orderCalculator.GetSubtotAmount(Order, 3);
+            long discounts = _orderCalculator.GetSubtotAmount(Order, 4);
             long taxes = _orderCalculator.GetSubtotAmount(Order, 5);
             long gratuities = _orderCalculator.GetSubtotAmount(Order, 6);
             long serviceCharges = _orderCalculator.GetSubtotAmount(Order, 7);
@@ -38,12 +38,12 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts.Sections
 
             WriteRcptData(IntlText.GetText(5032, Language), Justification.Center);
 
-            // The discount and coupon lines appear only when coupons are nonzero; coupons print
-            // negated.
-            if (coupons != 0)
+            // The sales and discount lines appear only when the order has a discount; the
+            // discount prints negated.
+            if (discounts != 0)
             {
-                WriteRcptData($"{IntlText.GetText(5017, Language)} {$"{MoneyTools.ToMoney(discounts, TerminalAttributes.CurrencyDivisor)}  ".PadLeft(10)}   ", Justification.Right);
-                WriteRcptData($"{IntlText.GetText(5018, Language)} {$"{MoneyTools.ToMoney(-coupons, TerminalAttributes.CurrencyDivisor)}  ".PadLeft(10)}    ", Justification.Right);
+                WriteRcptData($"{IntlText.GetText(5017, Language)} {$"{MoneyTools.ToMoney(sales, TerminalAttributes.CurrencyDivisor)}  ".PadLeft(10)}   ", Justification.Right);
+                WriteRcptData($"{IntlText.GetText(5018, Language)} {$"{MoneyTools.ToMoney(-discounts, TerminalAttributes.CurrencyDivisor)}  ".PadLeft(10)}    ", Justification.Right);
             }
 
             WriteRcptData($"{IntlText.GetText(5019, Language)} {$"{MoneyTools.ToMoney(subtAmount, TerminalAttributes.CurrencyDivisor)}  ".PadLeft(12)}", Justification.Right);
