@@ -178,7 +178,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // Multi-discount mode needs option 347 on and option 304 off. It is recomputed on every add,
       // so a change to either option takes effect on the next item or discount added.
       order.IsMultiDiscountSupport = this._configurationProvider.GetTerminalOption(this._terminalAttributes, 347) && !this._configurationProvider.GetTerminalOption(this._terminalAttributes, 304);
-      this._isTermOpt147 = this._configurationProvider.GetTerminalOption(this._terminalAttributes, 147);
+      this._isTermOpt147 = this._configurationProvider.GetTerminalOption(this._terminalAttributes, TerminalOptionValue.DoNotSendToVideo);
     }
 
     public void AddDiscount(

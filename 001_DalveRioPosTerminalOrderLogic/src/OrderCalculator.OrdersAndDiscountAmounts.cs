@@ -123,7 +123,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                     // item twice.
                     iBasisAmt += item.TotalPriceNet * item.Quantity;
                     // With terminal option 185 off, the basis is net of item discounts.
-                    if (!_configurationProvider.GetTerminalOption(_terminalAttributes, 185))
+                    if (!_configurationProvider.GetTerminalOption(_terminalAttributes, TerminalOptionValue.TO_185_Calc_Tax_On_Gross_Subtot))
                         iBasisAmt -= item.DiscountAmount;
                     break;
                 }

@@ -122,7 +122,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 else
                 {
                     useTaxIncl = false;
-                    if (_configurationProvider.GetTerminalOption(_terminalAttributes, 185))
+                    if (_configurationProvider.GetTerminalOption(_terminalAttributes, TerminalOptionValue.TO_185_Calc_Tax_On_Gross_Subtot))
                         discAmount = 0;
 
                     iSeatNum = item.SeatId;
@@ -344,7 +344,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
                             // When terminal flag 185 is set, the discount is not subtracted from
                             // the net price.
-                            gratTemp = CFG_GetTermOptFlag(185) ? item.TotalPriceNet : item.TotalPriceNet - item.DiscountAmount;
+                            gratTemp = CFG_GetTermOptFlag(TerminalOptionValue.TO_185_Calc_Tax_On_Gross_Subtot) ? item.TotalPriceNet : item.TotalPriceNet - item.DiscountAmount;
                             if (gratTemp > 0 && item.IsReturn)
                                 gratTemp *= -1;
                         }
@@ -370,8 +370,8 @@ namespace DalveRio.Pos.Terminal.OrderLogic
             Dictionary<int, int> dictGratTax = new Dictionary<int, int>();
             if (_checkTypeGratuityTaxIdsCfg.Count > 0)
             {
-                bool includeGrat = _configurationProvider.GetTerminalOption(_terminalAttributes, 191);
-                bool includeServCharge = _configurationProvider.GetTerminalOption(_terminalAttributes, 192);
+                bool includeGrat = _configurationProvider.GetTerminalOption(_terminalAttributes, TerminalOptionValue.TO_191_Tax_On_Gratuity);
+                bool includeServCharge = _configurationProvider.GetTerminalOption(_terminalAttributes, TerminalOptionValue.TO_192_Tax_On_ServiceCharge);
 
                 List<Transactions.Financial.Gratuity> gratsAndCharges = new List<Transactions.Financial.Gratuity>();
                 gratsAndCharges.AddRange(order.Gratuities);
@@ -565,7 +565,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 taxInclCalculatedPrice = item.TotalPriceNet;
                 // The net price is signed for returns. When flag 185 is set, the discount is not
                 // subtracted.
-                taxInclCalculatedPrice = CFG_GetTermOptFlag(185) ? taxInclCalculatedPrice * iRefundMult : (taxInclCalculatedPrice - itemDiscount) * iRefundMult;
+                taxInclCalculatedPrice = CFG_GetTermOptFlag(TerminalOptionValue.TO_185_Calc_Tax_On_Gross_Subtot) ? taxInclCalculatedPrice * iRefundMult : (taxInclCalculatedPrice - itemDiscount) * iRefundMult;
 
                 double percent = taxCfg.PercentAsDecimal;
 
