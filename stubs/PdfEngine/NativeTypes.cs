@@ -1,4 +1,4 @@
-// Stand-in for the native PDF engine's data layouts (namespace nortezo). The wrapper in 010_pdftron
+// Stand-in for the native PDF engine's data layouts (namespace nortezo). The wrapper in pdftron
 // reaches the engine through raw pointers; these structs give those pointers the sizes and field
 // offsets the wrapper reads. Opaque engine objects are one handle to the managed object that does
 // the work (see Native.cs). Compiled into the pdftron assembly.
