@@ -24,11 +24,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // items yet.
       bool applyToCheckTotal = (order.IsMultiDiscountSupport || this.CFG_GetTermOptFlag(345)) && cfgDisc.ApplyToTotal;
       if (order.Items.Count <= 0 && !applyToCheckTotal)
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoMenuItems, string.Format("Need menu items OR terminal option 345 for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoMenuItems, string.Format("Need menu items OR terminal option 345 for [{0} - {1}]", cfgDisc.Id, cfgDisc.Name));
       int centerId = order.ProfitCenterId;
       int profitCenterGroupId = cfgDisc.ProfitCenterGroupId;
       if (!ConfigurationHelper.IsProfitCenterAllowedInGroup(this._terminalAttributes, this._configurationProvider, centerId, profitCenterGroupId))
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountInvalidProfitCenter, string.Format("Discount [{0} - {1}] not allowed in this profit center", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountInvalidProfitCenter, string.Format("Discount [{0} - {1}] not allowed in this profit center", cfgDisc.Id, cfgDisc.Name));
       if (order.IsMultiDiscountSupport)
       {
         if (cfgDisc.ApplyToTotal)
@@ -39,7 +39,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           {
             // First throws if an order discount has no matching configuration entry. Configuration
             // is fetched again on each pass of the loop.
-            DalveRio.Pos.Terminal.Configuration.Discount existingDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>((Func<DalveRio.Pos.Terminal.Configuration.Discount, bool>) (d => d.Id == oDisc.Id));
+            DalveRio.Pos.Terminal.Configuration.Discount existingDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>(d => d.Id == oDisc.Id);
             if (existingDisc.ApplyToTotal)
             {
               ++checkDiscountCount;
@@ -50,13 +50,13 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           // At most 8 check-level discounts are allowed, so the 8th existing one blocks a 9th.
           // Only existing discounts configured as ApplyToTotal count toward this limit.
           if (checkDiscountCount >= 8)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, string.Format("Exceeding {0} discounts", (object) 8));
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, string.Format("Exceeding {0} discounts", 8));
           // Exclusivity only matters when another check discount already exists. An exclusive
           // discount is accepted as the first one on the check.
           if (checkDiscountCount > 0)
           {
             if (cfgDisc.IsExclusive)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountCannotApplyExclusive, string.Format("Cannot add exclusive discount [{0} - {1}] when check already has discounts", (object) cfgDisc.Id, (object) cfgDisc.Name));
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountCannotApplyExclusive, string.Format("Cannot add exclusive discount [{0} - {1}] when check already has discounts", cfgDisc.Id, cfgDisc.Name));
             if (hasExclusiveDiscount)
               throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountAlreadyExclusive, "Check already has an exclusive discount");
           }
@@ -65,20 +65,20 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         {
           // An item whose net price has been fully offset by item discounts can still take another
           // discount only if a non-zero check-level amount is recorded on it.
-          if (itemToDiscount.PriceNet - itemToDiscount.DiscountAmount == 0 && itemToDiscount.CheckLevelDiscountAmounts.FirstOrDefault<ItemDiscountData>((Func<ItemDiscountData, bool>) (d => d.Amount != 0)) == null)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemPriceZero, string.Format("Cannot apply discount [{0} - {1}] when effect item price is zero.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+          if (itemToDiscount.PriceNet - itemToDiscount.DiscountAmount == 0 && itemToDiscount.CheckLevelDiscountAmounts.FirstOrDefault<ItemDiscountData>(d => d.Amount != 0) == null)
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemPriceZero, string.Format("Cannot apply discount [{0} - {1}] when effect item price is zero.", cfgDisc.Id, cfgDisc.Name));
           if (itemToDiscount.ItemLevelDiscountAmounts.Count >= 8)
             throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMaxExceeded, "Maximum item level discounts have been applied.");
           if (itemToDiscount.ItemLevelDiscountAmounts.Count > 0)
           {
             if (cfgDisc.IsExclusive)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemCannotAddExclusive, string.Format("Cannot add an exclusive discount [{0} - {1}] to an item with discounts.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemCannotAddExclusive, string.Format("Cannot add an exclusive discount [{0} - {1}] to an item with discounts.", cfgDisc.Id, cfgDisc.Name));
             // Only the first item-level discount is checked for exclusivity. This holds because an
             // exclusive discount can only be added to an item that has no item discounts.
             ItemDiscountData discount = itemToDiscount.ItemLevelDiscountAmounts[0];
-            DalveRio.Pos.Terminal.Configuration.Discount exitDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>((Func<DalveRio.Pos.Terminal.Configuration.Discount, bool>) (d => d.Id == discount.DiscountId));
-            if (exitDisc.IsExclusive)
-              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemAlreadyHasExclusive, string.Format("The discount [{0} - {1}] cannot be applied to the item because an exclusive discount has already been applied to the item.", (object) exitDisc.Id, (object) exitDisc.Name));
+            DalveRio.Pos.Terminal.Configuration.Discount existingDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>(d => d.Id == discount.DiscountId);
+            if (existingDisc.IsExclusive)
+              throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountItemAlreadyHasExclusive, string.Format("The discount [{0} - {1}] cannot be applied to the item because an exclusive discount has already been applied to the item.", existingDisc.Id, existingDisc.Name));
           }
         }
       }
@@ -89,9 +89,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         if (cfgDisc.RuleId > 0)
           all = this.CFG_GetDiscountRuleRevGroups(cfgDisc.RuleId);
         else
-          all = (IList<RevenueGroup>) cfgDisc.RevenueGroupsAllowed;
+          all = cfgDisc.RevenueGroupsAllowed;
         if (all.Count == 0)
-          throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoRevGroups, string.Format("No applicable revenue groups for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
+          throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountNoRevGroups, string.Format("No applicable revenue groups for [{0} - {1}]", cfgDisc.Id, cfgDisc.Name));
         // In single-discount mode, a check discount is refused only when every one of its revenue
         // groups is already held by some existing check discount. Example: if it allows groups A
         // and B and an existing discount holds A, group B remains and the discount is allowed.
@@ -100,23 +100,23 @@ namespace DalveRio.Pos.Terminal.OrderLogic
           // This works on a copy so that removing the covered groups leaves the configured list or
           // rule list unchanged.
           List<RevenueGroup> revenueGroupGroup = new List<RevenueGroup>(4);
-          revenueGroupGroup.AddRange((IEnumerable<RevenueGroup>) all);
+          revenueGroupGroup.AddRange(all);
           foreach (DalveRio.Pos.Terminal.Transactions.Financial.Discount oDisc in order.Discounts)
           {
-            DalveRio.Pos.Terminal.Configuration.Discount discount = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>((Func<DalveRio.Pos.Terminal.Configuration.Discount, bool>) (d => d.Id == oDisc.Id));
+            DalveRio.Pos.Terminal.Configuration.Discount discount = this._configurationProvider.GetDiscounts(this._terminalAttributes).First<DalveRio.Pos.Terminal.Configuration.Discount>(d => d.Id == oDisc.Id);
             IList<RevenueGroup> existingRevenueGroups;
             if (discount.RuleId > 0)
               existingRevenueGroups = this.CFG_GetDiscountRuleRevGroups(discount.RuleId);
             else
-              existingRevenueGroups = (IList<RevenueGroup>) discount.RevenueGroupsAllowed;
-            foreach (RevenueGroup revenueGroup in (IEnumerable<RevenueGroup>) existingRevenueGroups)
+              existingRevenueGroups = discount.RevenueGroupsAllowed;
+            foreach (RevenueGroup revenueGroup in existingRevenueGroups)
             {
               if (revenueGroupGroup.Contains(revenueGroup))
                 revenueGroupGroup.Remove(revenueGroup);
             }
           }
           if (revenueGroupGroup.Count == 0)
-            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMatchNotFound, string.Format("Discount [{0} - {1}] cannot be applied because its item types are covered by existing discounts.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+            throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMatchNotFound, string.Format("Discount [{0} - {1}] cannot be applied because its item types are covered by existing discounts.", cfgDisc.Id, cfgDisc.Name));
         }
         discountApplicable = true;
       }
@@ -148,14 +148,14 @@ namespace DalveRio.Pos.Terminal.OrderLogic
                 // Removal deletes every check discount with this id from the order, but the
                 // check-level amounts only from items reached by this loop. Items that
                 // DiscountAllowedOnItem rejects keep theirs.
-                order.Discounts.RemoveAll((Predicate<DalveRio.Pos.Terminal.Transactions.Financial.Discount>) (d => d.Id == cfgDisc.Id));
-                orderItem.CheckLevelDiscountAmounts.RemoveAll((Predicate<ItemDiscountData>) (d => (int) d.DiscountId == cfgDisc.Id));
+                order.Discounts.RemoveAll(d => d.Id == cfgDisc.Id);
+                orderItem.CheckLevelDiscountAmounts.RemoveAll(d => (int) d.DiscountId == cfgDisc.Id);
                 break;
               }
               else
               {
-                orderItem.Discounts.RemoveAll((Predicate<DalveRio.Pos.Terminal.Transactions.Financial.Discount>) (d => d.Id == cfgDisc.Id));
-                orderItem.ItemLevelDiscountAmounts.RemoveAll((Predicate<ItemDiscountData>) (d => (int) d.DiscountId == cfgDisc.Id));
+                orderItem.Discounts.RemoveAll(d => d.Id == cfgDisc.Id);
+                orderItem.ItemLevelDiscountAmounts.RemoveAll(d => (int) d.DiscountId == cfgDisc.Id);
                 break;
               }
             }
@@ -168,7 +168,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       }
       if (!discountApplicable)
       {
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMatchNotFound, string.Format("No discountable items for [{0} - {1}]", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.DiscountMatchNotFound, string.Format("No discountable items for [{0} - {1}]", cfgDisc.Id, cfgDisc.Name));
       }
     }
 
@@ -199,7 +199,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // MaxAmount of 2500 caps openAmount at 25.00. A negative amount is rejected, and zero is
       // allowed.
       if (cfgDisc.IsPromptForAmount && ((Decimal) openAmount < 0.0M || (Decimal) openAmount > (Decimal) cfgDisc.MaxAmount / 100.0M))
-        throw new InvalidCheckOrderOperation(OrderErrorCodes.NotSupportedFunctionality, string.Format("Open discount [{0}] - {1}] invalid amount.", (object) cfgDisc.Id, (object) cfgDisc.Name));
+        throw new InvalidCheckOrderOperation(OrderErrorCodes.NotSupportedFunctionality, string.Format("Open discount [{0}] - {1}] invalid amount.", cfgDisc.Id, cfgDisc.Name));
       List<DalveRio.Pos.Terminal.Transactions.Financial.OrderItem> orderItemList;
       if (cfgDisc.ApplyToTotal)
         orderItemList = order.Items;
@@ -256,7 +256,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       List<ItemPriceLevel> itemPriceLevelList = this._configurationProvider.GetPricesByItemId(this._terminalAttributes, cfgItem.Id).ToList<ItemPriceLevel>();
       // Lookup order is the requested price level, then price level 1, then an exception. An item
       // with no price row at either level cannot be added.
-      return itemPriceLevelList.FirstOrDefault<ItemPriceLevel>((Func<ItemPriceLevel, bool>) (p => p.ItemId == cfgItem.Id && p.PriceLevelId == priceLevelId)) ?? itemPriceLevelList.FirstOrDefault<ItemPriceLevel>((Func<ItemPriceLevel, bool>) (p => p.ItemId == cfgItem.Id && p.PriceLevelId == 1)) ?? throw new ConfigurationNotFoundException(22, string.Format("Unable to find price for item ID [{0}]", (object) cfgItem.Id));
+      return itemPriceLevelList.FirstOrDefault<ItemPriceLevel>(p => p.ItemId == cfgItem.Id && p.PriceLevelId == priceLevelId) ?? itemPriceLevelList.FirstOrDefault<ItemPriceLevel>(p => p.ItemId == cfgItem.Id && p.PriceLevelId == 1) ?? throw new ConfigurationNotFoundException(22, string.Format("Unable to find price for item ID [{0}]", cfgItem.Id));
     }
 
     private ModifierAndPriceLevel GetModifierPriceLevel(
@@ -266,7 +266,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       List<ModifierAndPriceLevel> modifierAndPriceLevelList = this._configurationProvider.GetPricesByModifierId(this._terminalAttributes, cfgModifier.Id).ToList<ModifierAndPriceLevel>();
       // Modifiers follow the same fallback as items: the requested level, then level 1, then
       // ConfigurationNotFoundException.
-      return modifierAndPriceLevelList.FirstOrDefault<ModifierAndPriceLevel>((Func<ModifierAndPriceLevel, bool>) (p => p.ModifierId == cfgModifier.Id && p.PriceLevelId == priceLevelId)) ?? modifierAndPriceLevelList.FirstOrDefault<ModifierAndPriceLevel>((Func<ModifierAndPriceLevel, bool>) (p => p.ModifierId == cfgModifier.Id && p.PriceLevelId == 1)) ?? throw new ConfigurationNotFoundException(22, string.Format("Unable to find price for modifier ID [{0}]", (object) cfgModifier.Id));
+      return modifierAndPriceLevelList.FirstOrDefault<ModifierAndPriceLevel>(p => p.ModifierId == cfgModifier.Id && p.PriceLevelId == priceLevelId) ?? modifierAndPriceLevelList.FirstOrDefault<ModifierAndPriceLevel>(p => p.ModifierId == cfgModifier.Id && p.PriceLevelId == 1) ?? throw new ConfigurationNotFoundException(22, string.Format("Unable to find price for modifier ID [{0}]", cfgModifier.Id));
     }
 
     public DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier AddModifier(
@@ -305,7 +305,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       // of zero or less needs non-blank free text.
       if (id > 0)
       {
-        DalveRio.Pos.Terminal.Configuration.SpecialInstruction specialInstruction1 = this._configurationProvider.GetSpecialInstructions(this._terminalAttributes).FirstOrDefault<DalveRio.Pos.Terminal.Configuration.SpecialInstruction>((Func<DalveRio.Pos.Terminal.Configuration.SpecialInstruction, bool>) (s => s.Id == id));
+        DalveRio.Pos.Terminal.Configuration.SpecialInstruction specialInstruction1 = this._configurationProvider.GetSpecialInstructions(this._terminalAttributes).FirstOrDefault<DalveRio.Pos.Terminal.Configuration.SpecialInstruction>(s => s.Id == id);
         if (specialInstruction1 == null)
           throw new ConfigurationNotFoundException(16, id, "SpecialInstruction");
         specialInstruction = new DalveRio.Pos.Terminal.Transactions.Financial.OrderSpecialInstruction()
@@ -407,7 +407,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         foreach (DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier modifier in modifiers)
         {
-          DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier orderItemModifier = orderItem.Modifiers.FirstOrDefault<DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier>((Func<DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier, bool>) (x => x.Id == modifier.Id));
+          DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier orderItemModifier = orderItem.Modifiers.FirstOrDefault<DalveRio.Pos.Terminal.Transactions.Financial.OrderItemModifier>(x => x.Id == modifier.Id);
           if (modifier.SpecialInstructions != null)
           {
             foreach (DalveRio.Pos.Terminal.Transactions.Financial.OrderSpecialInstruction instruction in modifier.SpecialInstructions)
@@ -429,7 +429,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic
       {
         if (order.IsMultiDiscountSupport)
         {
-          DalveRio.Pos.Terminal.Configuration.Discount cfgDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).FirstOrDefault<DalveRio.Pos.Terminal.Configuration.Discount>((Func<DalveRio.Pos.Terminal.Configuration.Discount, bool>) (d => d.Id == checkDiscount.Id));
+          DalveRio.Pos.Terminal.Configuration.Discount cfgDisc = this._configurationProvider.GetDiscounts(this._terminalAttributes).FirstOrDefault<DalveRio.Pos.Terminal.Configuration.Discount>(d => d.Id == checkDiscount.Id);
           if (cfgDisc == null)
             throw new ConfigurationNotFoundException(16, (int) checkDiscount.Id, "Discount");
           if (this.DiscountAllowedOnItem(order, orderItem, cfgItem, cfgDisc, order.CheckTypeId))

@@ -45,13 +45,13 @@ namespace DalveRio.Pos.Utilities
             if (folder == null)
                 return (IgFolder)null;
             // The literal matches PelreToPayRelativePath. Paths compare without regard to case.
-            return folder.Folders.FirstOrDefault<IgFolder>((Func<IgFolder, bool>)(f2 => string.Compare(f2.Path, "DalveRio\\POS_LOAD\\pelreToPay", StringComparison.OrdinalIgnoreCase) == 0));
+            return folder.Folders.FirstOrDefault<IgFolder>(f2 => string.Compare(f2.Path, "DalveRio\\POS_LOAD\\pelreToPay", StringComparison.OrdinalIgnoreCase) == 0);
         }
 
         public IgFolder GetPosLoadFolder()
         {
             // Searches only the root's direct children, not the whole tree.
-            return this._rootFolder.Folders.FirstOrDefault<IgFolder>((Func<IgFolder, bool>)(f1 => string.Compare(f1.Path, "DalveRio\\POS_LOAD", StringComparison.OrdinalIgnoreCase) == 0));
+            return this._rootFolder.Folders.FirstOrDefault<IgFolder>(f1 => string.Compare(f1.Path, "DalveRio\\POS_LOAD", StringComparison.OrdinalIgnoreCase) == 0);
         }
     }
 

@@ -26,14 +26,14 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
         stringBuilder.AppendLine("********************************");
         stringBuilder.AppendLine();
         foreach (Transactions.Financial.OrderItem orderItem in order.Items)
-          stringBuilder.AppendLine(string.Format("Item {0} {1}", (object) orderItem.Id, (object) orderItem.TotalPrice));
+          stringBuilder.AppendLine(string.Format("Item {0} {1}", orderItem.Id, orderItem.TotalPrice));
         stringBuilder.AppendLine();
         stringBuilder.AppendLine();
         // ToMoney takes the terminal's currency divisor to format the stored subtotal amount.
         stringBuilder.Append(order.set_SUBTOT_check_amt.ToMoney(terminalAttributes.CurrencyDivisor));
         stringBuilder.AppendLine();
         foreach (Transactions.Financial.Payment payment in order.Payments)
-          stringBuilder.AppendLine(string.Format("Tender ID {0} {1}", (object) payment.Id, (object) payment.PaymentAmount));
+          stringBuilder.AppendLine(string.Format("Tender ID {0} {1}", payment.Id, payment.PaymentAmount));
         return stringBuilder.ToString();
       }
       catch

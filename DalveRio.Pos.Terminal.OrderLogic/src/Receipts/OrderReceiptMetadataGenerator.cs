@@ -60,13 +60,13 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
       };
       // A CheckTypeId that is not configured throws here, before any item, payment or tax gets
       // filled.
-      order.CheckType = this.ConfigurationProvider.GetCheckTypes(this.TerminalAttributes).First<CheckType>((Func<CheckType, bool>) (c => c.Id == order.CheckTypeId)).Name;
+      order.CheckType = this.ConfigurationProvider.GetCheckTypes(this.TerminalAttributes).First<CheckType>(c => c.Id == order.CheckTypeId).Name;
       this.AddMenuItems(order);
       foreach (Payment payment in (List<Payment>) order.Payments)
       {
         // Configuration is looked up again for every payment, and the same applies to taxes and
         // gratuities below.
-        Configuration.Tender tender = this.ConfigurationProvider.GetTenders(this.TerminalAttributes).First<Configuration.Tender>((Func<Configuration.Tender, bool>) (t => t.Id == payment.TenderId));
+        Configuration.Tender tender = this.ConfigurationProvider.GetTenders(this.TerminalAttributes).First<Configuration.Tender>(t => t.Id == payment.TenderId);
         payment.Name = tender.Name;
         if (payment.PaymentType == TenderClass.CreditCard)
         {
@@ -79,7 +79,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
       {
         // Copied into a local so the lambda captures this item's tax.
         Transactions.Financial.Tax t = tax;
-        Configuration.Tax tax1 = this.ConfigurationProvider.Taxes(this.TerminalAttributes).First<Configuration.Tax>((Func<Configuration.Tax, bool>) (f => f.Id == t.Id));
+        Configuration.Tax tax1 = this.ConfigurationProvider.Taxes(this.TerminalAttributes).First<Configuration.Tax>(f => f.Id == t.Id);
         t.Description = tax1.Name;
         t.IsFixAmount = tax1.IsFixedAmount;
         if (!tax1.IsFixedAmount)
@@ -88,14 +88,14 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
       foreach (Transactions.Financial.Gratuity gratuity in (List<Transactions.Financial.Gratuity>) order.Gratuities)
       {
         Transactions.Financial.Gratuity g = gratuity;
-        Configuration.Gratuity gratuity1 = this.ConfigurationProvider.GetGratuities(this.TerminalAttributes).First<Configuration.Gratuity>((Func<Configuration.Gratuity, bool>) (t => t.Id == g.Id));
+        Configuration.Gratuity gratuity1 = this.ConfigurationProvider.GetGratuities(this.TerminalAttributes).First<Configuration.Gratuity>(t => t.Id == g.Id);
         g.Description = gratuity1.Description;
         g.IsFixedAmount = gratuity1.IsFixedAmount;
       }
       foreach (Transactions.Financial.Gratuity serviceCharge in (List<Transactions.Financial.Gratuity>) order.ServiceCharges)
       {
         Transactions.Financial.Gratuity sc = serviceCharge;
-        Configuration.Gratuity gratuity1 = this.ConfigurationProvider.GetGratuities(this.TerminalAttributes).First<Configuration.Gratuity>((Func<Configuration.Gratuity, bool>) (t => t.Id == sc.Id));
+        Configuration.Gratuity gratuity1 = this.ConfigurationProvider.GetGratuities(this.TerminalAttributes).First<Configuration.Gratuity>(t => t.Id == sc.Id);
         sc.Description = gratuity1.Description;
         sc.IsFixedAmount = gratuity1.IsFixedAmount;
       }
@@ -130,7 +130,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
     /// </summary>
     private ProfitCenter GetProfitCenter(Order order)
     {
-      ProfitCenter profitCenter = this.ConfigurationProvider.GetProfitCenters(this.TerminalAttributes).FirstOrDefault<ProfitCenter>((Func<ProfitCenter, bool>) (p => p.ProfitCenterId == order.ProfitCenterId));
+      ProfitCenter profitCenter = this.ConfigurationProvider.GetProfitCenters(this.TerminalAttributes).FirstOrDefault<ProfitCenter>(p => p.ProfitCenterId == order.ProfitCenterId);
       if (profitCenter != null)
         return profitCenter;
       throw new ConfigurationNotFoundException(11, order.ProfitCenterId, "Profit Center");
@@ -149,11 +149,11 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
         if (!orderItem.HideOnReceipt)
         {
           // An unknown meal period leaves the prefix as it was.
-          MealPeriod mealPeriod = list.FirstOrDefault<MealPeriod>((Func<MealPeriod, bool>) (m => m.Id == orderItem.MealPeriodId));
+          MealPeriod mealPeriod = list.FirstOrDefault<MealPeriod>(m => m.Id == orderItem.MealPeriodId);
           if (mealPeriod != null)
             orderItem.ItemLabelPrefix = mealPeriod.ReceiptCode;
           // Falls back to "Item 42" for id 42 when no receipt label is configured.
-          orderItem.ReceiptText = string.IsNullOrEmpty(itemById.ReceiptLabel) ? string.Format("Item {0}", (object) orderItem.Id) : itemById.ReceiptLabel;
+          orderItem.ReceiptText = string.IsNullOrEmpty(itemById.ReceiptLabel) ? string.Format("Item {0}", orderItem.Id) : itemById.ReceiptLabel;
           foreach (OrderItemModifier modifier in (List<OrderItemModifier>) orderItem.Modifiers)
           {
             Modifier modifierById = this.ConfigurationProvider.GetModifierById(this.TerminalAttributes, modifier.Id);
@@ -161,7 +161,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
             // NullReferenceException.
             modifier.HideOnReceipt = !modifierById.IsPrintToCheck;
             if (modifierById.IsPrintToCheck)
-              modifier.ReceiptText = string.IsNullOrEmpty(modifierById.Name) ? string.Format("Mod {0}", (object) modifier.Id) : modifierById.Name;
+              modifier.ReceiptText = string.IsNullOrEmpty(modifierById.Name) ? string.Format("Mod {0}", modifier.Id) : modifierById.Name;
           }
         }
       }

@@ -29,9 +29,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
       StringBuilder stringBuilder = new StringBuilder();
       foreach (OrderItem orderItem in order.Items)
       {
-        stringBuilder.AppendLine(string.Format("MI {0}", (object) orderItem.Id));
+        stringBuilder.AppendLine(string.Format("MI {0}", orderItem.Id));
         foreach (OrderItemModifier modifier in orderItem.Modifiers)
-          stringBuilder.AppendLine(string.Format("   Mod {0}", (object) modifier.Id));
+          stringBuilder.AppendLine(string.Format("   Mod {0}", modifier.Id));
       }
       // The escaped backslashes write the literal characters backslash and n, not line breaks.
       stringBuilder.AppendLine("\\n\\n");
