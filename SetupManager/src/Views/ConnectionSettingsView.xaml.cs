@@ -24,8 +24,8 @@ namespace SetupManager.Views
             vm.IsKeyboardOpen = false;
         }
         /// <summary>
-        /// The password box is always passed as the field to edit, whichever text box was
-        /// double-clicked.
+        /// Only the password box uses this handler, so it is the field passed for editing; the
+        /// text boxes pass themselves through their own mouse bindings.
         /// </summary>
         private void TextBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
