@@ -79,7 +79,7 @@ namespace DalveRio.Pos.Utilities
 
         public static object GetValue(this object param, string propertyName)
         {
-            return param.GetType().GetProperty(propertyName).GetValue(param).ToString();
+            return param.GetType().GetProperty(propertyName)?.GetValue(param);
         }
     }
 }

@@ -34,10 +34,10 @@ namespace DalveRio.Pos.Utilities
 
         public static string RemovePasswordFromConnectionString(string connectionString)
         {
-            // The lookbehind and lookahead keep "Password=" and the ';' in place and only star the
-            // value. A password that is last and has no trailing ';' is left as is.
-            string passwordPattern = @"(?<=Password=).*?(?=;)";
-            return Regex.Replace(connectionString, passwordPattern, "********");
+            // The lookbehind keeps "Password=" (in any case) and the ';' in place and only stars the
+            // value, also when the password is last and has no trailing ';'.
+            string passwordPattern = @"(?<=Password=)[^;]*";
+            return Regex.Replace(connectionString, passwordPattern, "********", RegexOptions.IgnoreCase);
         }
 
         public static string Mask(this string valueToMask)
@@ -355,7 +355,8 @@ namespace DalveRio.Pos.Utilities
                 //This will determine power of what number is indicated by how many decimal places to the original value (Ex: 10, 100, 1000, 10000, etc)
                 var pow = Math.Pow(10, currencyDecimalDigits);
                 // For 12.5 with 2 digits this is 1250 - 1200 = 50, which is read out as "Fifty".
-                decimalAmount = (int)((pow * amount) - (intAmount * pow));
+                // Decimal keeps 12.29 as 1229 - 1200 = 29, where double gave 28.99... and 28.
+                decimalAmount = (int)(((decimal)pow * (decimal)amount) - (intAmount * (decimal)pow));
             }
 
             string strWordAmount = "";

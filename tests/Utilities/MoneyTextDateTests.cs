@@ -23,6 +23,7 @@ namespace DalveRio.Tests.Utilities
             Assert.Equal("12.34", 1234L.ToMoney(100));
             Assert.Equal("123.4", 1234L.ToMoney(10));
             Assert.Equal(1234L, 12.34m.ToPennies(100));
+            Assert.Equal("Four and Thirty Five ", StringTools.NumberToText(4.35));
         }
 
         [Fact]
@@ -34,6 +35,7 @@ namespace DalveRio.Tests.Utilities
             Assert.All(lines, l => Assert.True(l.Length <= 32, l));
             Assert.Equal(text, string.Join(" ", lines));
             Assert.Equal(new[] { "short" }, StringTools.WrapReceiptText("short"));
+            Assert.Equal("Server=db;password=********", StringTools.RemovePasswordFromConnectionString("Server=db;password=pw"));
         }
 
         [Fact]
@@ -43,6 +45,8 @@ namespace DalveRio.Tests.Utilities
             Assert.Equal(1577836801L, date.DateTimeToUnixTime());
             Assert.Equal(date, 1577836801L.UnixTimeToDateTime());
             Assert.Equal(date, 1577836801.UnixTimeToDateTime());
+            Assert.Equal(1577836801L, new { Seconds = 1577836801L }.GetValue("Seconds"));
+            Assert.Null(new { Zone = (string)null }.GetValue("Zone"));
         }
 
         [Fact]
