@@ -119,23 +119,6 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         int iSign = -1;
         bool bKpFlag = false;
 
-        // With galley modifiers on, once any adjustment exists each later item only repeats the
-        // previous adjustment using the previous item's first modifier. Items without a previous
-        // modifier are skipped. Index - 1 is valid because an adjustment exists only after at
-        // least one item.
-        if (isTermOptGalleyModifiers && adjustments.Count > 0)
-        {
-          var previousItem = order.Items[itemIndex - 1];
-
-          if (adjustments.Count > 0 && previousItem.Modifiers.Count > 0)
-          {
-            var previousItemAdjustment = adjustments[adjustments.Count - 1];
-            adjustments.Add(new IcdItemAdjustment(galleyId, groupId, previousItemAdjustment.ItemId,
-              previousItem.Modifiers[0].Id, previousItemAdjustment.Quantity, isGalleyMode));
-          }
-          continue;
-        }
-
         if (item.IsSplitItem)
           continue;
 
@@ -174,6 +157,14 @@ namespace DalveRio.Pos.Terminal.OrderLogic
 
         // even if the item was already printed we still need to "do something with it"
         adjustments.Add(new IcdItemAdjustment(galleyId, groupId, item.Id, 0, iSign * item.Quantity, isGalleyMode));
+
+        // With galley modifiers on, the item's adjustment is repeated with its first modifier.
+        if (isTermOptGalleyModifiers && item.Modifiers.Count > 0)
+        {
+          var previousItemAdjustment = adjustments[adjustments.Count - 1];
+          adjustments.Add(new IcdItemAdjustment(galleyId, groupId, previousItemAdjustment.ItemId,
+            item.Modifiers[0].Id, previousItemAdjustment.Quantity, isGalleyMode));
+        }
       }
 
       if (adjustments.Count > 0)

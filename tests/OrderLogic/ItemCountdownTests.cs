@@ -18,7 +18,7 @@ namespace DalveRio.Tests.OrderLogic
         [Fact]
         public async Task SentAndTenderedItemsAreCountedDownAndSoldOutItemsAre86ed()
         {
-            var store = new OrderLogicStore(290 /* item countdown */, 293 /* 86 at cut-off */);
+            var store = new OrderLogicStore(290 /* item countdown */, 293 /* 86 at cut-off */, 298 /* galley item modifiers */);
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
