@@ -28,8 +28,11 @@ namespace DalveRio.Tests.OrderLogic
 
             // A second receipt after a payment names the new tender.
             builder.AddPayment(new Payment { Id = 1, PaymentAmount = 2000 });
+            // A tax that carries no rate (as read back from boxcars without one) prints the configured 10%.
+            order.Taxes.ForEach(t => t.Percent = 0);
             customerReceipt.GenerateReceipt(order, text.Clear());
             Assert.Matches(@"Cash +20\.00", text.ToString());
+            Assert.Contains("10%  53.00", text.ToString());
 
             Assert.Contains("Item 101 2600", RawOrderReceipt.Create(order, store.Attributes));
             Assert.StartsWith("MI 101\r\n   Mod 301\r\nMI 103".Replace("\r\n", System.Environment.NewLine), new KitchenChit().Generate(order));

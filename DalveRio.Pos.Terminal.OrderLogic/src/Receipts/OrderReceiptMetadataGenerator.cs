@@ -83,7 +83,7 @@ namespace DalveRio.Pos.Terminal.OrderLogic.Receipts
         t.Description = tax1.Name;
         t.IsFixAmount = tax1.IsFixedAmount;
         if (!tax1.IsFixedAmount)
-          tax.Percent = tax.Percent;
+          t.Percent = tax1.PercentAsDecimal;
       }
       foreach (Transactions.Financial.Gratuity gratuity in (List<Transactions.Financial.Gratuity>) order.Gratuities)
       {
