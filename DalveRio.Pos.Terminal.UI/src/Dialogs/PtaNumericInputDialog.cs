@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using DalveRio.Pos.Terminal.Configuration;
@@ -103,7 +104,9 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
                 {
                     // The decimal point is inserted automatically: once the typed length
                     // reaches the whole-digit width plus one, the point is added in front of
-                    // the new digit.
+                    // the new digit. A value above maximum is refused, as in whole-number mode.
+                    var value = double.Parse(newText.Length == _decimalPlacesStringLength ? $"{InputText.Text}.{character}" : newText, CultureInfo.InvariantCulture);
+                    if (value > _maximum) return;
                     if (newText.Length <= _maxIntegerLength)
                         InputText.Text = newText;
                     else if (newText.Length == _decimalPlacesStringLength)
@@ -114,9 +117,9 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             };
             TenKeyControl.Content = tenkey.Create();
             // Set after the key handlers are attached, so the initial value shows already
-            // formatted, for example 5 as "5.00".
+            // formatted, for example 5 as "5.00", with the same '.' that typing inserts.
             if (initialValue.HasValue)
-                InputText.Text = initialValue.Value.ToString(_formatting);
+                InputText.Text = initialValue.Value.ToString(_formatting, CultureInfo.InvariantCulture);
         }
 
         private void PtaDialogWindowsBase_MouseDown(object sender, MouseButtonEventArgs e)
@@ -138,9 +141,8 @@ namespace DalveRio.Pos.Terminal.UI.Dialogs
             {
                 if (string.IsNullOrEmpty(InputText.Text))
                     return null;
-                // Parsing uses the current culture, matching the culture that ToString used to
-                // format the initial value.
-                return double.Parse(InputText.Text);
+                // The text always uses '.', so it is parsed with the invariant culture.
+                return double.Parse(InputText.Text, CultureInfo.InvariantCulture);
             }
         }
     }
