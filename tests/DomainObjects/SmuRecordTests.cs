@@ -13,7 +13,7 @@ namespace DalveRio.Tests.DomainObjects
             {
                 TermID = 12, StoreID = 3, OnlineStatus = 2, TerminalIP = "127.0.0.1",
                 VersionNumber = "4.5.2.6467", OSProductName = "Windows 10 IoT", TrainingOn = true,
-                Terminal_Online = -1, LastCheckSequenceNumber = 9001, IncludeOnlineOrder = true
+                Terminal_Online = -1, LSR_ServerOnline = -1, LastCheckSequenceNumber = 9001, IncludeOnlineOrder = true
             };
         }
 
@@ -27,6 +27,7 @@ namespace DalveRio.Tests.DomainObjects
             Assert.Equal(expected.OSProductName, actual.OSProductName);
             Assert.True(actual.TrainingOn);
             Assert.Equal(-1, actual.Terminal_Online);
+            Assert.Equal(-1, actual.LSR_ServerOnline);
             Assert.Equal(9001, actual.LastCheckSequenceNumber);
             Assert.Equal(8001, actual.SmuMessageReceivePort);
             Assert.True(actual.IncludeOnlineOrder);

@@ -285,7 +285,7 @@ namespace DalveRio.DomainObjects.SMU
         }
 
         /// <summary>Whether or not the store server is online = 0 Off Line, &lt; 0 No Connection to Self, &gt; 0 Online</summary>
-        public byte LSR_ServerOnline
+        public sbyte LSR_ServerOnline
         {
             get { return internalStruct.LSR_ServerOnline; }
             set { internalStruct.LSR_ServerOnline = value; }
@@ -432,7 +432,7 @@ namespace DalveRio.DomainObjects.SMU
 			public int Drawer2_EmpID;
 			public int TLogCheckCount;
 			public sbyte Terminal_Online;
-			public byte LSR_ServerOnline;
+			public sbyte LSR_ServerOnline;
 			public sbyte LTS_Available;
 			public byte LTS_InitSuccess;
 			public int SetupMgrLastRunTime;
