@@ -16,11 +16,12 @@ namespace DalveRio.Tests.ServiceChannels
             var item = new Item
             {
                 Id = 5, ItemName = "Soup", ChoiceGroups = new ItemChoiceGroup[0], Skus = new[] { new ItemSku { Sku = "S1" } },
-                KitchenPrinters = new[] { new ItemKitchenPrinter { PrinterId = 2 } }, Prices = new[] { new ItemPrice { Price = 1250 } }
+                KitchenPrinters = new[] { new ItemKitchenPrinter { PrinterId = 2 } }, Prices = new[] { new ItemPrice { Price = 1250 } }, Cost = 475
             };
             var itemDto = ItemDto.FromDomain(item, 100);
             var back = itemDto.ToDomain();
             Assert.Equal((12.50m, "Soup", 2, "S1"), (itemDto.Price, back.ItemName, back.KitchenPrinters.Single().PrinterId, back.Skus.Single().Sku));
+            Assert.Equal((475, 1250), (back.Cost, back.Prices.Single().Price));
 
             var modifier = new Modifier { Id = 3, Prices = new[] { new ModifierPrice { Price = 50 } }, KitchenPrinters = new ModifierKitchenPrinter[0] };
             Assert.Equal(0.50m, ModifierDto.FromDomain(modifier, 100).Price);

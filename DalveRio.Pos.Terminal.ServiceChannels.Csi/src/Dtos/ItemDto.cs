@@ -51,9 +51,11 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
         public IEnumerable<string> Skus { get; set; }
 
         /// <summary>
-        /// Builds the domain item; throws if ChoiceGroups, KitchenPrinters or Prices is null.
+        /// Builds the domain item; throws if ChoiceGroups, KitchenPrinters or Prices is null. Cost and
+        /// prices go back to minor units with currencyDivisor (the terminal's default is 100), so
+        /// 12.50 becomes 1250.
         /// </summary>
-        public Item ToDomain()
+        public Item ToDomain(int currencyDivisor = 100)
         {
             return new Item()
             {
@@ -68,7 +70,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
                     Sequence = c.Sequence,
                     LinkedChoiceGroupId = c.LinkedChoiceGroupId,
                 }),
-                Cost = (int)Cost,
+                Cost = (int)(Cost * currencyDivisor),
                 CoverCount = CoverCount,
                 IsAlcoholRestricted = IsAlcoholRestricted,
                 IsDiscountabled = IsDiscountable,
@@ -92,7 +94,7 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
                 Prices = Prices.Select(p => new ItemPrice()
                 {
                     ItemId = Id,
-                    Price = (int)p.Price,
+                    Price = (int)(p.Price * currencyDivisor),
                     PriceLevelId = p.PriceLevelId,
                     ScheduleId = p.ScheduleId
                 }),
@@ -113,6 +115,8 @@ namespace DalveRio.Pos.Terminal.ServiceChannels.Csi.Dtos
                 VideoLabel = KitchenVideoLabel,
             };
         }
+
+        Item IDomainObjectConverter<Item>.ToDomain() => ToDomain();
 
         /// <summary>
         /// Turns minor-unit amounts into decimals by dividing by currencyDivisor; with a divisor of
