@@ -38,22 +38,23 @@ namespace DalveRio.Pos.Terminal.Configuration
 		public string Button6Text { get; set; }
 
 		/// <summary>
-		/// Replaces %1, %2 and so on with the arguments in order. Message is overwritten, so a
-		/// second call cannot substitute again. The literal text {13}{10} becomes CRLF only in the
-		/// result.
+		/// Replaces %1, %2 and so on with the arguments in order. Message itself is left as is, so
+		/// each call substitutes its own arguments. The literal text {13}{10} becomes CRLF only in
+		/// the result.
 		/// </summary>
 		public string FormatMessage(string[] args)
 		{
+			var message = Message;
 			if (args != null && args.Length != 0)
 			{
 				for (int i = 0; i < args.Length; i++)
 				{
 					// %1 also matches the start of %10, so with ten or more arguments %10 is
 					// replaced by the first argument plus "0".
-					Message = Message.Replace($"%{i + 1}", args[i]);
+					message = message.Replace($"%{i + 1}", args[i]);
 				}
 			}
-			return Message.Replace("{13}{10}", "\r\n");
+			return message.Replace("{13}{10}", "\r\n");
 		}
 	}
 }
