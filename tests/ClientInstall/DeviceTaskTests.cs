@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using DalveRio.Pos.ClientInstall;
+using DalveRio.Pos.ClientInstall.Setup;
 using DalveRio.Pos.Utilities;
 using DalveRio.Pos.Utilities.Configuration;
 using DalveRio.TWS.ConnectManagement;
@@ -71,6 +72,26 @@ namespace DalveRio.Tests.ClientInstall
                 task = new UploadDiagnosticDataTask(site.Connect, OperatingSystemUtility.Instance, day);
                 task.ProcessTask();
                 Assert.True(task.IsSuccess);
+            }
+        }
+
+        [Fact]
+        public void Seat_interface_files_are_copied_and_an_invalid_ini_value_fails_the_task()
+        {
+            using (var site = new InstallSite())
+            {
+                File.AppendAllText(InstallSite.WindowsFile("profile.ini"), "[SERVICES]\r\npelreToInterface=2\r\n");
+                File.WriteAllText(InstallSite.WindowsFile("talronex.ini"), "[TPG SERVER]\r\nTPG_Terminal=one\r\n");
+                // The task's own "Updates\CurrentVersion\DalveRio" is one folder name under Mono.
+                var source = Directory.CreateDirectory(Path.Combine(site.DalveRioPath, "Updates\\CurrentVersion\\DalveRio", "pelreToInterface")).FullName;
+                File.WriteAllText(Path.Combine(source, "seat.dll"), "SEAT");
+
+                var task = new InstallPelreToSeatInterfaceTask(OperatingSystemUtility.Instance);
+                task.ProcessTask();
+
+                Assert.Equal("SEAT", File.ReadAllText(Path.Combine(site.DalveRioPath, "pelreToInterface", "seat.dll")));
+                Assert.False(task.IsSuccess);
+                Assert.StartsWith("Unable to install pelreTo Seat Interface.", task.ErrorMessage);
             }
         }
 

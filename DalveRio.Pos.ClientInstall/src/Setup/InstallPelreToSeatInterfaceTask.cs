@@ -156,6 +156,8 @@ namespace DalveRio.Pos.ClientInstall.Setup
             catch (Exception ex)
             {
                 Log.Error($"Unable to install pelreTo Seat Interface: {ex.Message}");
+                IsSuccess = false;
+                ErrorMessage = "Unable to install pelreTo Seat Interface.  Error: " + ex.Message;
             }
         }
 
