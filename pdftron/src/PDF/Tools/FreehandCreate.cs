@@ -19,7 +19,7 @@ namespace pdftron.PDF.Tools
     {
         /// <summary>
         /// Screen points of the current stroke; the first entry comes from the mouse-down, and the
-        /// list is cleared after each saved annotation.
+        /// list is cleared at each release, whether or not the stroke is saved.
         /// </summary>
         private List<Point> m_point_list;
 
@@ -135,6 +135,7 @@ namespace pdftron.PDF.Tools
                 {
                     m_view.GetDoc().Unlock();
                     m_view.InkPad.Strokes.Clear();
+                    m_point_list.Clear();
                     return;
                 }
 
@@ -211,6 +212,7 @@ namespace pdftron.PDF.Tools
                 // Unlock comes before the event, so handlers run with the document unlocked.
                 m_view.GetDoc().Unlock();
                 m_view.InkPad.Strokes.Clear();
+                m_point_list.Clear();
 
                 System.Windows.RoutedEventArgs args = new System.Windows.RoutedEventArgs(PDFViewWPF.AnnotationAddedEvent);
                 m_view.RaiseEvent(args);
