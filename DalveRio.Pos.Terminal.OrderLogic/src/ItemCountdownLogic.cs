@@ -161,9 +161,9 @@ namespace DalveRio.Pos.Terminal.OrderLogic
         // With galley modifiers on, the item's adjustment is repeated with its first modifier.
         if (isTermOptGalleyModifiers && item.Modifiers.Count > 0)
         {
-          var previousItemAdjustment = adjustments[adjustments.Count - 1];
-          adjustments.Add(new IcdItemAdjustment(galleyId, groupId, previousItemAdjustment.ItemId,
-            item.Modifiers[0].Id, previousItemAdjustment.Quantity, isGalleyMode));
+          var itemAdjustment = adjustments[adjustments.Count - 1];
+          adjustments.Add(new IcdItemAdjustment(galleyId, groupId, itemAdjustment.ItemId,
+            item.Modifiers[0].Id, itemAdjustment.Quantity, isGalleyMode));
         }
       }
 
