@@ -355,7 +355,7 @@ namespace DalveRio.Pos.Utilities
                 //This will determine power of what number is indicated by how many decimal places to the original value (Ex: 10, 100, 1000, 10000, etc)
                 var pow = Math.Pow(10, currencyDecimalDigits);
                 // For 12.5 with 2 digits this is 1250 - 1200 = 50, which is read out as "Fifty".
-                // Decimal keeps 12.29 as 1229 - 1200 = 29, where double gave 28.99... and 28.
+                // Decimal keeps the cents exact, so 4.35 gives 435 - 400 = 35.
                 decimalAmount = (int)(((decimal)pow * (decimal)amount) - (intAmount * (decimal)pow));
             }
 
