@@ -1771,11 +1771,11 @@ WHERE e.emp_id = @Id;";
             using (SqlConnection conn = GetConnection())
             {
                 // For employees, a check counts when the employee is its server or when
-                // team_emp_ids matches the LIKE pattern built from the id. For terminals, only the
-                // opening terminal is matched.
+                // team_emp_ids ("/1/2/") holds the id. For terminals, only the opening terminal is
+                // matched.
                 return await conn.ExecuteScalarAsync<int>(forTerminal
                         ? "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE open_term_id = @id;"
-                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '/' + CAST(@id AS VARCHAR) + '/';",
+                        : "SELECT COUNT(*) FROM it_rlt.dbo.Open_Checks WHERE server_emp_id = @id OR team_emp_ids LIKE '%/' + CAST(@id AS VARCHAR) + '/%';",
                     new { id });
             }
         }
@@ -1979,6 +1979,7 @@ date_created AS DateCreated,
 date_first_update AS DateFirstUpdate,
 date_last_update AS DateLastUpdate,
 date_reset AS DateReset,
+open_check_count AS OpenCheckCount,
 num_no_sales AS NoSaleCount, 
 num_loans AS LoanCount, 
 loan_amt AS LoanAmount, 

@@ -392,10 +392,8 @@ namespace DalveRio.Pos.Utilities
         public object GetSystemRegistryKeyValue(string key, string name)
         {
             var systemKeyPath = String.Format("{0}{1}", System, key);
-            // CreateSubKey is used for a read, so a missing key under SYSTEM is created and needs
-            // write access to HKLM.
-            var createdKey = Registry.LocalMachine.CreateSubKey(systemKeyPath, writable: true);
-            return createdKey.GetValue(name);
+            var regKey = Registry.LocalMachine.OpenSubKey(systemKeyPath, false);
+            return regKey?.GetValue(name);
         }
 
         public void SetSystemRegistryKeyValue(string key, string name, object value, RegistryValueKind valueType)
@@ -505,8 +503,7 @@ namespace DalveRio.Pos.Utilities
                 var bufferSize = 0;
                 var kind = RegistryValueKind.Unknown;
 
-                const int keyAllAccess = 0xF003F;
-                const int keyRightsRead = keyAllAccess | (int)RegWow64Options.KEY_WOW64_64KEY;
+                const int keyRightsRead = (int)RegistryRights.ReadKey | (int)RegWow64Options.KEY_WOW64_64KEY;
 
                 var result = RegOpenKeyEx(RegistryHive.LocalMachine, ref softwareKeyPath, 0, keyRightsRead, out pResult);
                 if (result == 0)
@@ -869,8 +866,8 @@ namespace DalveRio.Pos.Utilities
         public void ExecuteMsi(MsiInstallerInfo installerInfo)
         {
             var windowsArgs = installerInfo.DoUninstall
-                                  ? $"/x {installerInfo.MsiPath}"
-                                  : $"/i {installerInfo.MsiPath}";
+                                  ? $"/x \"{installerInfo.MsiPath}\""
+                                  : $"/i \"{installerInfo.MsiPath}\"";
 
             switch (installerInfo.Mode)
             {
@@ -888,11 +885,9 @@ namespace DalveRio.Pos.Utilities
             }
 
             var msiFile = new FileInfo(installerInfo.MsiPath);
-            // The log path is not quoted, so an install path containing spaces splits the /l*v
-            // argument.
             var logPath = Path.Combine(DalveRioRegistryKeyValue(DalveRioPathKey) as string, "log_dir", $"{msiFile.Name}-InstallerLog-{DateTime.Now:yyyyMMdd}.txt");
 
-            windowsArgs += $" /l*v {logPath}";
+            windowsArgs += $" /l*v \"{logPath}\"";
 
             if (installerInfo.AdditionalArguments != null)
             {
@@ -1033,7 +1028,7 @@ namespace DalveRio.Pos.Utilities
 
             if (!string.IsNullOrEmpty(firewallRule.Program))
             {
-                args += $" program = {firewallRule.Program}";
+                args += $" program = \"{StripQuotes(firewallRule.Program)}\"";
             }
 
             Log.Info("Adding firewall rule with command: " + args);

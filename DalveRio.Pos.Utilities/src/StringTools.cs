@@ -131,8 +131,8 @@ namespace DalveRio.Pos.Utilities
         {
             if (s != null)
             {
-                // Accepts character codes 47 through 57. Null and empty strings return true.
-                return s.All(c => c > 46 && c < 58);
+                // Accepts character codes 48 through 57. Null and empty strings return true.
+                return s.All(c => c > 47 && c < 58);
             }
             else
             {
@@ -357,6 +357,8 @@ namespace DalveRio.Pos.Utilities
                 // For 12.5 with 2 digits this is 1250 - 1200 = 50, which is read out as "Fifty".
                 // Decimal keeps the cents exact, so 4.35 gives 435 - 400 = 35.
                 decimalAmount = (int)(((decimal)pow * (decimal)amount) - (intAmount * (decimal)pow));
+                // A negative whole part already carries the sign, so -3.5 reads "Minus Three and Fifty".
+                if (intAmount != 0) decimalAmount = Math.Abs(decimalAmount);
             }
 
             string strWordAmount = "";
@@ -438,9 +440,9 @@ namespace DalveRio.Pos.Utilities
                 return new string[] { "Veinte", "Treinta", "Cuarenta", "Cinquenta", "Sesenta", "Setenta", "Ochenta", "Noventa" }[n / 10 - 2] + placeHolder + NumberToSpanishText(n % 10);
             }
             if (n <= 199)
-                return "Cien " + NumberToSpanishText(n % 100);
+                return (n == 100 ? "Cien " : "Ciento ") + NumberToSpanishText(n % 100);
             if (n <= 999)
-                return NumberToSpanishText(n / 100) + "Cientos " + NumberToSpanishText(n % 100);
+                return new string[] { "Doscientos", "Trescientos", "Cuatrocientos", "Quinientos", "Seiscientos", "Setecientos", "Ochocientos", "Novecientos" }[n / 100 - 2] + " " + NumberToSpanishText(n % 100);
             if (n <= 1999)
                 return "Mil " + NumberToSpanishText(n % 1000);
             if (n <= 999999)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using DalveRio.Pos.Domain.Boxcars.Configuration;
@@ -109,6 +110,7 @@ namespace DalveRio.Tests.CookFiles
             Assert.Equal(new[] { 201 }, _provider.SearchDisplayItems(_attributes, new ItemSearchFilter { SearchText = "e" }, 1, 2).Select(d => d.Id));
             Assert.Equal(101, _provider.FindBySku(_attributes, "abc1").Id);
             Assert.Equal(new[] { 201 }, _provider.SearchItems(_attributes, new ItemSearchFilter { SearchText = "soup9" }).Select(i => i.Id));
+            Assert.Equal(new[] { 101 }, _provider.SearchItems(_attributes, new ItemSearchFilter { SearchText = "", Ids = new List<int> { 101 } }).Select(i => i.Id));
         }
 
         [Fact]

@@ -32,6 +32,11 @@ namespace DalveRio.Tests.Terminal
             Assert.Equal(72, written.Sum(b => b[6]));
             Assert.Equal(500, written[0].Sum());
             Assert.Equal(new[] { (EjLogLevel.Payment, (uint)EjEventType.LsrTender), (EjLogLevel.Payment, (uint)EjEventType.LsrTender) }, ej);
+
+            // With no Map1, a check from a profit center no map lists posts its 1000 - 100 + 72
+            // to the error bin 19.
+            Assert.Equal(2, PmsBinMap.BinInit(false, "[Map3]\r\nProfitCenter=3\r\nBIN5=1:1\r\n"));
+            Assert.Equal(972, Post(out _).Sum(b => b[18]));
         }
 
         /// <summary>

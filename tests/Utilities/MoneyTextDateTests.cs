@@ -24,6 +24,10 @@ namespace DalveRio.Tests.Utilities
             Assert.Equal("123.4", 1234L.ToMoney(10));
             Assert.Equal(1234L, 12.34m.ToPennies(100));
             Assert.Equal("Four and Thirty Five ", StringTools.NumberToText(4.35));
+            Assert.Equal("Minus Three and Fifty ", StringTools.NumberToText(-3.5));
+            Assert.Equal("Doscientos Quince ", StringTools.NumberToText(215, "es"));
+            Assert.Equal("Ciento Uno ", StringTools.NumberToText(101, "es"));
+            Assert.False("1/2".IsNumeric());
         }
 
         [Fact]

@@ -164,12 +164,12 @@ namespace pdftron.PDF
                     mThickness = d;
 
                     double* scale = m_stroke_scale;
-                    // Effective thickness is the width times (vertical stroke scale / 2 +
-                    // horizontal stroke scale); for example, a width of 2 with scales 1 and 1
-                    // gives 2 * (0.5 + 1) = 3. The same formula appears in
+                    // Effective thickness is the width times the average of the two stroke
+                    // scales; for example, a width of 2 with scales 1 and 3 gives
+                    // 2 * (1 + 3) / 2 = 4. The same formula appears in
                     // CalculateStrokeThickness, GetNewPath and Init, so all of them must change
                     // together.
-                    double thickness = mThickness * (scale[1] * 0.5 + scale[0]);
+                    double thickness = mThickness * (scale[1] + scale[0]) * 0.5;
                     mCurrentPath.SetValue(Shape.StrokeThicknessProperty, thickness);
                 }
                 else if (c1 == 's')
@@ -440,7 +440,7 @@ namespace pdftron.PDF
 
                 double* scale = m_stroke_scale;
                 // mThickness is still 0 at this point, so the product is 0.
-                mThickness = mThickness * (scale[1] * 0.5 + scale[0]);
+                mThickness = mThickness * (scale[1] + scale[0]) * 0.5;
                 mMiterLimit = 2.0;
             }
 
@@ -567,7 +567,7 @@ namespace pdftron.PDF
             p.SetValue(Shape.StrokeMiterLimitProperty, mMiterLimit);
 
             double* scale = m_stroke_scale;
-            double thickness = mThickness * (scale[1] * 0.5 + scale[0]);
+            double thickness = mThickness * (scale[1] + scale[0]) * 0.5;
             p.SetValue(Shape.StrokeThicknessProperty, thickness);
 
             return p;
@@ -616,7 +616,7 @@ namespace pdftron.PDF
         private unsafe double CalculateStrokeThickness()
         {
             double* scale = m_stroke_scale;
-            return mThickness * (scale[1] * 0.5 + scale[0]);
+            return mThickness * (scale[1] + scale[0]) * 0.5;
         }
 
         private void RenderCurrentGeometry()

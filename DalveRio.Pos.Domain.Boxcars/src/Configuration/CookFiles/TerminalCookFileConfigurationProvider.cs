@@ -358,7 +358,7 @@ namespace DalveRio.Pos.Domain.Boxcars.Configuration.CookFiles
         /// </summary>
         public IEnumerable<Item> SearchItems(TerminalInstanceAttributes terminalAttributes, ItemSearchFilter filter)
         {
-            if (filter.SearchText != null)
+            if (!string.IsNullOrEmpty(filter.SearchText))
             {
                 int id;
                 // Text that parses as an integer is matched only against item Id, never against

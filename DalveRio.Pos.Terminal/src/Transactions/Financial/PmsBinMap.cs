@@ -464,8 +464,8 @@ namespace DalveRio.Pos.Terminal.Transactions.Financial
 				if(myMap == null)
 				{
 					// With no map claiming the profit center, Map1 is used. If no Map1 section
-					// exists, this indexer throws KeyNotFoundException.
-					myMap = Mappings[1];
+					// exists, myMap stays null and 0 is returned.
+					Mappings.TryGetValue(1, out myMap);
 				}
 				if (myMap != null)
 				{
